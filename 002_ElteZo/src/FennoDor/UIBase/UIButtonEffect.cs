@@ -1,0 +1,96 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace FennoDor.UIBase
+{
+    /// <summary>
+    /// Swaps a Button's normal and pressed sprites for alternates while Active is true, and
+    /// restores the originals when it is cleared.
+    /// </summary>
+    public class UIButtonEffect : MonoBehaviour, IUIStateEffect
+    {
+        #region Property
+
+        private Sprite _rawImgNormal;
+        private Sprite _rawImgPressed;
+        private SpriteState _rawState;
+        private Button _button;
+
+        public GameObject EffectGameObj;
+
+        public Sprite ImgNormal;
+        public Sprite ImgPressed;
+
+        private bool _active = false;
+
+        public bool Active
+        {
+            get { return _active; }
+            set
+            {
+                _active = value;
+                if (_active)
+                {
+                    // Setting true twice records the already swapped sprites as originals, so a
+                    // later restore would not return to the first look.
+                    OnValide();
+                }
+                else
+                {
+                    OnInValide();
+                }
+            }
+        }
+        #endregion
+        protected void Awake()
+        {
+            _button = GetComponent<Button>();
+        }
+        /// <summary>
+        /// Copies the current sprites before overwriting; only pressedSprite changes, the other
+        /// states keep their values.
+        /// </summary>
+        private void OnValide()
+        {
+            if (_button != null)
+            {
+                _rawImgNormal = _button.image.sprite;
+                _rawImgPressed = _button.spriteState.pressedSprite;
+                _rawState = _button.spriteState;
+                _button.image.sprite = ImgNormal;
+                _button.spriteState = new SpriteState
+                {
+                    disabledSprite = _button.spriteState.disabledSprite,
+                    highlightedSprite = _button.spriteState.highlightedSprite,
+                    pressedSprite = ImgPressed,
+                };
+            }
+
+            if (EffectGameObj != null)
+                EffectGameObj.SetActive(true);
+        }
+
+        private void OnInValide()
+        {
+            if (_button != null)
+            {
+                if (_rawImgNormal != null)
+                {
+                    _button.image.sprite = _rawImgNormal;
+                }
+
+                // Restores the sprite state only when the saved one had a pressed sprite, so a
+                // button that had none keeps ImgPressed.
+                if (_rawState.pressedSprite != null)
+                {
+                    _button.spriteState = _rawState;
+                }
+            }
+
+            if (EffectGameObj != null)
+            {
+                EffectGameObj.SetActive(false);
+            }
+        }
+    }
+}
