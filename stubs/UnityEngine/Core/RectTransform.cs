@@ -50,16 +50,16 @@ namespace UnityEngine
                 return new Rect(-m_Pivot.x * w, -m_Pivot.y * h, w, h);
             }
         }
-        public Vector2 anchorMin { get { return m_AnchorMin; } set { m_AnchorMin = value; } }
-        public Vector2 anchorMax { get { return m_AnchorMax; } set { m_AnchorMax = value; } }
+        public Vector2 anchorMin { get { return m_AnchorMin; } set { Rect r = rect; m_AnchorMin = value; Changed(r); } }
+        public Vector2 anchorMax { get { return m_AnchorMax; } set { Rect r = rect; m_AnchorMax = value; Changed(r); } }
         public Vector2 anchoredPosition { get { return m_AnchoredPosition; } set { m_AnchoredPosition = value; } }
         public Vector3 anchoredPosition3D
         {
             get { return new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, m_PosZ); }
             set { m_AnchoredPosition = new Vector2(value.x, value.y); m_PosZ = value.z; }
         }
-        public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
-        public Vector2 pivot { get { return m_Pivot; } set { m_Pivot = value; } }
+        public Vector2 sizeDelta { get { return m_SizeDelta; } set { Rect r = rect; m_SizeDelta = value; Changed(r); } }
+        public Vector2 pivot { get { return m_Pivot; } set { Rect r = rect; m_Pivot = value; Changed(r); } }
 
         public Vector2 offsetMin
         {
@@ -67,8 +67,10 @@ namespace UnityEngine
             set
             {
                 Vector2 d = value - offsetMin;
+                Rect r = rect;
                 m_SizeDelta -= d;
                 m_AnchoredPosition += new Vector2(d.x * (1f - m_Pivot.x), d.y * (1f - m_Pivot.y));
+                Changed(r);
             }
         }
         public Vector2 offsetMax
@@ -77,16 +79,36 @@ namespace UnityEngine
             set
             {
                 Vector2 d = value - offsetMax;
+                Rect r = rect;
                 m_SizeDelta += d;
                 m_AnchoredPosition += new Vector2(d.x * m_Pivot.x, d.y * m_Pivot.y);
+                Changed(r);
             }
         }
 
         public void SetSizeWithCurrentAnchors(Axis axis, float size)
         {
-            Rect pr = ParentRect();
+            Rect pr = ParentRect(), r = rect;
             if (axis == Axis.Horizontal) m_SizeDelta.x = size - pr.width * (m_AnchorMax.x - m_AnchorMin.x);
             else m_SizeDelta.y = size - pr.height * (m_AnchorMax.y - m_AnchorMin.y);
+            Changed(r);
+        }
+
+        // OnRectTransformDimensionsChange to this object when its rect changed, and to the children that
+        // stretch with it.
+        void Changed(Rect before)
+        {
+            if (rect != before) SendDimensionsChange(this);
+        }
+        static void SendDimensionsChange(RectTransform t)
+        {
+            if (!t.gameObject.activeInHierarchy) return;
+            Engine.SendToGameObject(t.gameObject, "OnRectTransformDimensionsChange");
+            foreach (Transform child in t.m_Children.ToArray())
+            {
+                RectTransform rc = child as RectTransform;
+                if (rc != null && rc.m_AnchorMin != rc.m_AnchorMax) SendDimensionsChange(rc);
+            }
         }
 
         // Bottom-left, top-left, top-right, bottom-right, in world space.

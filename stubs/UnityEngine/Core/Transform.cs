@@ -140,10 +140,12 @@ namespace UnityEngine
         {
             if (m_Parent == null) return;
             List<Transform> list = m_Parent.m_Children;
+            int old = list.IndexOf(this);
             list.Remove(this);
             if (index < 0) index = 0;
             if (index > list.Count) index = list.Count;
             list.Insert(index, this);
+            if (old != index) Engine.SendToGameObject(m_Parent.gameObject, "OnTransformChildrenChanged");
         }
         public void SetAsFirstSibling() { SetSiblingIndex(0); }
         public void SetAsLastSibling() { if (m_Parent != null) SetSiblingIndex(m_Parent.m_Children.Count - 1); }
