@@ -21,7 +21,7 @@ namespace RENTANIX
         protected override void Start()
         {
             _isStarted = true;
-            if (_isShowWhenEnabled && _isShow == ShowState.Hide)
+            if (_isShowWhenEnabled && _isShow == (int)ShowState.Hide)
             {
                 Show();
             }
@@ -30,7 +30,7 @@ namespace RENTANIX
         protected virtual void OnEnable()
         {
             // Only re-enables after Start reach here.
-            if (_isShowWhenEnabled && _isStarted && _isShow != ShowState.Show)
+            if (_isShowWhenEnabled && _isStarted && _isShow != (int)ShowState.Show)
             {
                 Show();
             }

@@ -105,7 +105,7 @@ namespace RENTANIX
             {
                 RecordWidthHeight();
             }
-            if (_scaleType == ScaleSizeType.none)
+            if (_scaleType == ScaleSizeType.None)
             { return; }
 
             RectTransform parent = this.transform.parent as RectTransform;

@@ -124,7 +124,7 @@ public static class ShowHideTool
         }
 
         // A mode matching none of these leaves the object unchanged.
-        if (hideMode == HideMode.SetActive)
+        if (hideMode == HideMode.Disable)
         {
             go.SetActive(false);
         }

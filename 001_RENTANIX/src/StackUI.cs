@@ -82,7 +82,7 @@ namespace RENTANIX
                         }
                         else
                         {
-                            ShowHideTool.Hide(obj, HideMode.Disabled);
+                            ShowHideTool.Hide(obj, HideMode.Disable);
                         }
                     }
                     else

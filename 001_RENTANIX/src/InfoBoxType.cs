@@ -1,0 +1,9 @@
+namespace RENTANIX
+{
+	/// <summary>
+	/// 提示框类型
+	/// </summary>
+	public enum InfoBoxType
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace RENTANIX
+{
+	/// <summary>
+	/// 进度条样式
+	/// </summary>
+	public enum ProgressBarStyle
+	{
+	}
+}

@@ -1,0 +1,12 @@
+namespace RENTANIX
+{
+	/// <summary>
+	/// 检查的时机
+	/// </summary>
+	public enum TriggerCheckType
+	{
+		Update,
+		FixedUpdate,
+		LateUpate,
+	}
+}
