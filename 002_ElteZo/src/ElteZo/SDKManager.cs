@@ -304,7 +304,7 @@ namespace ElteZo
                     );
 
                 // On iOS the advertising id is requested only after init succeeds.
-                FenvaDex.Union.Singeton<FenvaDex.Union.GameSettingsFunctionScript>.Instance.FunctionDispatch("require_idfa");
+                Singleton<FenvaDex.Union.GameSettingsFunctionScript>.Instance.FunctionDispatch("require_idfa");
             }
         }
 
@@ -362,7 +362,7 @@ namespace ElteZo
             // that is still pending.
             adSuccessCallBack = successCallBack;
             adFailCallBack = failCallBack;
-            FenvaDex.Union.Singeton<FenvaDex.Union.Demo_RewardVideoAd>.Instance.FunctionDispatch("load_reward_ad_v"); // Load ad
+            Singleton<FenvaDex.Union.Demo_RewardVideoAd>.Instance.FunctionDispatch("load_reward_ad_v"); // Load ad
 
             Diagnostic.Log("SDKManager.SDKWathAD====");
         }

@@ -6,7 +6,7 @@ namespace FenvaDex.Union
     /// <summary>
     /// 全屏视频广告页面
     /// </summary>
-    public class Demo_FullScreenVideoAd : Singeton<Demo_FullScreenVideoAd>, IFunctionDispatcher
+    public class Demo_FullScreenVideoAd : ElteZo.Singleton<Demo_FullScreenVideoAd>, IFunctionDispatcher
     {
         /// <summary>
         /// Holds the ad from the load or cached callback until ReleaseAdObject clears it. Null

@@ -7,7 +7,7 @@ namespace FenvaDex.Union
     /// <summary>
     /// 激励视频广告页面
     /// </summary>
-    public class Demo_RewardVideoAd : Singeton<Demo_RewardVideoAd>, IFunctionDispatcher
+    public class Demo_RewardVideoAd : Singleton<Demo_RewardVideoAd>, IFunctionDispatcher
     {
         AbsMediationRewardVideoAd _mediationRewardVideoAd;
         bool isLoadingAd = false;

@@ -6,7 +6,7 @@ namespace FenvaDex.Union
     /// 适用于setting面板按按钮实际测试
     /// 对头部bridge的sdk功能测试
     /// </summary>
-    public class GameSettingsFunctionScript : Singeton<GameSettingsFunctionScript>
+    public class GameSettingsFunctionScript : ElteZo.Singleton<GameSettingsFunctionScript>
     {
         /// <summary>
         /// 各个功能的分发
