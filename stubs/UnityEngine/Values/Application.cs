@@ -95,11 +95,14 @@ namespace UnityEngine
         public static StackTraceLogType stackTraceLogType = StackTraceLogType.ScriptOnly;
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
 
-        // QUIT_PENDING
+        // The frame loop sends OnApplicationQuit and the player stops on Engine.quitRequested.
+        public static void Quit() { Engine.quitRequested = true; }
 
         // No browser here: the request is logged.
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 
+        // Both events are raised on the logging thread: the stand-in has no fixed main thread (tests drive
+        // frames from whichever thread runs them).
         internal static void RaiseLogMessage(string condition, string stackTrace, LogType type)
         {
             Invoke(logMessageReceivedThreaded, condition, stackTrace, type);
