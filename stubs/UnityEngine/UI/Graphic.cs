@@ -159,9 +159,9 @@ namespace UnityEngine.UI
     {
         private static readonly List<Graphic> s_Graphics = new List<Graphic>();
 
-        public static void RegisterGraphicForCanvas(Canvas c, Graphic graphic)
+        // An enabled graphic is listed even before it has a canvas: the canvas is looked up when asked.
+        internal static void Add(Graphic graphic)
         {
-            if (c == null || graphic == null) return;
             if (!s_Graphics.Contains(graphic)) s_Graphics.Add(graphic);
         }
 
@@ -455,7 +455,7 @@ namespace UnityEngine.UI
         protected override void OnEnable()
         {
             base.OnEnable();
-            GraphicRegistry.RegisterGraphicForCanvas(canvas, this);
+            GraphicRegistry.Add(this);
             SetAllDirty();
         }
 
@@ -475,7 +475,7 @@ namespace UnityEngine.UI
         {
             base.OnTransformParentChanged();
             if (!IsActive()) return;
-            GraphicRegistry.RegisterGraphicForCanvas(canvas, this);
+            GraphicRegistry.Add(this);
             SetAllDirty();
         }
 
@@ -483,7 +483,7 @@ namespace UnityEngine.UI
         {
             base.OnCanvasHierarchyChanged();
             if (!IsActive()) return;
-            GraphicRegistry.RegisterGraphicForCanvas(canvas, this);
+            GraphicRegistry.Add(this);
         }
     }
 
