@@ -98,6 +98,10 @@ namespace UnityEngine
         // The frame loop sends OnApplicationQuit and the player stops on Engine.quitRequested.
         public static void Quit() { Engine.quitRequested = true; }
 
+        // The old scene calls; SceneManager (Assets/SceneManager.cs) does the load.
+        public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name, SceneManagement.LoadSceneMode.Single); }
+        public static void LoadLevelAdditive(string name) { SceneManagement.SceneManager.LoadScene(name, SceneManagement.LoadSceneMode.Additive); }
+
         // No browser here: the request is logged.
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 
