@@ -94,6 +94,7 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
+                if (e is AggregateException) e = e.InnerException;
                 m_Error = e is HttpRequestException ? "Cannot connect to destination host" : e.Message;
             }
             m_Done = true;
