@@ -168,6 +168,8 @@ namespace UnityEngine
         public bool Create() { created = true; return true; }
         public void Release() { created = false; }
         public bool IsCreated() { return created; }
+        /// <summary>A hint that the contents are not needed any more; the pixels are simply kept.</summary>
+        public void DiscardContents() { }
 
         public static RenderTexture GetTemporary(int width, int height) { return GetTemporary(width, height, 0, RenderTextureFormat.Default); }
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return GetTemporary(width, height, depthBuffer, RenderTextureFormat.Default); }
