@@ -10,20 +10,14 @@ namespace UnityEngine
     public struct UIVertex
     {
         public Vector3 position;
-        public Vector3 normal;
-        public Vector4 tangent;
         public Color32 color;
         public Vector2 uv0;
-        public Vector2 uv1;
 
         public static UIVertex simpleVert = new UIVertex
         {
             position = Vector3.zero,
-            normal = Vector3.back,
-            tangent = new Vector4(1f, 0f, 0f, -1f),
             color = new Color32(255, 255, 255, 255),
-            uv0 = Vector2.zero,
-            uv1 = Vector2.zero
+            uv0 = Vector2.zero
         };
     }
 }
@@ -63,7 +57,7 @@ namespace UnityEngine.Sprites
 
 namespace UnityEngine.UI
 {
-    public class VertexHelper : System.IDisposable
+    public class VertexHelper
     {
         private readonly List<UIVertex> m_Verts = new List<UIVertex>();
         private readonly List<int> m_Indices = new List<int>();
@@ -98,14 +92,6 @@ namespace UnityEngine.UI
             m_Indices.Add(idx2);
         }
 
-        public void AddUIVertexQuad(UIVertex[] verts)
-        {
-            int start = currentVertCount;
-            for (int i = 0; i < 4; i++) AddVert(verts[i]);
-            AddTriangle(start, start + 1, start + 2);
-            AddTriangle(start + 2, start + 3, start);
-        }
-
         public void AddUIVertexStream(List<UIVertex> verts, List<int> indices)
         {
             int start = currentVertCount;
@@ -113,7 +99,7 @@ namespace UnityEngine.UI
             if (indices != null) foreach (var i in indices) m_Indices.Add(start + i);
         }
 
-        // Replaces nothing: appends the stream, three vertices per triangle.
+        // Appends the stream, three vertices per triangle.
         public void AddUIVertexTriangleStream(List<UIVertex> verts)
         {
             if (verts == null) return;
@@ -146,8 +132,6 @@ namespace UnityEngine.UI
             mesh.colors = col;
             mesh.triangles = m_Indices.ToArray();
         }
-
-        public void Dispose() { Clear(); }
     }
 
     public interface IMeshModifier

@@ -123,7 +123,6 @@ namespace UnityEngine.UI
         public enum ToggleTransition { None, Fade }
         public class ToggleEvent : UnityEvent<bool> { }
 
-        public ToggleTransition toggleTransition = ToggleTransition.Fade;
         public Graphic graphic;
         public ToggleEvent onValueChanged = new ToggleEvent();
 
@@ -152,7 +151,7 @@ namespace UnityEngine.UI
             if (m_Group != null) m_Group.UnregisterToggle(this);
             if (setMemberValue) m_Group = newGroup;
             if (newGroup != null && IsActive()) newGroup.RegisterToggle(this);
-            if (newGroup != null && isOn && IsActive()) newGroup.NotifyToggleOn(this);
+            if (newGroup != null && isOn && IsActive()) newGroup.NotifyToggleOn(this, true);
         }
 
         internal void Set(bool value, bool sendCallback)
@@ -225,11 +224,6 @@ namespace UnityEngine.UI
         public void UnregisterToggle(Toggle toggle)
         {
             m_Toggles.Remove(toggle);
-        }
-
-        public void NotifyToggleOn(Toggle toggle)
-        {
-            NotifyToggleOn(toggle, true);
         }
 
         // Turns every other toggle of the group off.
