@@ -11,8 +11,8 @@ namespace UnityEngine.EventSystems
     {
         private static readonly List<EventSystem> s_Systems = new List<EventSystem>();
 
-        private GameObject m_CurrentSelected;
-        private bool m_SelectionGuard;
+        [System.NonSerialized] private GameObject m_CurrentSelected;
+        [System.NonSerialized] private bool m_SelectionGuard;
 
         public static EventSystem current
         {
@@ -210,8 +210,10 @@ namespace UnityEngine.EventSystems
     public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IDragHandler, IDropHandler,
         IPointerDownHandler, IPointerUpHandler, IPointerClickHandler, IBeginDragHandler, IEndDragHandler
     {
+        [System.Serializable]
         public class TriggerEvent : UnityEvent<BaseEventData> { }
 
+        [System.Serializable]
         public class Entry
         {
             public EventTriggerType eventID = EventTriggerType.PointerClick;

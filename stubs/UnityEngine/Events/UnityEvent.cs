@@ -11,7 +11,8 @@ namespace UnityEngine.Events
 
     public abstract class UnityEventBase
     {
-        private readonly List<Delegate> m_Calls = new List<Delegate>();
+        // Runtime listeners: Instantiate does not copy them.
+        [NonSerialized] private readonly List<Delegate> m_Calls = new List<Delegate>();
 
         protected void AddCall(Delegate call)
         {

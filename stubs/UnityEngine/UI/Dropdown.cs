@@ -22,6 +22,7 @@ namespace UnityEngine.UI
             public Toggle toggle { get { return m_Toggle; } set { m_Toggle = value; } }
         }
 
+        [System.Serializable]
         public class OptionData
         {
             [SerializeField] private string m_Text;
@@ -34,6 +35,7 @@ namespace UnityEngine.UI
             public Sprite image { get { return m_Image; } set { m_Image = value; } }
         }
 
+        [System.Serializable]
         public class OptionDataList
         {
             [SerializeField] private List<OptionData> m_Options = new List<OptionData>();
@@ -49,8 +51,8 @@ namespace UnityEngine.UI
         [SerializeField] private OptionDataList m_Options = new OptionDataList();
         [SerializeField] private DropdownEvent m_OnValueChanged = new DropdownEvent();
 
-        private GameObject m_Dropdown;
-        private GameObject m_Blocker;
+        [System.NonSerialized] private GameObject m_Dropdown;
+        [System.NonSerialized] private GameObject m_Blocker;
 
         public RectTransform template { get { return m_Template; } set { m_Template = value; } }
         public Text captionText { get { return m_CaptionText; } set { m_CaptionText = value; RefreshShownValue(); } }

@@ -206,8 +206,8 @@ namespace UnityEngine.UI
         [SerializeField] protected RectOffset m_Padding = new RectOffset();
         [SerializeField] protected TextAnchor m_ChildAlignment = TextAnchor.UpperLeft;
 
-        private readonly List<RectTransform> m_RectChildren = new List<RectTransform>();
-        private Vector2 m_TotalMinSize, m_TotalPreferredSize, m_TotalFlexibleSize;
+        [NonSerialized] private readonly List<RectTransform> m_RectChildren = new List<RectTransform>();
+        [NonSerialized] private Vector2 m_TotalMinSize, m_TotalPreferredSize, m_TotalFlexibleSize;
 
         public RectOffset padding { get { return m_Padding; } set { m_Padding = value; SetDirty(); } }
         public TextAnchor childAlignment { get { return m_ChildAlignment; } set { if (m_ChildAlignment != value) { m_ChildAlignment = value; SetDirty(); } } }

@@ -23,15 +23,15 @@ namespace UnityEngine.UI
         [SerializeField] private RectTransform m_Viewport;
         [SerializeField] private ScrollRectEvent m_OnValueChanged = new ScrollRectEvent();
 
-        private Vector2 m_PointerStartLocalCursor = Vector2.zero;
-        private Vector2 m_ContentStartPosition = Vector2.zero;
-        private Bounds m_ContentBounds;
-        private Bounds m_ViewBounds;
-        private Vector2 m_Velocity;
-        private bool m_Dragging;
-        private Vector2 m_PrevPosition = Vector2.zero;
-        private Bounds m_PrevContentBounds;
-        private Bounds m_PrevViewBounds;
+        [System.NonSerialized] private Vector2 m_PointerStartLocalCursor = Vector2.zero;
+        [System.NonSerialized] private Vector2 m_ContentStartPosition = Vector2.zero;
+        [System.NonSerialized] private Bounds m_ContentBounds;
+        [System.NonSerialized] private Bounds m_ViewBounds;
+        [System.NonSerialized] private Vector2 m_Velocity;
+        [System.NonSerialized] private bool m_Dragging;
+        [System.NonSerialized] private Vector2 m_PrevPosition = Vector2.zero;
+        [System.NonSerialized] private Bounds m_PrevContentBounds;
+        [System.NonSerialized] private Bounds m_PrevViewBounds;
 
         public RectTransform content { get { return m_Content; } set { m_Content = value; } }
         public bool horizontal { get { return m_Horizontal; } set { m_Horizontal = value; } }
