@@ -141,6 +141,8 @@ namespace UnityEngine
         }
 
         public byte[] EncodeToPNG() { return Png.Encode(pixels, w, h); }
+        public byte[] EncodeToJPG() { return EncodeToJPG(75); }
+        public byte[] EncodeToJPG(int quality) { return Jpeg.Encode(pixels, w, h, quality); }
     }
 
     public class RenderTexture : Texture
