@@ -26,6 +26,7 @@ namespace UnityEngine
             get { return s_TimeScale; }
             set { s_TimeScale = value < 0f ? 0f : value; }
         }
-        public static float captureDeltaTime { get { return Engine.frameTime; } set { Engine.frameTime = value; } }
+        // Sets the fixed length of the frames; 0 (off in Unity) goes back to the default 1/30 s.
+        public static float captureDeltaTime { get { return Engine.frameTime; } set { Engine.frameTime = value > 0f ? value : 1f / 30f; } }
     }
 }
