@@ -176,13 +176,28 @@ namespace UnityEngine.EventSystems
         }
     }
 
-    // No physics runs here, so there are no colliders for it to hit.
+    // Hits the nearest collider under the pointer, seen from the camera on the same object.
     public class PhysicsRaycaster : BaseRaycaster
     {
         public override Camera eventCamera { get { return GetComponent<Camera>(); } }
 
         public override void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList)
         {
+            var cam = eventCamera;
+            if (cam == null) return;
+            var ray = cam.ScreenPointToRay(eventData.position);
+            float distance = cam.farClipPlane - cam.nearClipPlane;
+            RaycastHit hit;
+            if (!Physics.Raycast(ray, out hit, distance, cam.cullingMask)) return;
+            resultAppendList.Add(new RaycastResult
+            {
+                gameObject = hit.collider.gameObject,
+                module = this,
+                distance = hit.distance,
+                worldPosition = hit.point,
+                screenPosition = eventData.position,
+                index = resultAppendList.Count
+            });
         }
     }
 
