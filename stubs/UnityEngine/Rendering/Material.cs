@@ -55,6 +55,16 @@ namespace UnityEngine
 
         public Shader shader { get; set; }
 
+        // No shader source is read here, so a material's tags are the ones set with SetOverrideTag.
+        readonly Dictionary<string, string> _tags = new Dictionary<string, string>();
+        public void SetOverrideTag(string tag, string val) { _tags[tag] = val; }
+        public string GetTag(string tag, bool searchFallbacks) { return GetTag(tag, searchFallbacks, ""); }
+        public string GetTag(string tag, bool searchFallbacks, string defaultValue)
+        {
+            string v;
+            return _tags.TryGetValue(tag, out v) ? v : defaultValue;
+        }
+
         /// <summary>-1 (unset) reads as the shader's queue.</summary>
         public int renderQueue
         {
@@ -78,6 +88,7 @@ namespace UnityEngine
             _keywords.Clear();
             _keywords.AddRange(mat._keywords);
             _renderQueue = mat._renderQueue;
+            foreach (var kv in mat._tags) _tags[kv.Key] = kv.Value;
         }
 
         /// <summary>Every property set on the material counts as one its shader has.</summary>
