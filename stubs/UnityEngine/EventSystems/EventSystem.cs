@@ -14,12 +14,13 @@ namespace UnityEngine.EventSystems
         [System.NonSerialized] private GameObject m_CurrentSelected;
         [System.NonSerialized] private bool m_SelectionGuard;
 
+        // The first event system enabled; a later one waits until that one is disabled.
         public static EventSystem current
         {
             get
             {
                 s_Systems.RemoveAll(s => s == null);
-                return s_Systems.Count > 0 ? s_Systems[s_Systems.Count - 1] : null;
+                return s_Systems.Count > 0 ? s_Systems[0] : null;
             }
         }
 
