@@ -20,6 +20,7 @@ namespace UnityEngine
         bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera);
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public sealed class Canvas : Behaviour
     {
         public delegate void WillRenderCanvases();
@@ -283,6 +284,7 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(Canvas))]
     public class CanvasScaler : UIBehaviour
     {
         public enum ScaleMode { ConstantPixelSize, ScaleWithScreenSize, ConstantPhysicalSize }

@@ -7,6 +7,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public class Dropdown : Selectable, IPointerClickHandler
     {
         protected internal class DropdownItem : MonoBehaviour

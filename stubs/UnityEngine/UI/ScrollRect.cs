@@ -7,6 +7,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public class ScrollRect : UIBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IEndDragHandler, IDragHandler
     {
         public enum MovementType { Unrestricted, Elastic, Clamped }
@@ -275,6 +276,7 @@ namespace UnityEngine.UI
         }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class Mask : UIBehaviour, ICanvasRaycastFilter
     {
         public RectTransform rectTransform { get { return transform as RectTransform; } }
@@ -287,6 +289,7 @@ namespace UnityEngine.UI
         }
     }
 
+    [RequireComponent(typeof(RectTransform))]
     public class RectMask2D : UIBehaviour, ICanvasRaycastFilter
     {
         public RectTransform rectTransform { get { return transform as RectTransform; } }
