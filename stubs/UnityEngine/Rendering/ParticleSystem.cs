@@ -516,7 +516,7 @@ namespace UnityEngine
         void Tick()
         {
             if (this == null) { Engine.onUpdate -= Tick; return; }
-            if (!_started) { _started = true; if (main.playOnAwake && gameObject.activeInHierarchy) Play(false); }
+            if (!_started && gameObject.activeInHierarchy) { _started = true; if (main.playOnAwake) Play(false); }
             if (gameObject.activeInHierarchy && !_paused && (_emitting || _particles.Count > 0))
                 Advance(Time.deltaTime * main.simulationSpeed);
         }
