@@ -57,7 +57,7 @@ namespace LuaInterface
         public static void lua_pushstring(IntPtr L, string s) { if (s == null) S(L).PushNil(); else S(L).PushString(s); }
         public static double lua_tonumber(IntPtr L, int idx) { return S(L).ToNumber(idx); }
         public static bool lua_toboolean(IntPtr L, int idx) { return S(L).ToBoolean(idx); }
-        public static bool lua_isuserdata(IntPtr L, int idx) { return S(L).IsUserData(idx); }
+        public static int lua_isuserdata(IntPtr L, int idx) { return S(L).IsUserData(idx) ? 1 : 0; }
         public static LuaTypes lua_type(IntPtr L, int idx) { return (LuaTypes)(int)S(L).Type(idx); }
         public static IntPtr lua_newthread(IntPtr L) { return S(L).NewThread().Handle; }
 

@@ -48,6 +48,11 @@ namespace LuaInterface
         public LuaByteBuffer(byte[] buf) { buffer = buf; }
         public LuaByteBuffer(byte[] buf, int len) { Set(buf, 0, len); }
 
+        public static implicit operator LuaByteBuffer(System.IO.MemoryStream stream)
+        {
+            return stream == null ? null : new LuaByteBuffer(stream.ToArray());
+        }
+
         public void Set(byte[] buf, int offset, int len)
         {
             buffer = new byte[len];
