@@ -100,7 +100,7 @@ namespace ElteZo
         /// </summary>
         bool requestOpenConnect = false;
         SocketConnection _Connect;
-        private EConnectState _ConnectState = EConnectState.Initializing;
+        private EConnectState _ConnectState = EConnectState.ENotConnected;
         VisualFSM netFSM = null;
         System.EventHandler<System.EventArgs> _connectReadyRaise;
 

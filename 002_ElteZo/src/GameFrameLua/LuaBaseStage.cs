@@ -147,7 +147,7 @@ namespace GameFrameLua
 		{
 			string []arr = path.Split('|');
 			PanelDescriptor desc = new PanelDescriptor(arr[0],arr[1]);
-			return PanelMgr.ShowScreenPanel<LuaScreen>(desc);
+			return PanelMgr.ShowScreenPanel<LuaScreen>(desc) as LuaScreen;
 		}
         /// <summary>
         /// The screen panel loads before buildUI runs, so the script can use panelRoot. A non-null

@@ -204,7 +204,7 @@ namespace LuaFramework
             return null;
         }
 
-        public static void TrimChildObject(Transform trans)
+        public static void TrimChildObject(this Transform trans)
         {
             if (trans != null)
             {

@@ -258,7 +258,7 @@ namespace MelteNo
 
         private IEnumerator ZipLogFile(MemoryStream content)
         {
-            yield return this.ZipLogFile(content, new List<System.IO.FileInfo>(Diagnostic.Instance.SearchNewestLogFilePath()),false);
+            yield return this.ZipLogFile(content, new List<System.IO.FileInfo>(Diagnostic.Instance.SearchNewestLogFilePath(1)),false);
         }
 
         private IEnumerator ZipLogFile(MemoryStream content, List<System.IO.FileInfo> contentFiles,bool screenshot = false)

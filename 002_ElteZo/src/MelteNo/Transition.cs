@@ -142,7 +142,7 @@ namespace MelteNo
         {
             // CurStep is set before the handlers run, so they can read the new step.
             CurStep = step;
-            if (step == STAGE_STEP.STAGE_STEP_SHOW)
+            if (step == STAGE_STEP.STAGE_STEP_START)
             {
                 Show();
             }

@@ -14,6 +14,7 @@ namespace UnityEngine.SceneManagement
         public string name { get { return m_Name; } }
         public bool isLoaded { get { return m_Name != null; } }
         public bool IsValid() { return m_Name != null; }
+        public int rootCount { get { return m_Name != null ? Engine.RootGameObjects().Count : 0; } }
     }
 
     public static class SceneManager

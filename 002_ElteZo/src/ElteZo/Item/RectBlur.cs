@@ -16,7 +16,7 @@ public class RectBlur : MonoBehaviour
     [Range(0, 50)]
     public float blurSize;
     public bool ignoreCurrentCamera;
-    Coroutine _updateBlurThread;
+    UnityEngine.Coroutine _updateBlurThread;
     bool _updateFlag = false;
     RawImage _rawImage;
     Material _blurMaterial;

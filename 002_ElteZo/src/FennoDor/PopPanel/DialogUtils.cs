@@ -15,7 +15,7 @@ namespace FennoDor.PopPanel
     {        
         public static ElteZo.Item.PopLayout ShowTimePanel() //网络等待界面
         {
-            ElteZo.Item.PopLayout popLayout = new ElteZo.Item.PopLayout("prefab/ui/timeloading", "timeloading");
+            ElteZo.Item.PopLayout popLayout = new ElteZo.Item.PopLayout("prefab/ui/timeloading", "timeloading", "", true);
             popLayout.show();
             return popLayout;
         }
@@ -31,7 +31,7 @@ namespace FennoDor.PopPanel
             ElteZo.Item.Dialog askDialog = null;
             Action showDialog = () =>
             {
-                askDialog = new ElteZo.Item.Dialog("prefab/ui/common/poppanel", "Dialog_Confirm_Cancel_UI");
+                askDialog = new ElteZo.Item.Dialog("prefab/ui/common/poppanel", "Dialog_Confirm_Cancel_UI", "", mode);
                 askDialog.mode = mode;
                 askDialog.confirmListener = confirmCallBack;
                 askDialog.cancelListener = cancelCallBack;
@@ -141,7 +141,7 @@ namespace FennoDor.PopPanel
             int threadId = System.Threading.Thread.CurrentThread.ManagedThreadId;
             Action showDialog = () =>
             {
-                ElteZo.Item.Dialog asKDialog = new ElteZo.Item.Dialog(assetBundle, assetBundleName);
+                ElteZo.Item.Dialog asKDialog = new ElteZo.Item.Dialog(assetBundle, assetBundleName, "", mode);
                 asKDialog.mode = mode;
                 asKDialog.confirmListener = confirmCallBack;
                 asKDialog.cancelListener = cancelCallBack;
