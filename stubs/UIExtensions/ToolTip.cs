@@ -1,8 +1,9 @@
 // Stand-in for the Unity UI Extensions tooltip (UnityEngine.UI.Extensions.ToolTip and TipsAnchor) in the form
 // ElteZo/UIOverlay, ToolTipsBehaviour, ITipsContent, CommonTipsContent and FennoDor/UIBase/ImageTips call it:
 // SetTooltip writes the text into the tip's Text, places the tip beside the screen point on the side the anchor
-// names and shows it (the callers' delay is always 0: shown at once); HideTooltip hides it and calls the onHide callback given to SetTooltip. An auto-closing
-// tip hides itself after ShowTime seconds; DeltaTime is the time it has left.
+// names and shows it (the callers' delay is always 0: shown at once); HideTooltip hides it and calls the onHide
+// callback given to SetTooltip. An auto-closing tip hides itself after ShowTime seconds; DeltaTime is the time
+// it has left.
 using System;
 
 namespace UnityEngine.UI.Extensions
