@@ -10,13 +10,7 @@ namespace DG.Tweening
 	{
 		public static TweenerCore<float, float, FloatOptions> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
 		{
-			TweenerCore<float, float, FloatOptions> t = null;
-			t = new TweenerCore<float, float, FloatOptions>(getter, setter, endValue, duration, (s, e, f) =>
-			{
-				float v = s + (e - s) * f;
-				return t.plugOptions.snapping ? (float)System.Math.Round(v) : v;
-			}, v => v);
-			return t;
+			return new TweenerCore<float, float, FloatOptions>(getter, setter, endValue, duration, (s, e, f) => s + (e - s) * f, v => v);
 		}
 
 		public static TweenerCore<int, int, NoOptions> To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)

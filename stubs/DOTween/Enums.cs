@@ -24,7 +24,7 @@ namespace DG.Tweening.Core
 
 namespace DG.Tweening.Plugins.Options
 {
-	public struct FloatOptions { public bool snapping; }
+	public struct FloatOptions { }
 	public struct VectorOptions { public bool snapping; }
 	public struct ColorOptions { public bool alphaOnly; }
 	public struct NoOptions { }

@@ -34,18 +34,6 @@ namespace DG.Tweening
 			t.plugOptions.snapping = snapping;
 			return t;
 		}
-
-		public static TweenerCore<UnityEngine.Vector3, UnityEngine.Vector3, VectorOptions> SetOptions(this TweenerCore<UnityEngine.Vector3, UnityEngine.Vector3, VectorOptions> t, bool snapping)
-		{
-			t.plugOptions.snapping = snapping;
-			return t;
-		}
-
-		public static TweenerCore<float, float, FloatOptions> SetOptions(this TweenerCore<float, float, FloatOptions> t, bool snapping)
-		{
-			t.plugOptions.snapping = snapping;
-			return t;
-		}
 	}
 
 	public static class TweenExtensions
