@@ -215,7 +215,8 @@ return wrap, setmetatable({}, {__mode = 'v'}), smeta, index, newindex, getpath, 
         static int CollectUserData(IntPtr L)
         {
             IntPtr p = LuaDLL.S(L).ToUserData(1);
-            if (p != IntPtr.Zero) Get(L).translator.Remove(Marshal.ReadInt32(p));
+            var st = Get(L);
+            if (p != IntPtr.Zero && st != null) st.translator.Remove(Marshal.ReadInt32(p));
             return 0;
         }
 
@@ -359,13 +360,14 @@ return wrap, setmetatable({}, {__mode = 'v'}), smeta, index, newindex, getpath, 
         {
             if (lua == null) return;
             var main = L;
+            // Closing runs the userdata finalizers, which still need this state's maps.
+            lua.Close();
+            lua = null;
             var dead = new List<IntPtr>();
             foreach (var p in stateMap) if (p.Value == this) dead.Add(p.Key);
             foreach (var k in dead) stateMap.Remove(k);
             if (mainState == this) mainState = null;
             LuaDLL.Forget(main);
-            lua.Close();
-            lua = null;
             L = IntPtr.Zero;
             translator = new ObjectTranslator();
         }
