@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Sprites;
 
 /// <summary>
 /// Replaces the Image mesh with a rectangle or a circle fan. When a sprite is set, clicks only pass

@@ -62,6 +62,25 @@ namespace UnityEngine.UI
         private readonly List<UIVertex> m_Verts = new List<UIVertex>();
         private readonly List<int> m_Indices = new List<int>();
 
+        public VertexHelper() { }
+
+        // Starts from the mesh's vertices, colours, UVs and triangles.
+        public VertexHelper(Mesh m)
+        {
+            var pos = m.vertices;
+            var col = m.colors;
+            var uv = m.uv;
+            for (int i = 0; i < pos.Length; i++)
+            {
+                var v = UIVertex.simpleVert;
+                v.position = pos[i];
+                if (i < col.Length) v.color = col[i];
+                if (i < uv.Length) v.uv0 = uv[i];
+                m_Verts.Add(v);
+            }
+            m_Indices.AddRange(m.triangles);
+        }
+
         public int currentVertCount { get { return m_Verts.Count; } }
         public int currentIndexCount { get { return m_Indices.Count; } }
 
@@ -501,6 +520,13 @@ namespace UnityEngine.UI
         }
 
         public abstract void ModifyMesh(VertexHelper vh);
+
+        public virtual void ModifyMesh(Mesh mesh)
+        {
+            var vh = new VertexHelper(mesh);
+            ModifyMesh(vh);
+            vh.FillMesh(mesh);
+        }
     }
 
     public class Shadow : BaseMeshEffect
