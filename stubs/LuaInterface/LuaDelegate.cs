@@ -26,7 +26,7 @@ namespace LuaInterface
             object ret = null;
             if (returnType != typeof(void))
             {
-                IntPtr L = func.GetLuaState();
+                IntPtr L = func.GetLuaState().L;
                 if (!ToLua.TryGet(L, func.resultPos, returnType, out ret)) ret = null;
                 if (ret == null && returnType.IsValueType) ret = Activator.CreateInstance(returnType);
             }

@@ -26,7 +26,7 @@ namespace LuaInterface
             if (reference > 0 && luaState != null && luaState.L != IntPtr.Zero) luaState.deadRefs.Enqueue(reference);
         }
 
-        public IntPtr GetLuaState() { return luaState.L; }
+        public LuaState GetLuaState() { return luaState; }
         public int GetReference() { return reference; }
         public bool IsAlive { get { return reference > 0 && luaState != null && luaState.L != IntPtr.Zero; } }
 
@@ -116,6 +116,7 @@ namespace LuaInterface
         public string CheckString() { return ToLua.CheckString(L, NextResult()); }
         public LuaTable CheckLuaTable() { return ToLua.CheckLuaTable(L, NextResult()); }
         public LuaFunction CheckLuaFunction() { return ToLua.CheckLuaFunction(L, NextResult()); }
+        public LuaThread CheckLuaThread() { return ToLua.CheckLuaThread(L, NextResult()); }
         public object CheckObject(Type t) { return ToLua.CheckObject(L, NextResult(), t); }
 
         public object[] Call(params object[] args)
@@ -247,7 +248,7 @@ namespace LuaInterface
         public LuaDictTable(LuaTable table)
         {
             this.table = table;
-            IntPtr L = table.GetLuaState();
+            IntPtr L = table.GetLuaState().L;
             var l = LuaDLL.S(L);
             l.RawGetInteger(LuaRegistry.Index, table.GetReference());
             l.PushNil();

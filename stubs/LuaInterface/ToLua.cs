@@ -225,6 +225,16 @@ namespace LuaInterface
             return ToLuaTable(L, idx);
         }
 
+        public static LuaThread CheckLuaThread(IntPtr L, int idx)
+        {
+            var l = S(L);
+            var t = l.Type(idx);
+            if (t == LuaType.Nil || t == LuaType.None) return null;
+            if (t != LuaType.Thread) throw BadArg(L, idx, typeof(LuaThread));
+            l.PushCopy(idx);
+            return new LuaThread(l.Ref(LuaRegistry.Index), LuaState.Get(L));
+        }
+
         public static Type CheckMonoType(IntPtr L, int idx)
         {
             var l = S(L);
