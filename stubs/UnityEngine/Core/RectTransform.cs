@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.RectTransform (no Unity here): anchors, pivot, sizeDelta and anchoredPosition; the rect
 // and the local position follow from them and the parent's rect (a root, or a child of a plain Transform, has a
-// parent rect of size zero, so its rect is its sizeDelta).
+// parent rect of size zero, so its rect is its sizeDelta). DrivenRectTransformTracker does nothing: Unity uses it only in the editor.
 namespace UnityEngine
 {
     public sealed class RectTransform : Transform
@@ -126,5 +126,14 @@ namespace UnityEngine
             fourCornersArray[2] = m.MultiplyPoint3x4(new Vector3(r.xMax, r.yMax, 0f));
             fourCornersArray[3] = m.MultiplyPoint3x4(new Vector3(r.xMax, r.yMin, 0f));
         }
+    }
+
+    [System.Flags]
+    public enum DrivenTransformProperties { None = 0, SizeDeltaX = 4096, SizeDeltaY = 8192 }
+
+    public struct DrivenRectTransformTracker
+    {
+        public void Add(Object driver, RectTransform rectTransform, DrivenTransformProperties drivenProperties) { }
+        public void Clear() { }
     }
 }
