@@ -112,5 +112,32 @@ namespace Game.Tests
 			Engine.Run(30);
 			Assert.Equal(3, calls);
 		}
+		[Fact]
+		public void TweenSimulateSamplesItsTweensByTimeOverTheirCommonLength()
+		{
+			var go = new GameObject("simulated");
+			var scale = go.AddComponent<TweenScale>();
+			scale.to = new Vector3(2f, 2f, 2f);
+			scale.delay = 0.2f;
+			scale.duration = 0.4f;
+			var move = go.AddComponent<TweenPosition>();
+			move.to = new Vector3(6f, 0f, 0f);
+			move.duration = 0.3f;
+			move.style = UITweener.Style.PingPong;
+			move.loopTimes = 2;
+			scale.enabled = move.enabled = false;
+			var sim = go.AddComponent<TweenSimulate>();
+
+			sim.factor = 0.5f;
+			Engine.Step();
+			Assert.Equal(0.6f, sim.length, 4);
+			Assert.Equal(1.25f, go.transform.localScale.x, 3);     // a quarter into its time after the delay
+			Assert.Equal(6f, go.transform.localPosition.x, 3);     // the end of the first turn, not the start of the next
+
+			sim.factor = 1f;
+			Engine.Step();
+			Assert.Equal(2f, go.transform.localScale.x, 3);
+			Assert.Equal(0f, go.transform.localPosition.x, 3);     // back where it started after its two turns
+		}
 	}
 }
