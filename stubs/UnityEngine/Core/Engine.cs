@@ -59,6 +59,7 @@ namespace UnityEngine
             s_GameObjects.RemoveAll(g => g.m_Destroyed);
             s_Coroutines.RemoveAll(c => c.m_Done);
             s_Invokes.RemoveAll(i => i.cancelled);
+            Input.EndFrame();
             if (quitRequested && !s_QuitSent) Quit();
         }
 
@@ -102,6 +103,8 @@ namespace UnityEngine
             Time.s_Clock.Restart();
             frameTime = 1f / 30f;
             quitRequested = false;
+            Input.Reset();
+            Screen.Reset();
             s_QuitSent = false;
         }
 
