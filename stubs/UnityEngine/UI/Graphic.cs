@@ -200,7 +200,11 @@ namespace UnityEngine.UI
             var list = s_Dirty.ToArray();
             s_Dirty.Clear();
             foreach (var g in list)
-                if (g != null && g.IsActive()) g.Rebuild();
+            {
+                if (g == null || !g.IsActive()) continue;
+                try { g.Rebuild(); }
+                catch (System.Exception e) { Debug.LogException(e); }
+            }
         }
     }
 

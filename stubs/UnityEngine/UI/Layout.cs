@@ -130,7 +130,11 @@ namespace UnityEngine.UI
             var list = s_Pending.ToArray();
             s_Pending.Clear();
             foreach (var rect in list)
-                if (rect != null && rect.gameObject.activeInHierarchy) Rebuild(rect);
+            {
+                if (rect == null || !rect.gameObject.activeInHierarchy) continue;
+                try { Rebuild(rect); }
+                catch (Exception e) { Debug.LogException(e); }
+            }
         }
 
         private static void Rebuild(RectTransform rect)
