@@ -8,16 +8,6 @@ namespace FramePlugins
     [ExecuteInEditMode]
     public abstract class YMModelBinder : YMBindingContext, IYMBindingElement
     {
-        [Serializable()]
-        public class BindingInfo
-        {
-            public String BindingName;
-            public String MemberName;
-            public BindingFilter Filters;
-            public System.Type[] FilterTypes;
-            public Action<object> Action { get; set; }
-            public Func<bool> ShouldShow { get; set; }
-        }
         public String BinderName;
         public bool DebugMode;
         [HideInInspector]
@@ -78,7 +68,7 @@ namespace FramePlugins
         /// <summary>
         /// Shared by all binders. Each registration clears it and copies it into _infoCache.
         /// </summary>
-        protected static List<YMModelBinder.BindingInfo> bindingLst = new List<YMModelBinder.BindingInfo>();
+        protected static List<BindingInfo> bindingLst = new List<BindingInfo>();
 
         public virtual bool IsApplicationQuit { get; protected set; }
         public virtual void Awake()

@@ -1,0 +1,7 @@
+namespace FramePlugins
+{
+    public interface IBindingElement
+    {
+        void OnBindingMessage(ObservableMessage message);
+    }
+}

@@ -1,0 +1,7 @@
+namespace FramePlugins
+{
+    public interface IYMBindingElement
+    {
+        void OnBindingMessage(ObservableMessage m);
+    }
+}

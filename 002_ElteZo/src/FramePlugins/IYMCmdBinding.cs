@@ -1,0 +1,9 @@
+namespace FramePlugins
+{
+    public interface IYMCmdBinding
+    {
+        string Cammand { get; set; }
+
+        void Execute();
+    }
+}
