@@ -25,7 +25,7 @@ namespace LuaInterface
                 var l = LuaDLL.S(L);
                 float[] f = parts(o);
                 l.CreateTable(0, keys.Length);
-                for (int i = 0; i < keys.Length; i++) { l.PushNumber(f[i]); l.SetField(-2, keys[i]); }
+                for (int i = 0; i < keys.Length; i++) { LuaDLL.lua_pushnumber(L, f[i]); l.SetField(-2, keys[i]); }
             };
             valueReaders[typeof(T)] = (L, idx) =>
             {

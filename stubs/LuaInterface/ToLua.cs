@@ -30,12 +30,12 @@ namespace LuaInterface
             if (t.IsPrimitive)
             {
                 if (o is IntPtr) { l.PushLightUserData((IntPtr)o); return; }
-                if (o is double || o is float) { l.PushNumber(Convert.ToDouble(o)); return; }
+                if (o is double || o is float) { LuaDLL.lua_pushnumber(L, Convert.ToDouble(o)); return; }
                 if (o is ulong) { l.PushInteger(unchecked((long)(ulong)o)); return; }
                 l.PushInteger(Convert.ToInt64(o));
                 return;
             }
-            if (o is decimal) { l.PushNumber((double)(decimal)o); return; }
+            if (o is decimal) { LuaDLL.lua_pushnumber(L, (double)(decimal)o); return; }
             if (o is LuaBaseRef) { ((LuaBaseRef)o).PushRef(L); return; }
             if (o is LuaByteBuffer) { l.PushBuffer(((LuaByteBuffer)o).buffer ?? new byte[0]); return; }
             Action<IntPtr, object> pusher;
@@ -48,8 +48,8 @@ namespace LuaInterface
         public static void Push(IntPtr L, int n) { S(L).PushInteger(n); }
         public static void Push(IntPtr L, uint n) { S(L).PushInteger(n); }
         public static void Push(IntPtr L, long n) { S(L).PushInteger(n); }
-        public static void Push(IntPtr L, float n) { S(L).PushNumber(n); }
-        public static void Push(IntPtr L, double n) { S(L).PushNumber(n); }
+        public static void Push(IntPtr L, float n) { LuaDLL.lua_pushnumber(L, n); }
+        public static void Push(IntPtr L, double n) { LuaDLL.lua_pushnumber(L, n); }
         public static void Push(IntPtr L, LuaBaseRef r) { if (r == null) S(L).PushNil(); else r.PushRef(L); }
         public static void Push(IntPtr L, LuaByteBuffer b) { Push(L, (object)b); }
         public static void Push(IntPtr L, byte[] b) { Push(L, (object)b); }
