@@ -108,6 +108,27 @@ return wrap, setmetatable({}, {__mode = 'v'}), smeta, index, newindex, getpath, 
             stateMap[L] = this;
             mainState = this;
             Bootstrap();
+            OpenBaseWraps();
+        }
+
+        // ToLua's state registers its own LuaInterface types; their wraps are compiled with the game.
+        void OpenBaseWraps()
+        {
+            BeginModule(null);
+            BeginModule("LuaInterface");
+            foreach (string name in new[] { "LuaInterface_EventObjectWrap", "LuaInterface_LuaMethodWrap", "LuaInterface_LuaFieldWrap", "LuaInterface_LuaConstructorWrap" })
+            {
+                foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                {
+                    Type w = asm.GetType(name);
+                    var reg = w == null ? null : w.GetMethod("Register", new[] { typeof(LuaState) });
+                    if (reg == null) continue;
+                    reg.Invoke(null, new object[] { this });
+                    break;
+                }
+            }
+            EndModule();
+            EndModule();
         }
 
         int indexRef, newindexRef;
