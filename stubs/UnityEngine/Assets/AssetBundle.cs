@@ -1,9 +1,10 @@
 // Stand-in for UnityEngine's AssetBundle (no Unity here): a bundle file is a zip archive whose entries are its
 // assets. An entry's path (lower case, with or without extension) or its file name (with or without extension)
-// names the asset; the object's name is the file name without its last extension, as in Unity.
+// names the asset; the object's name is the file name (in its own case) without its last extension, as in Unity.
 // The entry "assetbundlemanifest" is the AssetBundleManifest (see AssetBundleManifest.cs); a .png/.jpg entry is a
-// Texture2D (or a Sprite when one is asked for); every other entry is a TextAsset. Prefabs and scenes are engine
-// assets and are not in bundles. Each asset is made once per bundle; async loads finish on the next frame.
+// Texture2D (or a Sprite when one is asked for); a .prefab entry stands for the prefab the host registered
+// (Resources.Register) under the entry's name; every other entry is a TextAsset. Prefabs and scenes are engine
+// assets and are not written into bundles. Each asset is made once per bundle; async loads finish on the next frame.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +17,7 @@ namespace UnityEngine
         static readonly List<AssetBundle> s_Loaded = new List<AssetBundle>();
 
         readonly Dictionary<string, byte[]> m_Entries = new Dictionary<string, byte[]>();
+        readonly Dictionary<string, string> m_Names = new Dictionary<string, string>();
         readonly Dictionary<string, Object> m_Made = new Dictionary<string, Object>();
         readonly Dictionary<string, Sprite> m_Sprites = new Dictionary<string, Sprite>();
 
@@ -42,7 +44,9 @@ namespace UnityEngine
                         using (MemoryStream ms = new MemoryStream())
                         {
                             s.CopyTo(ms);
-                            ab.m_Entries[entry.Name.Replace('\\', '/').ToLowerInvariant()] = ms.ToArray();
+                            string key = entry.Name.Replace('\\', '/').ToLowerInvariant();
+                            ab.m_Entries[key] = ms.ToArray();
+                            ab.m_Names[key] = StripExt(entry.Name.Substring(entry.Name.Replace('\\', '/').LastIndexOf('/') + 1));
                         }
                     }
                 }
@@ -114,8 +118,13 @@ namespace UnityEngine
             if (!m_Made.TryGetValue(entry, out o))
             {
                 byte[] data = m_Entries[entry];
-                string objName = StripExt(entry.Substring(entry.LastIndexOf('/') + 1));
-                if (objName == "assetbundlemanifest") o = AssetBundleManifest.Parse(System.Text.Encoding.UTF8.GetString(data));
+                string objName = m_Names[entry];
+                if (objName.ToLowerInvariant() == "assetbundlemanifest") o = AssetBundleManifest.Parse(System.Text.Encoding.UTF8.GetString(data));
+                else if (entry.EndsWith(".prefab"))
+                {
+                    o = Resources.Load(objName, typeof(GameObject));
+                    if (o == null) return null;
+                }
                 else if (IsImage(entry))
                 {
                     Texture2D tex = new Texture2D(2, 2);
@@ -185,6 +194,7 @@ namespace UnityEngine
                 foreach (Sprite s in m_Sprites.Values) DestroyImmediate(s);
             }
             m_Entries.Clear();
+            m_Names.Clear();
             m_Made.Clear();
             m_Sprites.Clear();
             s_Loaded.Remove(this);

@@ -1,0 +1,166 @@
+// The start: does the engine's part and no more. It points the engine's settings at its folders, fills the
+// streaming assets from its data folder, builds what the scene holds (the launcher object with
+// FramePlugins.GameLancher and FramePlugins.GameContext, the UI objects GameContext names) and the prefabs the
+// game loads (Prefabs/AppScript with MelteNo.GameApplication, the stage object, the default dialog), then runs
+// frames until Application.Quit or the frame count or seconds on its command line.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Threading;
+using UnityEngine;
+
+namespace Player
+{
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			int frames = -1;
+			double seconds = -1;
+			string data = Path.Combine(AppContext.BaseDirectory, "data");
+			for (int i = 0; i + 1 < args.Length; i += 2)
+			{
+				if (args[i] == "--frames") frames = int.Parse(args[i + 1]);
+				else if (args[i] == "--seconds") seconds = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
+				else if (args[i] == "--data") data = args[i + 1];
+				else { Console.Error.WriteLine("usage: player [--frames N] [--seconds S] [--data DIR]"); return 2; }
+			}
+
+			string run = Path.Combine(AppContext.BaseDirectory, "run");
+			PointSetting("UNITY_STREAMING_ASSETS_PATH", Path.Combine(run, "streaming"));
+			PointSetting("UNITY_PERSISTENT_DATA_PATH", Path.Combine(run, "persistent"));
+			PointSetting("UNITY_DATA_PATH", Path.Combine(run, "data"));
+			PointSetting("UNITY_TEMPORARY_CACHE_PATH", Path.Combine(run, "cache"));
+			PointSetting("UNITY_RESOURCES_PATH", Path.Combine(run, "resources"));
+
+			Setup(data);
+			// Ctrl+C closes the game as closing its window would.
+			Console.CancelKeyPress += (s, e) => { e.Cancel = true; Engine.Post(Application.Quit); };
+
+			Stopwatch clock = Stopwatch.StartNew();
+			int frame = 0;
+			while (!Engine.quitRequested && (frames < 0 || frame < frames) && (seconds < 0 || clock.Elapsed.TotalSeconds < seconds))
+			{
+				Engine.Step();
+				frame++;
+				// Frames keep to real time, so what the game waits for (files, downloads) comes as in a player.
+				double ahead = frame * Engine.frameTime - clock.Elapsed.TotalSeconds;
+				if (ahead > 0) Thread.Sleep(TimeSpan.FromSeconds(ahead));
+			}
+			if (!Engine.quitRequested) Engine.Quit();
+			Engine.Step();
+			Debug.Log("player: " + frame + " frames");
+			return 0;
+		}
+
+		static void PointSetting(string name, string folder)
+		{
+			if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(name)))
+				Environment.SetEnvironmentVariable(name, folder);
+		}
+
+		/// <summary>
+		/// Fills the streaming assets from the data folder and builds the scene's launcher object and the prefabs.
+		/// Returns the launcher object.
+		/// </summary>
+		public static GameObject Setup(string data)
+		{
+			FillStreamingAssets(data);
+			RegisterPrefabs();
+			return CreateLauncher();
+		}
+
+		/// <summary>
+		/// Copies data/streaming into the streaming assets and packs each folder of data/bundles, and data/lua as the
+		/// Lua script bundle, into a bundle file (a zip archive) of the platform's bundle folder. The game reads Lua
+		/// only from that bundle, each script encrypted as its config says, so the bundles are made here from
+		/// plain files.
+		/// </summary>
+		public static void FillStreamingAssets(string data)
+		{
+			string streaming = Application.streamingAssetsPath;
+			CopyFolder(Path.Combine(data, "streaming"), streaming);
+			string bundles = Path.Combine(streaming, ElteZo.FrameConfig.Instance.AssetBundlesFolder(), ElteZo.BaseLoader.GetPlatformFolderForAssetBundles());
+			Directory.CreateDirectory(bundles);
+			foreach (string dir in Directory.GetDirectories(Path.Combine(data, "bundles")))
+				Pack(dir, Path.Combine(bundles, Path.GetFileName(dir)), "", null);
+
+			LuaFramework.GameFrameLuaConfig cfg = LuaFramework.GameFrameLuaConfig.Instance;
+			Func<byte[], byte[]> encrypt = null;
+			if (cfg.EditorConfig.EncryptLua())
+				encrypt = b => ElteZo.PriraLin.Encrypt(b, cfg.RuntimeConfig.LuaScriptKey());
+			Pack(Path.Combine(data, "lua"), Path.Combine(bundles, cfg.RuntimeConfig.LuaScriptAssetBundleName()), ".bytes", encrypt);
+		}
+
+		static void CopyFolder(string from, string to)
+		{
+			foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+			{
+				string dest = Path.Combine(to, Path.GetRelativePath(from, file));
+				Directory.CreateDirectory(Path.GetDirectoryName(dest));
+				File.Copy(file, dest, true);
+			}
+		}
+
+		static void Pack(string folder, string bundleFile, string suffix, Func<byte[], byte[]> transform)
+		{
+			if (File.Exists(bundleFile)) File.Delete(bundleFile);
+			using (ZipArchive zip = ZipFile.Open(bundleFile, ZipArchiveMode.Create))
+			{
+				foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+				{
+					byte[] bytes = File.ReadAllBytes(file);
+					if (transform != null) bytes = transform(bytes);
+					string entry = Path.GetRelativePath(folder, file).Replace('\\', '/') + suffix;
+					using (Stream s = zip.CreateEntry(entry).Open()) s.Write(bytes, 0, bytes.Length);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The prefabs the game loads: Prefabs/AppScript (the object GameLancher falls back to, holding
+		/// MelteNo.GameApplication), and the engine objects that the bundles' .prefab entries stand for.
+		/// A prefab is kept inactive, so its components wake only in the copies made from it.
+		/// </summary>
+		public static void RegisterPrefabs()
+		{
+			GameObject app = Prefab("AppScript");
+			app.AddComponent<MelteNo.GameApplication>();
+			Resources.Register("Prefabs/AppScript", app);
+
+			Resources.Register("StageObject", Prefab("StageObject"));
+		}
+
+		static GameObject Prefab(string name)
+		{
+			GameObject go = new GameObject(name);
+			go.SetActive(false);
+			return go;
+		}
+
+		/// <summary>
+		/// The scene: the launcher object with GameLancher and GameContext, and the UI camera, the UI list (a
+		/// canvas) and the popup list that GameContext points at.
+		/// </summary>
+		public static GameObject CreateLauncher()
+		{
+			GameObject camera = new GameObject("UICamera");
+			camera.AddComponent<Camera>();
+			GameObject uiList = new GameObject("UIList");
+			uiList.AddComponent<Canvas>();
+			GameObject popList = new GameObject("PopList");
+			popList.AddComponent<Canvas>();
+
+			GameObject launcher = new GameObject("GameLancher");
+			launcher.SetActive(false);
+			FramePlugins.GameContext context = launcher.AddComponent<FramePlugins.GameContext>();
+			context.UICamera = camera.transform;
+			context.UIList = uiList.transform;
+			context.PopList = popList.transform;
+			launcher.AddComponent<FramePlugins.GameLancher>();
+			launcher.SetActive(true);
+			return launcher;
+		}
+	}
+}
