@@ -398,6 +398,10 @@ namespace LuaInterface
         {
             Func<IntPtr, int, bool> traits;
             if (TypeTraitsCache.checks.TryGetValue(t, out traits) && traits != null) return traits(L, pos);
+            // functions and tables fit without making a reference for them
+            LuaTypes lt = LuaDLL.lua_type(L, pos);
+            if (lt == LuaTypes.LUA_TFUNCTION && (t == typeof(LuaFunction) || (typeof(Delegate).IsAssignableFrom(t) && t != typeof(Delegate) && t != typeof(MulticastDelegate)))) return true;
+            if (lt == LuaTypes.LUA_TTABLE && t == typeof(LuaTable)) return true;
             object v;
             return ToLua.TryGet(L, pos, t, out v);
         }
