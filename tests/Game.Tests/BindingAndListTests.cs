@@ -1,0 +1,146 @@
+using System.Collections.Generic;
+using System.Linq;
+using ElteZo.Item;
+using FramePlugins;
+using MelteNo.Util;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	[ObjectRegist]
+	public class BindingTestPlayerModel : ObservableObject
+	{
+		private int _hp;
+		public int Hp
+		{
+			get { return _hp; }
+			set { Set(ref _hp, value); }
+		}
+	}
+
+	/// <summary>A view binder as a game writes them: one binding that shows the model's Hp in a Text.</summary>
+	public class BindingTestHpTextBinder : YMModelBinder
+	{
+		public Text text;
+		public BindingInfo HpBinding = new BindingInfo() { BindingName = "text", MemberName = "Hp" };
+
+		public override void Init()
+		{
+		}
+
+		protected override void RegisterBindingInfos()
+		{
+			HpBinding.Action = value => text.text = value.ToString();
+			bindingLst.Clear();
+			bindingLst.Add(HpBinding);
+			_infoCache = bindingLst.ToArray();
+		}
+	}
+
+	public class BindingTestListItem : MonoBehaviour, InfiniteList.IInfiniteListItem
+	{
+		public int index = -1;
+		public object data;
+
+		public void UpdateItem(int index, GameObject go, object data, ScrollRect ScrollRect = null)
+		{
+			this.index = index;
+			this.data = data;
+		}
+
+		public void RefreshItemUI()
+		{
+		}
+	}
+
+	public class BindingAndListTests : EngineTest
+	{
+		[Fact]
+		public void ModelBinderPushesAChangedObservableValueIntoItsText()
+		{
+			var model = new BindingTestPlayerModel();
+			model.Hp = 3;
+
+			// Built inactive so that the binder's model type is set before its Awake, as a prefab has it.
+			var go = new GameObject("hp");
+			go.SetActive(false);
+			var text = go.AddComponent<Text>();
+			var binder = go.AddComponent<BindingTestHpTextBinder>();
+			binder.text = text;
+			binder.ModelType = typeof(BindingTestPlayerModel).Name;
+			go.SetActive(true);
+
+			Engine.Step();
+			Assert.Equal("3", text.text);
+
+			model.Hp = 42;
+			Assert.Equal("42", text.text);
+			Assert.Equal(42, model.GetValue("Hp"));
+		}
+
+		[Fact]
+		public void InfiniteListFillsItsItemsFromTheDataCountAndReusesThemOnScroll()
+		{
+			var root = new GameObject("list", typeof(RectTransform));
+			root.SetActive(false);
+			var content = new GameObject("Content", typeof(RectTransform));
+			content.transform.SetParent(root.transform, false);
+			var scroll = root.AddComponent<ScrollRect>();
+			scroll.horizontal = false;
+			scroll.vertical = true;
+			scroll.content = content.GetComponent<RectTransform>();
+			var list = root.AddComponent<InfiniteList>();
+			root.SetActive(true);
+
+			var cell = new GameObject("cell", typeof(RectTransform)).GetComponent<RectTransform>();
+			cell.sizeDelta = new Vector2(100, 50);
+			list.m_Cell = cell;
+			list.m_Page = new Vector2(3, 1);      // three rows of one cell in view
+			list.m_BufferNo = 2;                  // plus two rows of buffer: a pool of five cells
+			list.itemType = typeof(BindingTestListItem);
+
+			list.Data(Enumerable.Range(100, 20).ToList());
+			Engine.Step();
+
+			List<RectTransform> pool = list.InstantiateItems.ToList();
+			Assert.Equal(5, pool.Count);
+			Assert.Equal(new[] { 0, 1, 2, 3, 4 }, pool.Select(c => c.GetComponent<BindingTestListItem>().index));
+			Assert.Equal(104, pool[4].GetComponent<BindingTestListItem>().data);
+
+			// Scroll down by a bit more than two rows: the head cell leaves the view and comes back as row 5.
+			content.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 120);
+			Engine.Step();
+
+			Assert.Equal(5, list.InstantiateItems.Count);
+			Assert.Same(pool[0], list.InstantiateItems[4]);
+			var moved = pool[0].GetComponent<BindingTestListItem>();
+			Assert.Equal(5, moved.index);
+			Assert.Equal(105, moved.data);
+			Assert.Equal(-5 * 50 - 25, pool[0].anchoredPosition.y);
+			Assert.Equal(5, content.transform.childCount);
+		}
+
+		[Fact]
+		public void ChineseCalendarGivesLunarDateLeapMonthSolarTermsAndGanZhi()
+		{
+			var newYear = new ChineseCalendar(2024, 2, 10);
+			Assert.Equal("农历二〇二四年正月初一", newYear.ChineseDateString);
+			Assert.Equal("春节", newYear.ChineseCalendarHoliday);
+			Assert.Equal("甲辰年", newYear.GanZhiYearString);
+			Assert.Equal("龙", newYear.AnimalString);
+			Assert.Equal("除夕", newYear.PervDay().ChineseCalendarHoliday);
+
+			var leap = new ChineseCalendar(2023, 4, 1);
+			Assert.True(leap.IsChineseLeapMonth);
+			Assert.Equal("闰二月十一", leap.ChineseMonthString + leap.ChineseDayString);
+
+			Assert.Equal("立春", new ChineseCalendar(2024, 2, 4).ChineseTwentyFourDay);
+			Assert.Equal("冬至", new ChineseCalendar(2024, 12, 21).ChineseTwentyFourDay);
+			Assert.Equal("立春[2024-02-04]", newYear.ChineseTwentyFourPrevDay);
+			Assert.Equal("戊午日", new ChineseCalendar(2000, 1, 1).GanZhiDayString);
+			Assert.Throws<ChineseCalendarException>(() => new ChineseCalendar(2024, 2, 30));
+		}
+	}
+}
