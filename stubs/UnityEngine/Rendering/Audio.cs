@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's AudioSource, AudioClip and AudioListener (no Unity here, no audio device):
+// Stand-in for UnityEngine's AudioSource, AudioBehaviour, AudioClip and AudioListener (no Unity here, no audio device):
 // a source keeps its settings and its play position, which advances with the frames (Engine.onUpdate);
 // a clip that is not looped stops at its end.
 namespace UnityEngine
@@ -27,7 +27,9 @@ namespace UnityEngine
         }
     }
 
-    public sealed class AudioSource : Behaviour
+    public class AudioBehaviour : Behaviour { }
+
+    public sealed class AudioSource : AudioBehaviour
     {
         bool _playing, _paused;
 

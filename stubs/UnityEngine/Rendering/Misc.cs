@@ -1,5 +1,6 @@
 // Stand-ins for small UnityEngine pieces (no Unity here): ScriptableObject, ISerializationCallbackReceiver,
-// the Profiler (memory figures from the .NET runtime), Assertions and the Scripting attributes.
+// the Profiler (memory figures from the .NET runtime), Assertions, the Scripting attributes, and
+// Handheld and FullScreenMovieControlMode (named by the Lua wraps only).
 using System;
 using System.Reflection;
 
@@ -24,6 +25,10 @@ namespace UnityEngine
             return so;
         }
     }
+
+    public static class Handheld { }
+
+    public enum FullScreenMovieControlMode { Full = 0, Minimal = 1, CancelOnInput = 2, Hidden = 3 }
 
     public interface ISerializationCallbackReceiver
     {

@@ -188,6 +188,19 @@ namespace UnityEngine
 
         public struct Trails { }
 
+        // Named by the Lua wraps only (no caller sets or reads them).
+        public struct PlaybackState { }
+        public struct ShapeModule { }
+        public struct SubEmittersModule { }
+        public struct LimitVelocityOverLifetimeModule { }
+        public struct ColorOverLifetimeModule { }
+        public struct ColorBySpeedModule { }
+        public struct SizeOverLifetimeModule { }
+        public struct SizeBySpeedModule { }
+        public struct ExternalForcesModule { }
+        public struct TrailModule { }
+        public struct CustomDataModule { }
+
         public partial struct MainModule
         {
             internal Store d;

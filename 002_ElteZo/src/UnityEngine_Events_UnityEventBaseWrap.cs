@@ -1,0 +1,10 @@
+using LuaInterface;
+
+public class UnityEngine_Events_UnityEventBaseWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginClass(typeof(UnityEngine.Events.UnityEventBase), typeof(System.Object));
+		L.EndClass();
+	}
+}
