@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class CoreTests : EngineTest
+	{
+		[Fact]
+		public void ServerTimeConvertsBothWays()
+		{
+			DateTime t = TimeUtil.GetDataTimeByTimestamp(86400);
+			Assert.Equal(86400, TimeUtil.GetTimestampByDataTime(t));
+			Assert.Equal(new DateTime(2024, 3, 5, 18, 5, 9), TimeUtil.GetDataTimeByString("at 2024:03:05 18:05:09"));
+			Assert.Equal("25:01:01", TimeUtil.ConvertSecsToTime(90061));
+			// RENTANIX counts milliseconds from 1970-01-01 08:00
+			Assert.Equal(1000, RENTANIX.TimeUtil.GetTimestamp(new DateTime(1970, 1, 1, 8, 0, 1)));
+			Assert.Equal(new DateTime(2020, 1, 1), RENTANIX.TimeUtil.GetDateTime(RENTANIX.TimeUtil.GetTimestamp(new DateTime(2020, 1, 1))));
+		}
+	}
+}
