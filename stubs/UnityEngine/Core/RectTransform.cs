@@ -129,7 +129,7 @@ namespace UnityEngine
     }
 
     [System.Flags]
-    public enum DrivenTransformProperties { None = 0, SizeDeltaX = 4096, SizeDeltaY = 8192 }
+    public enum DrivenTransformProperties { None = 0, AnchoredPositionX = 2, AnchoredPositionY = 4, AnchoredPosition = 6, AnchorMinX = 16, AnchorMinY = 32, AnchorMin = 48, AnchorMaxX = 256, AnchorMaxY = 512, AnchorMax = 768, SizeDeltaX = 4096, SizeDeltaY = 8192, SizeDelta = 12288 }
 
     public struct DrivenRectTransformTracker
     {
