@@ -376,6 +376,8 @@ namespace ElteZo
                 string ipOrUrl;
                 int port;
                 InitConnectIpPort(out ipOrUrl, out port);
+                // The setting GAME_SERVER_HOST (see README) replaces whichever address was chosen.
+                ipOrUrl = System.Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? ipOrUrl;
                 _Connect.ConnectServer(ipOrUrl, port, m_TimeOutTimes, this);
                 lastTime_CheckNetWorkReachable = nowTicks;
             }

@@ -3,7 +3,8 @@
 // names the asset; the object's name is the file name (in its own case) without its last extension, as in Unity.
 // The entry "assetbundlemanifest" is the AssetBundleManifest (see AssetBundleManifest.cs); a .png/.jpg entry is a
 // Texture2D (or a Sprite when one is asked for); a .prefab entry stands for the prefab the host registered
-// (Resources.Register) under the entry's name; every other entry is a TextAsset. Prefabs and scenes are engine
+// (Resources.Register) under the entry's name; a .controller entry is an animator controller (its text is not read:
+// no states, clips or behaviours); every other entry is a TextAsset. Prefabs and scenes are engine
 // assets and are not written into bundles. Each asset is made once per bundle; async loads finish on the next frame.
 using System;
 using System.Collections.Generic;
@@ -125,6 +126,7 @@ namespace UnityEngine
                     o = Resources.Load(objName, typeof(GameObject));
                     if (o == null) return null;
                 }
+                else if (entry.EndsWith(".controller")) o = new RuntimeAnimatorController();
                 else if (IsImage(entry))
                 {
                     Texture2D tex = new Texture2D(2, 2);
