@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using FramePlugins.BsDiff;
+using LuaInterface;
 using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine;
 using Xunit;
@@ -27,6 +28,19 @@ namespace Game.Tests
 		{
 			server.Dispose();
 			base.Dispose();
+		}
+
+		// frames, in real time, until cond holds (the downloads run on threads)
+		static bool WaitFor(Func<bool> cond, int seconds = 20)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!cond())
+			{
+				if (DateTime.Now > end) return false;
+				Engine.Step();
+				System.Threading.Thread.Sleep(5);
+			}
+			return true;
 		}
 
 		static byte[] RandomBytes(int n, int seed)
@@ -64,6 +78,27 @@ namespace Game.Tests
 				z.Write(old, 0, 100);
 			}
 			Assert.Equal("channel=test", System.Text.Encoding.ASCII.GetString(BinaryPatchUtility.GetComment(zip)));
+		}
+
+		[Fact]
+		public void LuaHttpRequestGetsAPageAndPostsABody()
+		{
+			File.WriteAllText(Path.Combine(served, "page.txt"), "hello from 127.0.0.1");
+			using (LuaState lua = new LuaState())
+			{
+				lua.LuaSetTop(0);
+				lua.BeginModule(null);
+				lua.BeginModule("GameFrameLua");
+				lua.BeginClass(typeof(GameFrameLua.HttpRequest), typeof(System.Object)); lua.EndClass();
+				lua.EndModule();
+				lua.EndModule();
+				lua.Start();
+				lua["url"] = server.Url;
+				lua.DoString("get = GameFrameLua.HttpRequest.New(url .. 'page.txt', '') post = GameFrameLua.HttpRequest.New(url .. 'up', 'abc')", "req.lua");
+				Assert.True(WaitFor(() => (bool)lua.DoString("return get.www.isDone and post.www.isDone", "done.lua")[0]));
+				Assert.Equal(new object[] { "hello from 127.0.0.1", "ok" }, lua.DoString("return get:getBodyString(), post:getBodyString()", "body.lua"));
+				Assert.Equal("abc", System.Text.Encoding.ASCII.GetString(server.Posts.Single()));
+			}
 		}
 	}
 }
