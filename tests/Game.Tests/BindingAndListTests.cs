@@ -123,6 +123,40 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void InfiniteListRefreshesTheCellsAfterADeletedItemWithTheirDataOnceScrolled()
+		{
+			var root = new GameObject("list", typeof(RectTransform));
+			root.SetActive(false);
+			var content = new GameObject("Content", typeof(RectTransform));
+			content.transform.SetParent(root.transform, false);
+			var scroll = root.AddComponent<ScrollRect>();
+			scroll.horizontal = false;
+			scroll.content = content.GetComponent<RectTransform>();
+			var list = root.AddComponent<InfiniteList>();
+			root.SetActive(true);
+			var cell = new GameObject("cell", typeof(RectTransform)).GetComponent<RectTransform>();
+			cell.sizeDelta = new Vector2(100, 50);
+			list.m_Cell = cell;
+			list.m_Page = new Vector2(3, 2);      // three rows of two cells in view
+			list.m_BufferNo = 2;
+			list.itemType = typeof(BindingTestListItem);
+			List<int> data = Enumerable.Range(100, 20).ToList();
+			list.Data(data);
+			Engine.Step();
+			content.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 120);
+			Engine.Step();
+
+			RectTransform head = list.InstantiateItems[0];
+			int headIndex = head.GetComponent<BindingTestListItem>().index;
+			Assert.True(headIndex >= 2);
+			data.RemoveAt(headIndex);
+			list.DelListItem(head);
+
+			Assert.Equal(headIndex, head.GetComponent<BindingTestListItem>().index);
+			Assert.Equal(100 + headIndex + 1, head.GetComponent<BindingTestListItem>().data);
+		}
+
+		[Fact]
 		public void ChineseCalendarGivesLunarDateLeapMonthSolarTermsAndGanZhi()
 		{
 			var newYear = new ChineseCalendar(2024, 2, 10);

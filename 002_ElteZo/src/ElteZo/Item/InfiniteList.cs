@@ -465,9 +465,7 @@ namespace ElteZo.Item
             for (var i = index; i < m_InstantiateItems.Count; i++)//从当前rectTransform开始刷新后面的item数据
             {
                 var item = m_InstantiateItems[i];
-                // Adds m_CurrentIndex, a line count, to a pool slot. That gives the data index
-                // only while the first line is showing or PageScale is 1.
-                UpdateItem(i + m_CurrentIndex, item.gameObject);
+                UpdateItem(i + m_CurrentIndex * PageScale, item.gameObject);
             }
             SetBound(GetRectByNum(m_Datas.Count));
         }
