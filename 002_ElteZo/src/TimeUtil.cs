@@ -41,20 +41,17 @@ public class TimeUtil {
 			now = GetDataTimeByTimestamp(now_timestamp);
 		}
 
-		// Compares day of year only, so the same date in a different year also counts as today,
-		// yesterday or tomorrow.
-		if (now.DayOfYear == time.DayOfYear) {
+		if (now.Date == time.Date) {
 			ret = "今天 " + String.Format("{0:00}:{1:00}", time.Hour, time.Minute);
 		}
-		else if (now.AddDays(-1).DayOfYear == time.DayOfYear) {
+		else if (now.AddDays(-1).Date == time.Date) {
 			ret = "昨天 " + String.Format("{0:00}:{1:00}", time.Hour, time.Minute);
 		}
-		else if (now.AddDays(1).DayOfYear == time.DayOfYear) {
+		else if (now.AddDays(1).Date == time.Date) {
 			ret = "明天 " + String.Format("{0:00}:{1:00}", time.Hour, time.Minute);
 		}
 		else {
-			// No space separates the date and the hour here, e.g. "2024.3.518:05".
-			ret = time.Year + "." + time.Month + "." + time.Day + String.Format("{0:00}:{1:00}", time.Hour, time.Minute);
+			ret = time.Year + "." + time.Month + "." + time.Day + String.Format(" {0:00}:{1:00}", time.Hour, time.Minute);
 		}
 		return ret;
 	}

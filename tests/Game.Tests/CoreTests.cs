@@ -13,6 +13,10 @@ namespace Game.Tests
 			Assert.Equal(86400, TimeUtil.GetTimestampByDataTime(t));
 			Assert.Equal(new DateTime(2024, 3, 5, 18, 5, 9), TimeUtil.GetDataTimeByString("at 2024:03:05 18:05:09"));
 			Assert.Equal("25:01:01", TimeUtil.ConvertSecsToTime(90061));
+			int now = TimeUtil.GetTimestampByDataTime(new DateTime(2024, 3, 5, 12, 0, 0));
+			Assert.StartsWith("昨天 ", TimeUtil.ConvertTimestampToDateString(now - 86400, now));
+			// the same day a year before is neither today nor yesterday
+			Assert.Equal("2023.3.5 12:00", TimeUtil.ConvertTimestampToDateString(TimeUtil.GetTimestampByDataTime(new DateTime(2023, 3, 5, 12, 0, 0)), now));
 			// RENTANIX counts milliseconds from 1970-01-01 08:00
 			Assert.Equal(1000, RENTANIX.TimeUtil.GetTimestamp(new DateTime(1970, 1, 1, 8, 0, 1)));
 			Assert.Equal(new DateTime(2020, 1, 1), RENTANIX.TimeUtil.GetDateTime(RENTANIX.TimeUtil.GetTimestamp(new DateTime(2020, 1, 1))));
