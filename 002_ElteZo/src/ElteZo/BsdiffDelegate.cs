@@ -14,10 +14,15 @@ namespace ElteZo
 	public class BsdiffDelegate
 	{
         /// <summary>
-        /// This is never reassigned in this class, so the native NativeTools functions are used.
-        /// The managed branches run only if this changes.
+        /// The native NativeTools functions are used when the library is there; otherwise the
+        /// managed branches run.
         /// </summary>
-        private static bool _useNativeLibrary = true;
+        private static bool _useNativeLibrary = HasNativeLibrary();
+
+        private static bool HasNativeLibrary()
+        {
+            try { NativeCheckLibrary(); return true; } catch (Exception) { return false; }
+        }
 
         [DllImport ("NativeTools")]
         private static extern int NativeCheckLibrary();

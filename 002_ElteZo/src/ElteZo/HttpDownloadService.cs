@@ -95,6 +95,8 @@ namespace ElteZo
             _proxyUrlList.Clear();
             //这个必须要放在第一个
             _proxyUrlList.Add(fileURL);
+            // The setting GAME_DOWNLOAD_PROXY (see README; hosts, comma-separated) replaces the proxy host list.
+            if (Environment.GetEnvironmentVariable("GAME_DOWNLOAD_PROXY") != null) ProxyList = new List<string>(Environment.GetEnvironmentVariable("GAME_DOWNLOAD_PROXY").Split(','));
             if (ProxyList != null && ProxyList.Count > 0)
             {
                 String fileProtocol = null;

@@ -186,6 +186,8 @@ namespace ElteZo
         {
             get
             {
+                // The setting GAME_LOG_UPLOAD_URL (see README) replaces the upload address.
+                if (Environment.GetEnvironmentVariable("GAME_LOG_UPLOAD_URL") != null) return Environment.GetEnvironmentVariable("GAME_LOG_UPLOAD_URL");
                 if(MelteNo.Build.mode != MelteNo.Build.BuildMode.Release)
                 {
                     return "http://203.0.113.10:1081/upload_file.php?type=barber";
