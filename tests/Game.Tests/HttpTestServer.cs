@@ -10,7 +10,7 @@ namespace Game.Tests
 	/// <summary>
 	/// A small HTTP server on a free 127.0.0.1 port for the download tests: GET serves the files of a
 	/// folder (with Range: bytes=a-b or a-, answered 206 with Content-Range), POST stores the body and
-	/// answers "ok". A path in FailPaths is answered 500; every request line is counted in Requests.
+	/// answers "ok". A path in FailPaths is answered 500; every request is noted in Requests as "METHOD /path range" ("-" for none).
 	/// </summary>
 	public sealed class HttpTestServer : IDisposable
 	{
@@ -34,14 +34,6 @@ namespace Game.Tests
 			new Thread(Serve) { IsBackground = true }.Start();
 		}
 
-		public int Count(string path)
-		{
-			int n = 0;
-			foreach (string r in Requests)
-				if (r.EndsWith(" /" + path)) n++;
-			return n;
-		}
-
 		void Serve()
 		{
 			while (listener.IsListening)
@@ -58,7 +50,7 @@ namespace Game.Tests
 			HttpListenerRequest req = ctx.Request;
 			HttpListenerResponse resp = ctx.Response;
 			string path = Uri.UnescapeDataString(req.Url.AbsolutePath.TrimStart('/'));
-			Requests.Enqueue(req.HttpMethod + " /" + path);
+			Requests.Enqueue(req.HttpMethod + " /" + path + " " + (req.Headers["Range"] ?? "-"));
 			try
 			{
 				if (FailPaths.ContainsKey(path))
