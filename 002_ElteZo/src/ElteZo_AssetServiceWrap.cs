@@ -1,0 +1,10 @@
+using LuaInterface;
+
+public class ElteZo_AssetServiceWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginClass(typeof(ElteZo.AssetService), typeof(ElteZo.BaseLoader));
+		L.EndClass();
+	}
+}

@@ -1,0 +1,10 @@
+using LuaInterface;
+
+public class ElteZo_FlexibleList_ItemStateWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginEnum(typeof(ElteZo.FlexibleList.ItemState));
+		L.EndEnum();
+	}
+}

@@ -1,0 +1,10 @@
+using LuaInterface;
+
+public class ElteZo_ServicesWrap
+{
+	public static void Register(LuaState L)
+	{
+		L.BeginClass(typeof(ElteZo.Services), null);
+		L.EndClass();
+	}
+}
