@@ -21,5 +21,49 @@ namespace Game.Tests
 			Assert.Equal(1000, RENTANIX.TimeUtil.GetTimestamp(new DateTime(1970, 1, 1, 8, 0, 1)));
 			Assert.Equal(new DateTime(2020, 1, 1), RENTANIX.TimeUtil.GetDateTime(RENTANIX.TimeUtil.GetTimestamp(new DateTime(2020, 1, 1))));
 		}
+
+		class Idle : ElteZo.FiniteState
+		{
+			public int ended;
+			public override void End(bool abort) { ended++; }
+		}
+
+		class Walking : ElteZo.FiniteState
+		{
+			public object begunWith;
+			public int runs;
+			public override void Begin(params object[] parameters) { begunWith = parameters[0]; }
+			public override void Run() { runs++; }
+		}
+
+		[Fact]
+		public void FiniteStateMachineChangesStateOnTheNextFrame()
+		{
+			var fsm = new ElteZo.FiniteStateMachine();
+			var idle = new Idle();
+			var walking = new Walking();
+			fsm.RegisterInitialState(idle);
+			fsm.RegisterState(walking);
+			fsm.PostStateChange(fsm.InitialStateType);
+			Engine.onUpdate += fsm.Update;
+			try
+			{
+				Engine.Step();
+				Assert.Same(idle, fsm.CurrentState);
+
+				fsm.PostStateChange(typeof(Walking), 3);
+				Assert.Same(idle, fsm.CurrentState);   // pending until the machine's next update
+				Engine.Step();
+				Assert.Same(walking, fsm.CurrentState);
+				Assert.Equal(1, idle.ended);
+				Assert.Equal(3, walking.begunWith);
+				Engine.Step();
+				Assert.Equal(2, walking.runs);
+			}
+			finally
+			{
+				Engine.onUpdate -= fsm.Update;
+			}
+		}
 	}
 }

@@ -1,0 +1,183 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using ElteZo;
+using ElteZo.Item;
+using FennoDor.PopPanel;
+using FramePlugins;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// ElteZo's popups on the engine stand-in, as the game joins them: the SystemManager's PopManager over a pop
+	/// root, the prefabs loaded by the AssetService from a bundle of the streaming assets.
+	/// </summary>
+	public class ElteZoUiTests : EngineTest
+	{
+		SystemManager system;
+
+		public ElteZoUiTests()
+		{
+			ClearStatics();
+		}
+
+		public override void Dispose()
+		{
+			base.Dispose();
+			ClearStatics();
+		}
+
+		// The service registry and the bundle manager keep what a test registered and loaded in static fields.
+		static void ClearStatics()
+		{
+			foreach (Type t in new[] { typeof(Services), typeof(AssetBundleManager) })
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+				{
+					object v = f.GetValue(null);
+					if (v is IDictionary d) d.Clear();
+					else if (v is IList l) l.Clear();
+					else if (v is AssetBundleManifest) f.SetValue(null, null);
+				}
+			}
+		}
+
+		// frames, in real time, until cond holds (bundles and catalogs are read through WWW on threads)
+		static bool WaitFor(Func<bool> cond, int seconds = 20)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!cond())
+			{
+				if (DateTime.Now > end) return false;
+				Engine.Step();
+				System.Threading.Thread.Sleep(2);
+			}
+			return true;
+		}
+
+		// The asset service the way SystemManager starts it, over the platform's manifest bundle, the asset catalog
+		// and one bundle per prefab (a .prefab entry stands for the object registered under its name).
+		void StartAssetService(params string[] prefabBundles)
+		{
+			string bundles = Path.Combine(StreamingPath, FrameConfig.Instance.AssetBundlesFolder(), BaseLoader.GetPlatformFolderForAssetBundles());
+			Directory.CreateDirectory(bundles);
+			File.WriteAllText(Path.Combine(StreamingPath, "version.ini"), "ResourceVersion=100000\nBundleVersion=1.0.0\nBuildMode=debug\n");
+			File.WriteAllText(Path.Combine(bundles, GameEnvironment.Instance.AssetCfgAllFile), "ResourceVersion=100000\n");
+			var manifest = new List<string>();
+			for (int i = 0; i < prefabBundles.Length; i += 2)
+			{
+				string bundle = prefabBundles[i];
+				Zip(Path.Combine(bundles, bundle), prefabBundles[i + 1] + ".prefab", new byte[0]);
+				manifest.Add(bundle);
+			}
+			Zip(Path.Combine(bundles, BaseLoader.GetPlatformFolderForAssetBundles()), "AssetBundleManifest", System.Text.Encoding.UTF8.GetBytes(string.Join("\n", manifest)));
+
+			var assets = new GameObject("Assets").AddComponent<AssetService>();
+			assets.StartCoroutine(assets.Initialize());
+			Assert.True(WaitFor(() => Services.GetService<IAssetService>() != null));
+		}
+
+		static void Zip(string file, string entry, byte[] bytes)
+		{
+			using (ZipArchive zip = ZipFile.Open(file, ZipArchiveMode.Create))
+			using (Stream s = zip.CreateEntry(entry).Open())
+				s.Write(bytes, 0, bytes.Length);
+		}
+
+		// SystemManager holds the system PopManager; it is kept from starting the whole game (Start), which the
+		// start-up test covers.
+		PopManager StartPopManager()
+		{
+			system = new GameObject("SystemManager").AddComponent<SystemManager>();
+			system.enabled = false;
+			var popList = new GameObject("PopList", typeof(RectTransform));
+			popList.AddComponent<Canvas>();
+			system.PopManager.isOpenBlur = false;
+			system.PopManager.Initialize(popList.transform);
+			return system.PopManager;
+		}
+
+		static GameObject Prefab(string name)
+		{
+			var go = new GameObject(name, typeof(RectTransform));
+			go.SetActive(false);
+			Resources.Register(name, go);
+			return go;
+		}
+
+		static GameObject Child(GameObject parent, string name, params Type[] components)
+		{
+			var go = new GameObject(name, typeof(RectTransform));
+			go.transform.SetParent(parent.transform, false);
+			foreach (Type t in components) go.AddComponent(t);
+			return go;
+		}
+
+		[Fact]
+		public void PopManagerStacksASecondLayoutOverTheFirstAndClosesBackToIt()
+		{
+			Prefab("FirstPanel");
+			Prefab("SecondPanel");
+			StartAssetService("prefab_ui_test_first", "FirstPanel", "prefab_ui_test_second", "SecondPanel");
+			PopManager pops = StartPopManager();
+
+			var first = new PopLayout("prefab/ui/test/first", "FirstPanel", "first", true, true);
+			first.show();
+			Assert.True(WaitFor(() => first.IsInited));
+			Assert.Same(first, pops.GetTopPopLayout());
+			Assert.Equal("FirstPanel(Clone)", first.prefab_GameObject.name);
+
+			var second = new PopLayout("prefab/ui/test/second", "SecondPanel", "second", true, true);
+			second.show();
+			Assert.True(WaitFor(() => second.IsInited));
+			Assert.Equal(2, pops.GetPoplayoutCount());
+			Assert.Same(second, pops.GetTopPopLayout());
+			Assert.True(first.isFakeHide);
+
+			second.dispose();
+			Engine.Step();
+			Assert.Equal(1, pops.GetPoplayoutCount());
+			Assert.Same(first, pops.GetTopPopLayout());
+			Assert.False(first.isFakeHide);
+		}
+
+		[Fact]
+		public void ShowTxtDialogRunsTheConfirmCallbackOnAClick()
+		{
+			GameObject dialog = Prefab("Dialog_Confirm_Cancel_UI");
+			dialog.AddComponent<NTween.TweenScale>();
+			var list = dialog.AddComponent<GameObjectList>();
+			list.GameObjectLst = new List<GameObject>
+			{
+				Child(dialog, "content", typeof(Text)),
+				Child(dialog, "title_text", typeof(Text)),
+				Child(dialog, "confirm", typeof(Image), typeof(Button)),
+				Child(dialog, "cancel", typeof(Image), typeof(Button)),
+				Child(dialog, "closeBtn", typeof(Image), typeof(Button)),
+			};
+			StartAssetService("prefab_ui_common_poppanel", "Dialog_Confirm_Cancel_UI");
+			PopManager pops = StartPopManager();
+
+			int confirmed = 0, cancelled = 0;
+			Dialog shown = DialogUtils.ShowTxtDialog("Quit the game?", true, () => confirmed++, () => cancelled++);
+			Assert.NotNull(shown);
+			Assert.True(WaitFor(() => shown.IsInited));
+			Assert.Same(shown, pops.GetTopPopLayout());
+			var gol = shown.prefab_GameObject.GetComponent<GameObjectList>();
+			Assert.Equal("Quit the game?", gol.Find<Text>("content").text);
+
+			ExecuteEvents.Execute(gol.Find("confirm"), new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+			Assert.Equal(1, confirmed);
+			Assert.Equal(0, cancelled);
+			Assert.True(shown.IsDisposed);
+			Assert.Equal(0, pops.GetPoplayoutCount());
+		}
+	}
+}
