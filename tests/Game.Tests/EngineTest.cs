@@ -32,6 +32,19 @@ namespace Game.Tests
 		protected string StreamingPath { get { return Environment.GetEnvironmentVariable("UNITY_STREAMING_ASSETS_PATH"); } }
 		protected string ResourcesPath { get { return Environment.GetEnvironmentVariable("UNITY_RESOURCES_PATH"); } }
 
+		/// <summary>Runs frames in real time until cond holds: files and sockets are read on threads.</summary>
+		protected static bool WaitFor(Func<bool> cond, int seconds = 20)
+		{
+			DateTime end = DateTime.Now.AddSeconds(seconds);
+			while (!cond())
+			{
+				if (DateTime.Now > end) return false;
+				Engine.Step();
+				System.Threading.Thread.Sleep(2);
+			}
+			return true;
+		}
+
 		public virtual void Dispose()
 		{
 			Engine.Reset();
