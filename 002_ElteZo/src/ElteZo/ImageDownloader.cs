@@ -47,7 +47,7 @@ namespace ElteZo
                 }
                 catch (Exception e)
                 {
-                    Debug.LogException(e);
+                    Diagnostic.Error(e);
                 }
             }
         }
@@ -103,7 +103,7 @@ namespace ElteZo
                     }
                     catch (Exception e)
                     {
-                        Debug.LogException(e);
+                        Diagnostic.Error(e);
                     }
                     if (cacheInMemory)
                     {
@@ -117,7 +117,7 @@ namespace ElteZo
             }
             else
             {
-                Debug.LogError("download image failed: " + url + " " + www.error);
+                Diagnostic.Error("download image failed: " + url + " " + www.error);
             }
             www.Dispose();
             Action<string, UnityEngine.Object> callback;
