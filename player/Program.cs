@@ -4,7 +4,7 @@
 // game loads (Prefabs/AppScript with MelteNo.GameApplication, the stage object, the default dialog), then runs
 // frames until Application.Quit or the frame count or seconds on its command line.
 using System;
-using System.Diagnostics;
+using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
 using System.IO.Compression;
 using System.Threading;
@@ -51,6 +51,8 @@ namespace Player
 			if (!Engine.quitRequested) Engine.Quit();
 			Engine.Step();
 			Debug.Log("player: " + frame + " frames");
+			// The game's own threads (the log writer) end with the process, as when a player closes.
+			Environment.Exit(0);
 			return 0;
 		}
 
@@ -120,22 +122,32 @@ namespace Player
 
 		/// <summary>
 		/// The prefabs the game loads: Prefabs/AppScript (the object GameLancher falls back to, holding
-		/// MelteNo.GameApplication), and the engine objects that the bundles' .prefab entries stand for.
-		/// A prefab is kept inactive, so its components wake only in the copies made from it.
+		/// MelteNo.GameApplication; kept inactive, as only its component's type is used), and the engine objects that
+		/// the bundles' .prefab entries stand for: the stage object (the layers BaseStage looks for) and the tips
+		/// (a text the ToolTip added to their copies shows). These are assets, not scene objects: active, so their
+		/// copies are, and kept over scene loads.
 		/// </summary>
 		public static void RegisterPrefabs()
 		{
-			GameObject app = Prefab("AppScript");
+			GameObject app = new GameObject("AppScript");
+			app.SetActive(false);
 			app.AddComponent<MelteNo.GameApplication>();
 			Resources.Register("Prefabs/AppScript", app);
 
-			Resources.Register("StageObject", Prefab("StageObject"));
+			GameObject stage = Prefab("StageObject");
+			foreach (string layer in new[] { "BackGround", "UIList", "NormalList", "PopList", "TipList", "TopMost" })
+				new GameObject(layer, typeof(RectTransform)).transform.SetParent(stage.transform, false);
+			new GameObject("StageScene").transform.SetParent(stage.transform, false);
+
+			foreach (string tips in new[] { "tooltips", "simple_tips" })
+				new GameObject("Text", typeof(RectTransform), typeof(UnityEngine.UI.Text)).transform.SetParent(Prefab(tips).transform, false);
 		}
 
 		static GameObject Prefab(string name)
 		{
-			GameObject go = new GameObject(name);
-			go.SetActive(false);
+			GameObject go = new GameObject(name, typeof(RectTransform));
+			UnityEngine.Object.DontDestroyOnLoad(go);
+			Resources.Register(name, go);
 			return go;
 		}
 

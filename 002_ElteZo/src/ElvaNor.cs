@@ -36,6 +36,12 @@ public class ElvaNor : GameFrameLuaConfig
             return "luascript";
         }
 
+        public override byte[] LuaScriptKey()
+        {
+            // The scripts' DES key. The base class's all-zero default is a weak DES key, which DES refuses.
+            return System.Text.Encoding.ASCII.GetBytes("bbsLua01");
+        }
+
         public override string StartMainLua()
         {
             // Name of the first Lua script run at startup.

@@ -210,11 +210,12 @@ namespace UnityEngine
             }
         }
 
+        // Application messages go to the components that woke (on active objects), as in Unity.
         static void SendToAll(string message, object[] args)
         {
             foreach (Component c in s_Live.ToArray())
             {
-                if (c.m_Destroyed) continue;
+                if (c.m_Destroyed || !c.m_Awoken) continue;
                 Send(c, FindMethod(c.GetType(), message, args != null), args);
             }
         }

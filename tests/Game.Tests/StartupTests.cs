@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The start as the player does it (its own setup: streaming assets from its data folder, prefabs, the launcher
+	/// object), from GameLancher to the first Lua stage, and GameApplication.Confirm_Quit ending the run.
+	/// </summary>
+	public class StartupTests : EngineTest
+	{
+		[Fact]
+		public void LauncherRunsTheChainToTheLogoStageAndConfirmQuitEndsTheRun()
+		{
+			List<string> log = new List<string>();
+			Application.LogCallback onLog = (condition, stackTrace, type) => { lock (log) log.Add(condition); };
+			Application.logMessageReceivedThreaded += onLog;
+			try
+			{
+				Player.Program.Setup(Path.Combine(AppContext.BaseDirectory, "data"));
+				Func<string, int> at = text => { lock (log) return log.FindIndex(l => l.Contains(text)); };
+
+				Assert.True(Engine.RunUntil(() => at("LogoStage.Enter") >= 0, 3000), string.Join("\n", log));
+
+				string[] steps = { "System Manager Initialize:", "LuaApplication.OnInit", "LuaApplication.ShowLogoPanel", "LogoStage.buildUI", "LogoStage.Enter" };
+				for (int i = 1; i < steps.Length; i++)
+					Assert.True(0 <= at(steps[i - 1]) && at(steps[i - 1]) < at(steps[i]), steps[i - 1] + " before " + steps[i] + "\n" + string.Join("\n", log));
+				Assert.IsType<GameFrameLua.LuaBaseStage>(ElteZo.Services.getStageRunner().CurrentStage);
+
+				MelteNo.GameApplication app = ElteZo.SystemManager.GetInstance().GetComponent<MelteNo.GameApplication>();
+				app.Confirm_Quit();
+				Engine.Step();
+				Assert.True(Engine.quitRequested);
+			}
+			finally
+			{
+				Application.logMessageReceivedThreaded -= onLog;
+			}
+		}
+	}
+}
