@@ -259,8 +259,10 @@ namespace Game.Tests
 				Directory.CreateDirectory(logDir);
 				File.WriteAllText(Path.Combine(logDir, "upload_test"), "a line for the upload");
 				int? reported = null;
-				LogReportMgr.instance.ReportCurNewestLogFileToServer("uin", "openid", v => reported = v);
+				// a fresh manager reads the upload address now, from the setting
+				new LogReportMgr().ReportCurNewestLogFileToServer("uin", "openid", v => reported = v);
 				Assert.True(WaitFor(() => reported != null));
+				Assert.Contains("POST /upload -", server.Requests);
 				byte[] body = server.Posts.Single();
 				string text = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(body);
 				int start = text.IndexOf("PK\u0003\u0004"), end = text.LastIndexOf("\r\n--");
