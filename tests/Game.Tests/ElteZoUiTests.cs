@@ -19,76 +19,20 @@ namespace Game.Tests
 	/// ElteZo's popups on the engine stand-in, as the game joins them: the SystemManager's PopManager over a pop
 	/// root, the prefabs loaded by the AssetService from a bundle of the streaming assets.
 	/// </summary>
-	public class ElteZoUiTests : EngineTest
+	public class ElteZoUiTests : AssetServiceTest
 	{
 		SystemManager system;
 
-		public ElteZoUiTests()
+		// one bundle per prefab: a .prefab entry stands for the object registered under its name
+		void StartPrefabBundles(params string[] prefabBundles)
 		{
-			ClearStatics();
-		}
-
-		public override void Dispose()
-		{
-			base.Dispose();
-			ClearStatics();
-		}
-
-		// The service registry and the bundle manager keep what a test registered and loaded in static fields.
-		static void ClearStatics()
-		{
-			foreach (Type t in new[] { typeof(Services), typeof(AssetBundleManager) })
-			{
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
-				{
-					object v = f.GetValue(null);
-					if (v is IDictionary d) d.Clear();
-					else if (v is IList l) l.Clear();
-					else if (v is AssetBundleManifest) f.SetValue(null, null);
-				}
-			}
-		}
-
-		// frames, in real time, until cond holds (bundles and catalogs are read through WWW on threads)
-		static bool WaitFor(Func<bool> cond, int seconds = 20)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!cond())
-			{
-				if (DateTime.Now > end) return false;
-				Engine.Step();
-				System.Threading.Thread.Sleep(2);
-			}
-			return true;
-		}
-
-		// The asset service the way SystemManager starts it, over the platform's manifest bundle, the asset catalog
-		// and one bundle per prefab (a .prefab entry stands for the object registered under its name).
-		void StartAssetService(params string[] prefabBundles)
-		{
-			string bundles = Path.Combine(StreamingPath, FrameConfig.Instance.AssetBundlesFolder(), BaseLoader.GetPlatformFolderForAssetBundles());
-			Directory.CreateDirectory(bundles);
-			File.WriteAllText(Path.Combine(StreamingPath, "version.ini"), "ResourceVersion=100000\nBundleVersion=1.0.0\nBuildMode=debug\n");
-			File.WriteAllText(Path.Combine(bundles, GameEnvironment.Instance.AssetCfgAllFile), "ResourceVersion=100000\n");
 			var manifest = new List<string>();
 			for (int i = 0; i < prefabBundles.Length; i += 2)
 			{
-				string bundle = prefabBundles[i];
-				Zip(Path.Combine(bundles, bundle), prefabBundles[i + 1] + ".prefab", new byte[0]);
-				manifest.Add(bundle);
+				Bundle(prefabBundles[i], prefabBundles[i + 1] + ".prefab", new byte[0]);
+				manifest.Add(prefabBundles[i]);
 			}
-			Zip(Path.Combine(bundles, BaseLoader.GetPlatformFolderForAssetBundles()), "AssetBundleManifest", System.Text.Encoding.UTF8.GetBytes(string.Join("\n", manifest)));
-
-			var assets = new GameObject("Assets").AddComponent<AssetService>();
-			assets.StartCoroutine(assets.Initialize());
-			Assert.True(WaitFor(() => Services.GetService<IAssetService>() != null));
-		}
-
-		static void Zip(string file, string entry, byte[] bytes)
-		{
-			using (ZipArchive zip = ZipFile.Open(file, ZipArchiveMode.Create))
-			using (Stream s = zip.CreateEntry(entry).Open())
-				s.Write(bytes, 0, bytes.Length);
+			StartAssetService(manifest.ToArray());
 		}
 
 		// SystemManager holds the system PopManager; it is kept from starting the whole game (Start), which the
@@ -125,7 +69,7 @@ namespace Game.Tests
 		{
 			Prefab("FirstPanel");
 			Prefab("SecondPanel");
-			StartAssetService("prefab_ui_test_first", "FirstPanel", "prefab_ui_test_second", "SecondPanel");
+			StartPrefabBundles("prefab_ui_test_first", "FirstPanel", "prefab_ui_test_second", "SecondPanel");
 			PopManager pops = StartPopManager();
 
 			var first = new PopLayout("prefab/ui/test/first", "FirstPanel", "first", true, true);
@@ -162,7 +106,7 @@ namespace Game.Tests
 				Child(dialog, "cancel", typeof(Image), typeof(Button)),
 				Child(dialog, "closeBtn", typeof(Image), typeof(Button)),
 			};
-			StartAssetService("prefab_ui_common_poppanel", "Dialog_Confirm_Cancel_UI");
+			StartPrefabBundles("prefab_ui_common_poppanel", "Dialog_Confirm_Cancel_UI");
 			PopManager pops = StartPopManager();
 
 			int confirmed = 0, cancelled = 0;

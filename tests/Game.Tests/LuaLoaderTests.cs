@@ -17,7 +17,7 @@ namespace Game.Tests
 	/// Resources folder through ResourcesLuaLoader, and encrypted scripts from the luascript bundle through
 	/// AssetBundleLuaLoader (LuaRuntimeTests covers the runtime on its own).
 	/// </summary>
-	public class LuaLoaderTests : EngineTest
+	public class LuaLoaderTests : AssetServiceTest
 	{
 		// a GameObject, a wrapped method of a project class (PriraLin), a field read and set on a wrapped
 		// project struct (BlenderPlayParam), and a Lua function made a System.Action by the binder's factory
@@ -33,32 +33,11 @@ return hero, ElteZo.PriraLin.ToBase64String(hero.name), param.speed, param
 
 		LuaState lua;
 
-		public LuaLoaderTests()
-		{
-			ClearStatics();
-		}
-
 		public override void Dispose()
 		{
 			if (lua != null) lua.Dispose();
 			LuaFileUtils.Instance.Dispose();
 			base.Dispose();
-			ClearStatics();
-		}
-
-		// The service registry and the bundle manager keep what a test registered and loaded in static fields.
-		static void ClearStatics()
-		{
-			foreach (Type t in new[] { typeof(Services), typeof(AssetBundleManager) })
-			{
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
-				{
-					object v = f.GetValue(null);
-					if (v is IDictionary d) d.Clear();
-					else if (v is IList l) l.Clear();
-					else if (v is AssetBundleManifest) f.SetValue(null, null);
-				}
-			}
 		}
 
 		void StartState()
@@ -135,18 +114,13 @@ return hero, ElteZo.PriraLin.ToBase64String(hero.name), param.speed, param
 			GameFrameLuaConfig cfg = GameFrameLuaConfig.Instance;
 			Assert.True(cfg.EditorConfig.EncryptLua());
 			byte[] key = cfg.RuntimeConfig.LuaScriptKey();
-			string bundles = Path.Combine(StreamingPath, FrameConfig.Instance.AssetBundlesFolder(), BaseLoader.GetPlatformFolderForAssetBundles());
-			Directory.CreateDirectory(bundles);
-			string bundle = Path.Combine(bundles, cfg.RuntimeConfig.LuaScriptAssetBundleName());
-			using (ZipArchive zip = ZipFile.Open(bundle, ZipArchiveMode.Create))
-			{
-				Entry(zip, "hero.lua.bytes", PriraLin.Encrypt(Encoding.UTF8.GetBytes(HeroScript), key));
-				Entry(zip, "broken.lua.bytes", PriraLin.Encrypt(Encoding.UTF8.GetBytes(BrokenScript), key));
-			}
+			string name = cfg.RuntimeConfig.LuaScriptAssetBundleName();
+			Bundle(name, "hero.lua.bytes", PriraLin.Encrypt(Encoding.UTF8.GetBytes(HeroScript), key),
+				"broken.lua.bytes", PriraLin.Encrypt(Encoding.UTF8.GetBytes(BrokenScript), key));
 			// stored encrypted: the scripts only run if the loader decrypts them
-			Assert.NotEqual(HeroScript, StoredText(bundle, "hero.lua.bytes"));
+			Assert.NotEqual(HeroScript, StoredText(Path.Combine(BundlesPath, name), "hero.lua.bytes"));
 
-			StartAssetService(bundles, cfg.RuntimeConfig.LuaScriptAssetBundleName());
+			Assert.Same(StartAssetService(name), Services.GetAssetService());
 		}
 
 		static string StoredText(string bundle, string entry)
@@ -154,11 +128,6 @@ return hero, ElteZo.PriraLin.ToBase64String(hero.name), param.speed, param
 			using (ZipArchive zip = ZipFile.OpenRead(bundle))
 			using (StreamReader r = new StreamReader(zip.GetEntry(entry).Open()))
 				return r.ReadToEnd();
-		}
-
-		static void Entry(ZipArchive zip, string name, byte[] bytes)
-		{
-			using (Stream s = zip.CreateEntry(name).Open()) s.Write(bytes, 0, bytes.Length);
 		}
 
 		GameObject runner;
@@ -169,13 +138,7 @@ return hero, ElteZo.PriraLin.ToBase64String(hero.name), param.speed, param
 			if (runner == null) runner = new GameObject("runner");
 			bool done = false;
 			runner.AddComponent<Runner>().StartCoroutine(Wrap(routine, () => done = true));
-			DateTime end = DateTime.Now.AddSeconds(20);
-			while (!done && DateTime.Now < end)
-			{
-				Engine.Step();
-				System.Threading.Thread.Sleep(2);
-			}
-			return done;
+			return WaitFor(() => done);
 		}
 
 		static IEnumerator Wrap(IEnumerator routine, Action end)
@@ -185,19 +148,5 @@ return hero, ElteZo.PriraLin.ToBase64String(hero.name), param.speed, param
 		}
 
 		class Runner : MonoBehaviour { }
-
-		// The asset service the way SystemManager starts it, over the platform's manifest bundle (naming the
-		// luascript bundle) and the asset catalog.
-		void StartAssetService(string bundles, string luaBundle)
-		{
-			File.WriteAllText(Path.Combine(StreamingPath, "version.ini"), "ResourceVersion=100000\nBundleVersion=1.0.0\nBuildMode=debug\n");
-			File.WriteAllText(Path.Combine(bundles, FramePlugins.GameEnvironment.Instance.AssetCfgAllFile), "ResourceVersion=100000\n");
-			using (ZipArchive zip = ZipFile.Open(Path.Combine(bundles, BaseLoader.GetPlatformFolderForAssetBundles()), ZipArchiveMode.Create))
-				Entry(zip, "AssetBundleManifest", Encoding.UTF8.GetBytes(luaBundle));
-
-			AssetService service = new GameObject("Assets").AddComponent<AssetService>();
-			Assert.True(RunCoroutine(service.Initialize()));
-			Assert.Same(service, Services.GetAssetService());
-		}
 	}
 }
