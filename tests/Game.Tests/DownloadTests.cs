@@ -34,19 +34,6 @@ namespace Game.Tests
 			base.Dispose();
 		}
 
-		// frames, in real time, until cond holds (the downloads run on threads)
-		static bool WaitFor(Func<bool> cond, int seconds = 20)
-		{
-			DateTime end = DateTime.Now.AddSeconds(seconds);
-			while (!cond())
-			{
-				if (DateTime.Now > end) return false;
-				Engine.Step();
-				System.Threading.Thread.Sleep(5);
-			}
-			return true;
-		}
-
 		static byte[] RandomBytes(int n, int seed)
 		{
 			byte[] b = new byte[n];
@@ -184,7 +171,7 @@ namespace Game.Tests
 			Application.logMessageReceivedThreaded += log;
 			try
 			{
-				string dest = Path.Combine(PersistentPath, "res.zip");
+				string dest = Path.Combine(PersistentPath, "update", "res.zip");   // its folder is made by the service
 				string[] ended = new string[1];
 				HttpDownloadService service = Download(server.Url + "res.zip", dest, 0, Crc(data), ended);
 

@@ -335,10 +335,10 @@ namespace ElteZo
                     {
                         index = path.IndexOf('\\', prev_index);
                     }
-                    if (index > 0)
+                    if (index >= 0)
                     {
                         var dir = path.Substring(0, index);
-                        if (!System.IO.Directory.Exists(dir))
+                        if (dir.Length > 0 && !System.IO.Directory.Exists(dir))
                         {
                             System.IO.Directory.CreateDirectory(dir);
                         }
