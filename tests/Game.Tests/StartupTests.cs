@@ -12,6 +12,13 @@ namespace Game.Tests
 	/// </summary>
 	public class StartupTests : EngineTest
 	{
+		// The Lua state lives in a static of ULuaManager; later tests start their own.
+		public override void Dispose()
+		{
+			LuaFramework.ULuaManager.Clear();
+			base.Dispose();
+		}
+
 		[Fact]
 		public void LauncherRunsTheChainToTheLogoStageAndConfirmQuitEndsTheRun()
 		{
