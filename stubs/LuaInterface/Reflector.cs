@@ -94,7 +94,7 @@ namespace LuaInterface
         static int Get(IntPtr L, Type t, object o, string key, bool isStatic)
         {
             BindingFlags f = isStatic ? Stat : Inst;
-            PropertyInfo p = t.GetProperty(key, f);
+            PropertyInfo p = Property(t, key, f);
             if (p != null && p.GetIndexParameters().Length == 0 && p.CanRead) { ToLua.Push(L, p.GetValue(o, null)); return 1; }
             FieldInfo fi = t.GetField(key, f);
             if (fi != null) { ToLua.Push(L, fi.GetValue(o)); return 1; }
@@ -111,10 +111,22 @@ namespace LuaInterface
             return 1;
         }
 
+        // Where a class hides an inherited property of the same name (e.g. a static Instance), the most derived one
+        // is meant, as in C#.
+        static PropertyInfo Property(Type t, string key, BindingFlags f)
+        {
+            for (; t != null; t = t.BaseType)
+            {
+                PropertyInfo p = t.GetProperty(key, f | BindingFlags.DeclaredOnly);
+                if (p != null) return p;
+            }
+            return null;
+        }
+
         static bool Set(IntPtr L, Type t, object o, string key)
         {
             BindingFlags f = o == null ? Stat : Inst;
-            PropertyInfo p = t.GetProperty(key, f);
+            PropertyInfo p = Property(t, key, f);
             if (p != null && p.CanWrite) { p.SetValue(o, ToLua.CheckObject(L, 3, p.PropertyType), null); return true; }
             FieldInfo fi = t.GetField(key, f);
             if (fi != null && !fi.IsInitOnly && !fi.IsLiteral) { fi.SetValue(o, ToLua.CheckObject(L, 3, fi.FieldType)); return true; }
