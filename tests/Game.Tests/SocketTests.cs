@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -8,6 +9,8 @@ using GameServer;
 using LuaFramework;
 using LuaInterface;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -117,6 +120,55 @@ MelteNo.MelteNoSystem.Instance:RegisterReconnection(FennoDor.NetWork.LuaReconnec
 			Assert.True(Net.Error);
 			Assert.False(Net.IsConnected());
 			Assert.Equal(EConnectState.ENotConnected, Net.ConnectState);
+		}
+
+		[Fact]
+		public void AfterThreeRetriesTheDialogReconnectsThroughLua()
+		{
+			// the game's default dialog (DefaultDialogUtils: bundle prefab/ui/common/poppanel), as its code finds its parts
+			GameObject dialog = new GameObject("Dialog_Confirm_Cancel_UI", typeof(RectTransform));
+			dialog.SetActive(false);
+			Resources.Register(dialog.name, dialog);
+			dialog.AddComponent<NTween.TweenScale>();
+			FramePlugins.GameObjectList parts = dialog.AddComponent<FramePlugins.GameObjectList>();
+			parts.GameObjectLst = new List<GameObject>();
+			foreach (string part in new[] { "content", "title_text", "confirm", "cancel", "closeBtn" })
+			{
+				GameObject go = new GameObject(part, typeof(RectTransform));
+				go.transform.SetParent(dialog.transform, false);
+				if (part.EndsWith("text") || part == "content") go.AddComponent<Text>();
+				else { go.AddComponent<Image>(); go.AddComponent<Button>(); }
+				parts.GameObjectLst.Add(go);
+			}
+			Bundle("prefab_ui_common_poppanel", "Dialog_Confirm_Cancel_UI.prefab", new byte[0]);
+
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			lua.DoString("connect(" + port + ")" + @"
+reconnection = { replays = 0, connects = 0 }
+function reconnection:NotifyReplayStart() self.replays = self.replays + 1 end
+function reconnection:NotifyConnectSuc() self.connects = self.connects + 1 end
+function reconnection:NotifyReplayLoginSuc() end
+MelteNo.MelteNoSystem.Instance:RegisterReconnection(FennoDor.NetWork.LuaReconnectionProxy.New(reconnection, 'SocketTests'))
+", "connect");
+			FennoDor.NetWork.NetworkStateHandler handler = MelteNo.MelteNoSystem.Instance.GetNetStateHandler();
+			Assert.True(RunUntil(() => handler.hasPopPanel()));
+			Assert.Equal("3 0", lua.DoString("return reconnection.replays .. ' ' .. reconnection.connects", "reconnection")[0]);
+
+			// the server is up again and the player answers "reconnect": Lua's LoginController.HandleReconnect
+			using (GameServerStandIn again = new GameServerStandIn(port))
+			{
+				ElteZo.Item.PopLayout shown = SystemManager.GetInstance().PopManager.FindFirstPopLayoutByID("NetworkStateHandler@reconnectDialog");
+				Assert.True(RunUntil(() => shown.prefab_GameObject != null));
+				GameObject confirm = shown.prefab_GameObject.GetComponent<FramePlugins.GameObjectList>().Find("confirm");
+				ExecuteEvents.Execute(confirm, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
+				Assert.True(RunUntil(() => (string)lua.DoString("return reconnection.replays .. ' ' .. reconnection.connects", "reconnection")[0] == "4 1"));
+				Assert.True(Net.IsConnected());
+				Assert.Equal(1, again.Accepted);
+				MelteNo.MelteNoSystem.Instance.CloseSocketConnect();
+			}
 		}
 
 		/// <summary>A fresh Lua state (the Lua manager keeps its state in a static field), the player's own setup
