@@ -123,8 +123,8 @@ namespace Player
 		/// <summary>
 		/// The prefabs the game loads: Prefabs/AppScript (the object GameLancher falls back to, holding
 		/// MelteNo.GameApplication; kept inactive, as only its component's type is used), and the engine objects that
-		/// the bundles' .prefab entries stand for: the stage object (the layers BaseStage looks for) and the tips
-		/// (a text the ToolTip added to their copies shows). These are assets, not scene objects: active, so their
+		/// the bundles' .prefab entries stand for: the stage object (the layers BaseStage looks for), the popups' blurred
+		/// background and the tips (a text the ToolTip added to their copies shows). These are assets, not scene objects: active, so their
 		/// copies are, and kept over scene loads.
 		/// </summary>
 		public static void RegisterPrefabs()
@@ -139,6 +139,7 @@ namespace Player
 				new GameObject(layer, typeof(RectTransform)).transform.SetParent(stage.transform, false);
 			new GameObject("StageScene").transform.SetParent(stage.transform, false);
 
+			Prefab("blur_bg");
 			foreach (string tips in new[] { "tooltips", "simple_tips" })
 				new GameObject("Text", typeof(RectTransform), typeof(UnityEngine.UI.Text)).transform.SetParent(Prefab(tips).transform, false);
 		}

@@ -4,7 +4,8 @@
 // The entry "assetbundlemanifest" is the AssetBundleManifest (see AssetBundleManifest.cs); a .png/.jpg entry is a
 // Texture2D (or a Sprite when one is asked for); a .prefab entry stands for the prefab the host registered
 // (Resources.Register) under the entry's name; a .controller entry is an animator controller (its text is not read:
-// no states, clips or behaviours); every other entry is a TextAsset. Prefabs and scenes are engine
+// no states, clips or behaviours); a .shader entry is the shader of its name (Shader.Find: its text is not
+// compiled); every other entry is a TextAsset. Prefabs and scenes are engine
 // assets and are not written into bundles. Each asset is made once per bundle; async loads finish on the next frame.
 using System;
 using System.Collections.Generic;
@@ -127,6 +128,7 @@ namespace UnityEngine
                     if (o == null) return null;
                 }
                 else if (entry.EndsWith(".controller")) o = new RuntimeAnimatorController();
+                else if (entry.EndsWith(".shader")) o = Shader.Find(objName);
                 else if (IsImage(entry))
                 {
                     Texture2D tex = new Texture2D(2, 2);
