@@ -1,7 +1,7 @@
 // The start: does the engine's part and no more. It points the engine's settings at its folders, fills the
 // streaming assets from its data folder, builds what the scene holds (the launcher object with
 // FramePlugins.GameLancher and FramePlugins.GameContext, the UI objects GameContext names) and the prefabs the
-// game loads (Prefabs/AppScript with MelteNo.GameApplication, the stage object, the default dialog), then runs
+// game loads (Prefabs/AppScript with MelteNo.GameApplication, the stage object, the tips, the popups' blurred background), then runs
 // frames until Application.Quit or the frame count or seconds on its command line.
 using System;
 using Stopwatch = System.Diagnostics.Stopwatch;
