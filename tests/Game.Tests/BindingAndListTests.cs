@@ -80,12 +80,12 @@ namespace Game.Tests
 			Assert.Equal(42, model.GetValue("Hp"));
 		}
 
-		[Fact]
-		public void InfiniteListFillsItsItemsFromTheDataCountAndReusesThemOnScroll()
+		// A vertical list of 50-high cells in a ScrollRect, with two lines of buffer.
+		static InfiniteList StartList(Vector2 page, List<int> data, out GameObject content)
 		{
 			var root = new GameObject("list", typeof(RectTransform));
 			root.SetActive(false);
-			var content = new GameObject("Content", typeof(RectTransform));
+			content = new GameObject("Content", typeof(RectTransform));
 			content.transform.SetParent(root.transform, false);
 			var scroll = root.AddComponent<ScrollRect>();
 			scroll.horizontal = false;
@@ -97,12 +97,20 @@ namespace Game.Tests
 			var cell = new GameObject("cell", typeof(RectTransform)).GetComponent<RectTransform>();
 			cell.sizeDelta = new Vector2(100, 50);
 			list.m_Cell = cell;
-			list.m_Page = new Vector2(3, 1);      // three rows of one cell in view
-			list.m_BufferNo = 2;                  // plus two rows of buffer: a pool of five cells
+			list.m_Page = page;
+			list.m_BufferNo = 2;
 			list.itemType = typeof(BindingTestListItem);
-
-			list.Data(Enumerable.Range(100, 20).ToList());
+			list.Data(data);
 			Engine.Step();
+			return list;
+		}
+
+		[Fact]
+		public void InfiniteListFillsItsItemsFromTheDataCountAndReusesThemOnScroll()
+		{
+			// three rows of one cell in view plus two rows of buffer: a pool of five cells
+			GameObject content;
+			InfiniteList list = StartList(new Vector2(3, 1), Enumerable.Range(100, 20).ToList(), out content);
 
 			List<RectTransform> pool = list.InstantiateItems.ToList();
 			Assert.Equal(5, pool.Count);
@@ -125,24 +133,10 @@ namespace Game.Tests
 		[Fact]
 		public void InfiniteListRefreshesTheCellsAfterADeletedItemWithTheirDataOnceScrolled()
 		{
-			var root = new GameObject("list", typeof(RectTransform));
-			root.SetActive(false);
-			var content = new GameObject("Content", typeof(RectTransform));
-			content.transform.SetParent(root.transform, false);
-			var scroll = root.AddComponent<ScrollRect>();
-			scroll.horizontal = false;
-			scroll.content = content.GetComponent<RectTransform>();
-			var list = root.AddComponent<InfiniteList>();
-			root.SetActive(true);
-			var cell = new GameObject("cell", typeof(RectTransform)).GetComponent<RectTransform>();
-			cell.sizeDelta = new Vector2(100, 50);
-			list.m_Cell = cell;
-			list.m_Page = new Vector2(3, 2);      // three rows of two cells in view
-			list.m_BufferNo = 2;
-			list.itemType = typeof(BindingTestListItem);
+			// three rows of two cells in view
 			List<int> data = Enumerable.Range(100, 20).ToList();
-			list.Data(data);
-			Engine.Step();
+			GameObject content;
+			InfiniteList list = StartList(new Vector2(3, 2), data, out content);
 			content.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 120);
 			Engine.Step();
 

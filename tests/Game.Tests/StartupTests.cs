@@ -10,7 +10,7 @@ namespace Game.Tests
 	/// The start as the player does it (its own setup: streaming assets from its data folder, prefabs, the launcher
 	/// object), from GameLancher to the first Lua stage, and GameApplication.Confirm_Quit ending the run.
 	/// </summary>
-	public class StartupTests : EngineTest
+	public class StartupTests : AssetServiceTest
 	{
 		// The Lua state lives in a static of ULuaManager; later tests start their own.
 		public override void Dispose()
