@@ -6,6 +6,33 @@ namespace Game.Tests
 {
 	public class CoreTests : EngineTest
 	{
+		class Spawned : MonoBehaviour { public int value; }
+
+		[Fact]
+		public void PoolReusesReleasedObjectsAndDropsTheLeastRecentlyUsedTemplate()
+		{
+			var manager = new GameObject("pool").AddComponent<ElteZo.GameObjectPoolManager>();
+			manager.TemplateCacheCount = 1;
+			var a = new GameObject("a").AddComponent<Spawned>();
+			a.value = 7;
+			var b = new GameObject("b").AddComponent<Spawned>();
+
+			var first = (Spawned)manager.GetObject(a, null);
+			Assert.Equal(7, first.value);
+			Assert.True(first.gameObject.activeSelf);
+			manager.ReleaseObject(first);
+			Assert.False(first.gameObject.activeSelf);
+			Assert.Same(first, manager.GetObject(a, null));
+
+			Component fromB = manager.GetObject(b, null);
+			manager.ReleaseObject(fromB);
+			// a is touched again with one template allowed: the pool of b, used longest ago, goes
+			manager.GetObject(a, null);
+			Engine.Step();
+			Assert.True(fromB == null);
+			Assert.False(first == null);
+		}
+
 		[Fact]
 		public void ServerTimeConvertsBothWays()
 		{
