@@ -70,7 +70,7 @@ public static class ColorUtil
         uint g = (hexColor & 0x0000FF00) >> 8;
         uint b = (hexColor & 0x000000FF);
 
-        return GetColor(a, r, g, b);
+        return GetColor(r, g, b, a);
     }
 }
 
