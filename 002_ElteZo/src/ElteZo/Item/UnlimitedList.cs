@@ -324,7 +324,7 @@ namespace ElteZo.Item
 
             // 去掉原节点
             var spos = -ContentPositon * _directionFactor;
-            var epos = spos + _viewSize * _directionFactor;
+            var epos = spos + _viewSize;
             foreach (var i in _showItemList)
             {
                 _itemObjPool.Recycle(i.gameObject);
@@ -339,7 +339,7 @@ namespace ElteZo.Item
                 if ((curPos + itemSize * _directionFactor) * _directionFactor > spos)
                 {
                     // 重算子节点
-                    if (curPos * _directionFactor * _directionFactor > epos * _directionFactor)
+                    if (curPos * _directionFactor > epos)
                     {
                         break;
                     }

@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.Linq;
+using ElteZo.Item;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Tests of mended slips in ElteZo's first-commit code, each through the game's own classes.
+	/// </summary>
+	public class ElteZoFixesTests : EngineTest
+	{
+		// A ScrollRect with a 250 x 250 viewport and 20 rows of 100, no spacing.
+		static UnlimitedList StartUnlimitedList(UnlimitedList.Direction direction, out RectTransform content)
+		{
+			var root = new GameObject("list", typeof(RectTransform));
+			root.SetActive(false);
+			var viewport = new GameObject("Viewport", typeof(RectTransform)).GetComponent<RectTransform>();
+			viewport.SetParent(root.transform, false);
+			viewport.sizeDelta = new Vector2(250, 250);
+			content = new GameObject("Content", typeof(RectTransform)).GetComponent<RectTransform>();
+			content.SetParent(viewport, false);
+			var scroll = root.AddComponent<ScrollRect>();
+			scroll.horizontal = direction == UnlimitedList.Direction.Horizontal;
+			scroll.vertical = !scroll.horizontal;
+			scroll.viewport = viewport;
+			scroll.content = content;
+			var list = root.AddComponent<UnlimitedList>();
+			list._direction = direction;
+			root.SetActive(true);
+
+			var row = new GameObject("row", typeof(RectTransform));
+			row.AddComponent<UnlimitedItem>();
+			Assert.True(list.Init(row, 0f, data => 100f));
+			list.SetItemDataList(Enumerable.Range(0, 20).ToList());
+			return list;
+		}
+
+		static List<int> ShownRows(RectTransform content)
+		{
+			var rows = new List<int>();
+			for (int i = 0; i < content.childCount; i++)
+			{
+				var item = content.GetChild(i).GetComponent<UnlimitedItem>();
+				if (item != null && item.gameObject.activeSelf)
+					rows.Add(item.Index);
+			}
+			return rows;
+		}
+
+		[Fact]
+		public void UnlimitedListBuildsOnlyTheRowsInViewInBothDirections()
+		{
+			// Rows 0..2 start before the 250 window end; row 3 starts at 300, past it.
+			RectTransform content;
+			StartUnlimitedList(UnlimitedList.Direction.Horizontal, out content);
+			Assert.Equal(new[] { 0, 1, 2 }, ShownRows(content));
+
+			Engine.Reset();
+			UnlimitedList vertical = StartUnlimitedList(UnlimitedList.Direction.Vertical, out content);
+			Assert.Equal(new[] { 0, 1, 2 }, ShownRows(content));
+
+			// Scrolled down by 420 the window is 420..670: row 3 (300..400) is out, rows 4..6 show.
+			vertical.SetScrollPosition(420f);
+			Assert.Equal(new[] { 4, 5, 6 }, ShownRows(content));
+		}
+	}
+}
