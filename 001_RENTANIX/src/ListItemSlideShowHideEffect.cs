@@ -107,8 +107,8 @@ namespace RENTANIX
                 }, 1, showTime).SetDelay(_renderer.index * delay).SetEase(showEase);
             }
 
-            // The completion time depends on the child count, not on the entry index.
-            Invoke("OnShowTweenComplete", showTime + (t.childCount - 1) * delay);
+            // Completion waits for this entry's delay plus one tween.
+            Invoke("OnShowTweenComplete", showTime + _renderer.index * delay);
         }
 
         private void OnShowTweenComplete()
@@ -162,7 +162,7 @@ namespace RENTANIX
                 }, offsetAlpha, hideTime).SetDelay(_renderer.index * delay).SetEase(hideEase);
             }
 
-            Invoke("OnHideTweenComplete", hideTime + (t.childCount - 1) * delay);
+            Invoke("OnHideTweenComplete", hideTime + _renderer.index * delay);
         }
 
         private void OnHideTweenComplete()
