@@ -198,9 +198,7 @@ namespace RENTANIX {
 				if (types != null && types.Length > i) {
 					type = types[i];
 				}
-				// isWait is not passed on, so every path in this overload is queued under the
-				// default.
-				LoadAsync(paths[i], onLoadComplete, onProgress, type);
+				LoadAsync(paths[i], onLoadComplete, onProgress, type, isWait);
 			}
 		}
 

@@ -1,3 +1,7 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
 using RENTANIX;
 using UnityEngine;
 using Xunit;
@@ -9,6 +13,32 @@ namespace Game.Tests
 	/// </summary>
 	public class RentanixFixesTests : EngineTest
 	{
+		public RentanixFixesTests()
+		{
+			ClearSingletonFlags();
+		}
+
+		public override void Dispose()
+		{
+			base.Dispose();
+			ClearSingletonFlags();
+		}
+
+		// MonoSingleton<T> keeps a static "destroyed" flag once Engine.Reset has destroyed its instance (as in RentanixTests).
+		static void ClearSingletonFlags()
+		{
+			foreach (Type t in typeof(GUIManager).Assembly.GetTypes())
+			{
+				for (Type b = t.BaseType; b != null; b = b.BaseType)
+				{
+					if (b.IsGenericType && !b.ContainsGenericParameters && b.GetGenericTypeDefinition() == typeof(MonoSingleton<>))
+					{
+						b.GetField("_isDestroy", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+					}
+				}
+			}
+		}
+
 		[Fact]
 		public void ColorUtil_GetColor_hex_reads_alpha_from_the_top_byte()
 		{
@@ -39,6 +69,33 @@ namespace Game.Tests
 
 			Assert.True(Engine.RunUntil(() => !float.IsNaN(restX), 60));
 			Assert.Equal(0f, restX, 3);
+		}
+
+		[Fact]
+		public void ResourceManager_LoadAsync_of_paths_with_isWait_false_starts_past_the_load_limit()
+		{
+			// A loader that only finishes when told: "a" holds the one slot of maxLoadCount 1.
+			var started = new List<string>();
+			bool release = false;
+			ResourceManager rm = MonoSingleton<ResourceManager>.Instance;
+			rm.maxLoadCount = 1;
+			rm.loadAsyncExtendMethod = (path, onComplete, onProgress, type) => Load(path, onComplete, started, () => release);
+			OnLoadResourceComplete done = (path, asset, isError) => { };
+
+			rm.LoadAsync("a", done);
+			rm.LoadAsync(new[] { "b" }, done, null, (Type[])null, false);
+			Engine.Run(2);
+
+			Assert.Equal(new[] { "a", "b" }, started.ToArray());
+			release = true;
+			Engine.Run(2);
+		}
+
+		static IEnumerator Load(string path, OnLoadResourceComplete onComplete, List<string> started, Func<bool> release)
+		{
+			started.Add(path);
+			while (!release()) yield return null;
+			onComplete(path, null, false);
 		}
 	}
 }
