@@ -8,8 +8,7 @@ namespace RENTANIX
 public static class AnimatorTool
 {
     /// <summary>
-    /// Prefers an Animator over a legacy Animation; in the Animation case clipName is ignored and
-    /// the default clip is used. Returns 0 when neither component exists.
+    /// Prefers an Animator over a legacy Animation. Returns 0 when neither component exists.
     /// </summary>
     public static float GetClipLength(GameObject go, string clipName = null)
     {
@@ -22,7 +21,7 @@ public static class AnimatorTool
         Animation ani2 = go.GetComponent<Animation>();
         if (null != ani2)
         {
-            return GetClipLength(ani2, null);
+            return GetClipLength(ani2, clipName);
         }
 
         return 0;

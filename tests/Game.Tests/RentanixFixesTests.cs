@@ -72,6 +72,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AnimatorTool_GetClipLength_of_a_GameObject_with_Animation_reads_the_named_clip()
+		{
+			GameObject go = new GameObject("Animated");
+			Animation animation = go.AddComponent<Animation>();
+			animation.clip = new AnimationClip { name = "idle", length = 1f };
+			animation.AddClip(new AnimationClip { name = "walk", length = 2.5f }, "walk");
+
+			Assert.Equal(2.5f, AnimatorTool.GetClipLength(go, "walk"));
+			Assert.Equal(1f, AnimatorTool.GetClipLength(go));
+		}
+
+		[Fact]
 		public void ResourceManager_LoadAsync_of_paths_with_isWait_false_starts_past_the_load_limit()
 		{
 			// A loader that only finishes when told: "a" holds the one slot of maxLoadCount 1.
