@@ -30,7 +30,7 @@ namespace Game.Tests
 				Player.Program.Setup(Path.Combine(AppContext.BaseDirectory, "data"));
 				Func<string, int> at = text => { lock (log) return log.FindIndex(l => l.Contains(text)); };
 
-				Assert.True(Engine.RunUntil(() => at("LogoStage.Enter") >= 0, 3000), string.Join("\n", log));
+				Assert.True(WaitFor(() => at("LogoStage.Enter") >= 0, 60), string.Join("\n", log));
 
 				string[] steps = { "System Manager Initialize:", "LuaApplication.OnInit", "LuaApplication.ShowLogoPanel", "LogoStage.buildUI", "LogoStage.Enter" };
 				for (int i = 1; i < steps.Length; i++)
