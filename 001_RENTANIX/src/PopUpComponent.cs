@@ -553,8 +553,8 @@ namespace RENTANIX
                         RENTANIXTool.SetLayer(_maskUI, gameObject.layer);
                         RENTANIXTool.SetSortingLayer(_maskUI, transform.parent);
                     }
-                    // The mask is placed directly after the popup among its parent's children.
-                    RENTANIXTool.SetSiblingIndexAfter(_maskUI.transform, transform);
+                    // The mask is placed directly before the popup, so the popup stays above its own mask.
+                    RENTANIXTool.SetSiblingIndexBefore(_maskUI.transform, transform);
                     _maskUI.SetActive(true);
                 }
             }

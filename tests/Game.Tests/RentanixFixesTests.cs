@@ -109,5 +109,23 @@ namespace Game.Tests
 			while (!release()) yield return null;
 			onComplete(path, null, false);
 		}
+
+		[Fact]
+		public void PopUpComponent_places_its_mask_under_the_popup()
+		{
+			var layer = new GameObject("PopUpLayer", typeof(RectTransform));
+			layer.AddComponent<Canvas>();
+			new GameObject("Other", typeof(RectTransform)).transform.SetParent(layer.transform, false);
+			var go = new GameObject("Panel", typeof(RectTransform));
+			go.transform.SetParent(layer.transform, false);
+			PopUpComponent popup = go.AddComponent<PopUpComponent>();
+			popup.isMask = true;
+			Engine.Step();
+
+			Transform mask = layer.transform.Find("RENTANIX.PopUpMask");
+			Assert.NotNull(mask);
+			// drawn first, the mask covers what lies below the popup and not the popup itself
+			Assert.Equal(go.transform.GetSiblingIndex() - 1, mask.GetSiblingIndex());
+		}
 	}
 }
