@@ -170,13 +170,13 @@ namespace ElteZo
                     Connector_Thread.stopConnect = true;
                 }
                 // Logs every frame of the calling stack to record who closed the socket; this runs
-                // on every Close, inside the lock. A dynamic method's frame has no declaring type.
+                // on every Close, inside the lock.
                 StackTrace st = new StackTrace();
                 StackFrame[] frames = st.GetFrames();
                 for (int i = 0; i < frames.Length; i++)
                 {
                     System.Reflection.MethodBase sf = (System.Reflection.MethodBase)frames[i].GetMethod();
-                    Diagnostic.Log("[CALL STACK][{0}]: {1}.{2}", i, sf.DeclaringType != null ? sf.DeclaringType.FullName : "", sf.Name);
+                    Diagnostic.Log("[CALL STACK][{0}]: {1}.{2}", i, sf.DeclaringType.FullName, sf.Name);
                 }
 
                 try
