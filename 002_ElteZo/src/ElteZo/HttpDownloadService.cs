@@ -66,12 +66,13 @@ namespace ElteZo
                     startDownloadServiceImp(fileURL, destPath, totalSize,
                      MAX_THREAD_COUNT, downloadListener, freCallback, verifyCRC);
                 };
-                thread.start();
-
+                // The progress timer is set before the download starts, so a download that ends at
+                // once still finds it to stop.
                 if (gameObject != null)
                 {
                     progressTimer = Timer.StartTimer(gameObject, new EventHandler<EventArgs>(progressCallback), freCallback, true, false);
                 }
+                thread.start();
             };
             if (thread_id != SystemManager.GetInstance().ID_MainThread)
             {
