@@ -11,34 +11,8 @@ namespace Game.Tests
 	/// <summary>
 	/// Plain slips mended in RENTANIX's first-commit code, each checked through RENTANIX's own classes.
 	/// </summary>
-	public class RentanixFixesTests : EngineTest
+	public class RentanixFixesTests : RentanixTest
 	{
-		public RentanixFixesTests()
-		{
-			ClearSingletonFlags();
-		}
-
-		public override void Dispose()
-		{
-			base.Dispose();
-			ClearSingletonFlags();
-		}
-
-		// MonoSingleton<T> keeps a static "destroyed" flag once Engine.Reset has destroyed its instance (as in RentanixTests).
-		static void ClearSingletonFlags()
-		{
-			foreach (Type t in typeof(GUIManager).Assembly.GetTypes())
-			{
-				for (Type b = t.BaseType; b != null; b = b.BaseType)
-				{
-					if (b.IsGenericType && !b.ContainsGenericParameters && b.GetGenericTypeDefinition() == typeof(MonoSingleton<>))
-					{
-						b.GetField("_isDestroy", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-					}
-				}
-			}
-		}
-
 		[Fact]
 		public void ColorUtil_GetColor_hex_reads_alpha_from_the_top_byte()
 		{
