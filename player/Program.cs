@@ -1,8 +1,9 @@
 // The start: does the engine's part and no more. It points the engine's settings at its folders, fills the
 // streaming assets from its data folder, builds what the scene holds (the launcher object with
 // FramePlugins.GameLancher and FramePlugins.GameContext, the UI objects GameContext names) and the prefabs the
-// game loads (Prefabs/AppScript with MelteNo.GameApplication, the stage object, the tips, the popups' blurred background), then runs
-// frames until Application.Quit or the frame count or seconds on its command line.
+// game loads (Prefabs/AppScript with MelteNo.GameApplication, the stage object, the tips, the popups' blurred
+// background, the default dialog, the waiting panel), then runs frames until Application.Quit or the frame count
+// or seconds on its command line.
 using System;
 using Stopwatch = System.Diagnostics.Stopwatch;
 using System.IO;
@@ -124,8 +125,9 @@ namespace Player
 		/// The prefabs the game loads: Prefabs/AppScript (the object GameLancher falls back to, holding
 		/// MelteNo.GameApplication; kept inactive, as only its component's type is used), and the engine objects that
 		/// the bundles' .prefab entries stand for: the stage object (the layers BaseStage looks for), the popups' blurred
-		/// background and the tips (a text the ToolTip added to their copies shows). These are assets, not scene objects: active, so their
-		/// copies are, and kept over scene loads.
+		/// background (the RawImage BlurBackground shows its capture on), the tips (a text the ToolTip added to their
+		/// copies shows; inactive until shown), the default dialog and the network waiting panel. These are assets, not
+		/// scene objects: active but for the tips, so their copies are, and kept over scene loads.
 		/// </summary>
 		public static void RegisterPrefabs()
 		{
@@ -139,9 +141,39 @@ namespace Player
 				new GameObject(layer, typeof(RectTransform)).transform.SetParent(stage.transform, false);
 			new GameObject("StageScene").transform.SetParent(stage.transform, false);
 
-			Prefab("blur_bg");
+			Prefab("blur_bg").AddComponent<UnityEngine.UI.RawImage>();
 			foreach (string tips in new[] { "tooltips", "simple_tips" })
-				new GameObject("Text", typeof(RectTransform), typeof(UnityEngine.UI.Text)).transform.SetParent(Prefab(tips).transform, false);
+			{
+				GameObject tip = Prefab(tips);
+				tip.SetActive(false);
+				Part(tip, "Text", typeof(UnityEngine.UI.Text));
+			}
+
+			// The default dialog: the parts its code finds by name in its GameObjectList, and the TweenScale that
+			// GameObjectList.OnDisable resets.
+			GameObject dialog = Prefab("Dialog_Confirm_Cancel_UI");
+			dialog.AddComponent<NTween.TweenScale>();
+			FramePlugins.GameObjectList parts = dialog.AddComponent<FramePlugins.GameObjectList>();
+			parts.GameObjectLst = new System.Collections.Generic.List<GameObject>
+			{
+				Part(dialog, "content", typeof(UnityEngine.UI.Text)),
+				Part(dialog, "title_text", typeof(UnityEngine.UI.Text)),
+			};
+			foreach (string button in new[] { "confirm", "cancel", "closeBtn" })
+			{
+				GameObject go = Part(dialog, button, typeof(UnityEngine.UI.Image), typeof(UnityEngine.UI.Button));
+				Part(go, "Text", typeof(UnityEngine.UI.Text));
+				parts.GameObjectLst.Add(go);
+			}
+			Prefab("timeloading");
+		}
+
+		static GameObject Part(GameObject parent, string name, params Type[] components)
+		{
+			GameObject go = new GameObject(name, typeof(RectTransform));
+			foreach (Type t in components) go.AddComponent(t);
+			go.transform.SetParent(parent.transform, false);
+			return go;
 		}
 
 		static GameObject Prefab(string name)

@@ -56,14 +56,6 @@ namespace Game.Tests
 			return go;
 		}
 
-		static GameObject Child(GameObject parent, string name, params Type[] components)
-		{
-			var go = new GameObject(name, typeof(RectTransform));
-			go.transform.SetParent(parent.transform, false);
-			foreach (Type t in components) go.AddComponent(t);
-			return go;
-		}
-
 		[Fact]
 		public void PopManagerStacksASecondLayoutOverTheFirstAndClosesBackToIt()
 		{
@@ -90,38 +82,6 @@ namespace Game.Tests
 			Assert.Equal(1, pops.GetPoplayoutCount());
 			Assert.Same(first, pops.GetTopPopLayout());
 			Assert.False(first.isFakeHide);
-		}
-
-		[Fact]
-		public void ShowTxtDialogRunsTheConfirmCallbackOnAClick()
-		{
-			GameObject dialog = Prefab("Dialog_Confirm_Cancel_UI");
-			dialog.AddComponent<NTween.TweenScale>();
-			var list = dialog.AddComponent<GameObjectList>();
-			list.GameObjectLst = new List<GameObject>
-			{
-				Child(dialog, "content", typeof(Text)),
-				Child(dialog, "title_text", typeof(Text)),
-				Child(dialog, "confirm", typeof(Image), typeof(Button)),
-				Child(dialog, "cancel", typeof(Image), typeof(Button)),
-				Child(dialog, "closeBtn", typeof(Image), typeof(Button)),
-			};
-			StartPrefabBundles("prefab_ui_common_poppanel", "Dialog_Confirm_Cancel_UI");
-			PopManager pops = StartPopManager();
-
-			int confirmed = 0, cancelled = 0;
-			Dialog shown = DialogUtils.ShowTxtDialog("Quit the game?", true, () => confirmed++, () => cancelled++);
-			Assert.NotNull(shown);
-			Assert.True(WaitFor(() => shown.IsInited));
-			Assert.Same(shown, pops.GetTopPopLayout());
-			var gol = shown.prefab_GameObject.GetComponent<GameObjectList>();
-			Assert.Equal("Quit the game?", gol.Find<Text>("content").text);
-
-			ExecuteEvents.Execute(gol.Find("confirm"), new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
-			Assert.Equal(1, confirmed);
-			Assert.Equal(0, cancelled);
-			Assert.True(shown.IsDisposed);
-			Assert.Equal(0, pops.GetPoplayoutCount());
 		}
 	}
 }

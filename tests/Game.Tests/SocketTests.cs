@@ -125,23 +125,6 @@ MelteNo.MelteNoSystem.Instance:RegisterReconnection(FennoDor.NetWork.LuaReconnec
 		[Fact]
 		public void AfterThreeRetriesTheDialogReconnectsThroughLua()
 		{
-			// the game's default dialog (DefaultDialogUtils: bundle prefab/ui/common/poppanel), as its code finds its parts
-			GameObject dialog = new GameObject("Dialog_Confirm_Cancel_UI", typeof(RectTransform));
-			dialog.SetActive(false);
-			Resources.Register(dialog.name, dialog);
-			dialog.AddComponent<NTween.TweenScale>();
-			FramePlugins.GameObjectList parts = dialog.AddComponent<FramePlugins.GameObjectList>();
-			parts.GameObjectLst = new List<GameObject>();
-			foreach (string part in new[] { "content", "title_text", "confirm", "cancel", "closeBtn" })
-			{
-				GameObject go = new GameObject(part, typeof(RectTransform));
-				go.transform.SetParent(dialog.transform, false);
-				if (part.EndsWith("text") || part == "content") go.AddComponent<Text>();
-				else { go.AddComponent<Image>(); go.AddComponent<Button>(); }
-				parts.GameObjectLst.Add(go);
-			}
-			Bundle("prefab_ui_common_poppanel", "Dialog_Confirm_Cancel_UI.prefab", new byte[0]);
-
 			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
