@@ -13,9 +13,15 @@ function class(name)
 	return cls
 end
 
--- The class table of a script that returns one (LuaApplication, the stages).
+-- The class table of a script that returns one (LuaApplication, the stages); nil, with the message logged, when
+-- the script is missing or fails.
 function load_middleclass_class(className)
-	return require(className)
+	local ok, cls = pcall(require, className)
+	if not ok then
+		ElteZo.Diagnostic.LuaError(tostring(cls))
+		return nil
+	end
+	return cls
 end
 
 -- Returns true, the class table and its instance metatable; or false, an error code and the message.
