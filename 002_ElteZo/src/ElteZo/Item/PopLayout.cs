@@ -313,6 +313,10 @@ namespace ElteZo.Item
                     layoutRT.AnchorToCorners();
                 }
                 motherContainer.AddPopPanel(this);
+                // A panel already loaded ran its load callback inside setContent, before it was
+                // added here, so the popups below are handled now.
+                if (IsInited && hideOtherPop)
+                    motherContainer.HandPreDialogState();
                 if (!IsSystemDialog)
                 {
                     // Stage popups go on top of their siblings; system dialogs keep their sibling
