@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using ElteZo;
 using ElteZo.Item;
 using UnityEngine;
 using UnityEngine.UI;
@@ -65,6 +66,17 @@ namespace Game.Tests
 			// Scrolled down by 420 the window is 420..670: row 3 (300..400) is out, rows 4..6 show.
 			vertical.SetScrollPosition(420f);
 			Assert.Equal(new[] { 4, 5, 6 }, ShownRows(content));
+		}
+
+		[Fact]
+		public void YMDelayBehaviourCallsBackOnceAfterItsDelay()
+		{
+			var delay = new GameObject("delay").AddComponent<YMDelayBehaviour>();
+			delay.delayTime = 0.2f;
+			int calls = 0;
+			delay.callback = go => calls++;
+			Engine.Run(30);   // 1 s
+			Assert.Equal(1, calls);
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace ElteZo
         public float delayTime;
         public Action<GameObject> callback;
 
-        void OnStart()
+        void Start()
         {
             StartCoroutine("startDelayCoroutine");
         }
