@@ -98,7 +98,7 @@ namespace Game.Tests
 			protected override IEnumerator StartGame() { yield break; }
 		}
 
-		static SystemManager StartSystem()
+		internal static SystemManager StartSystem()
 		{
 			SystemManager sm = new GameObject("SystemManager").AddComponent<TestSystemManager>();
 			Engine.Step();

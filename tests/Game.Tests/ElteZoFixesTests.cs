@@ -78,5 +78,18 @@ namespace Game.Tests
 			Engine.Run(30);   // 1 s
 			Assert.Equal(1, calls);
 		}
+
+		[Fact]
+		public void ExpensiveTasksSpreadOverFramesWithinTheFrameBudget()
+		{
+			Time.captureDeltaTime = 0.001f;   // frames back to back: the wall clock leads the frames' clock
+			SystemManager system = DownloadTests.StartSystem();
+			int ran = 0;
+			for (int i = 0; i < 40; i++)
+				system.PostExpensiveTask(system, "job" + i, () => { System.Threading.Thread.Sleep(3); ran++; });
+			Engine.Step();
+			Assert.InRange(ran, 2, 5);   // 3 ms jobs in 0.8 of a 60 fps frame (13 ms)
+			Assert.True(Engine.RunUntil(() => ran == 40, 40));
+		}
 	}
 }

@@ -58,13 +58,13 @@ namespace ElteZo
             if (frame <= 0 || frame > 60)
                 frame = 60;
 
-            float FrameTime = 1 / frame * 0.8f;
+            float FrameTime = 1f / frame * 0.8f;
 
             float startTime = Time.realtimeSinceStartup - elapsedTime;
             while (taskList.Count > 0)
             {
                 ExecuteOneTask();
-                if ((startTime + FrameTime) > Time.realtimeSinceStartup)
+                if ((startTime + FrameTime) < Time.realtimeSinceStartup)
                     break;
             }
         }
