@@ -222,7 +222,7 @@ public class PathFindController : MonoBehaviour
         // The array runs from end back to start, following ParentPoint links.
         List<Point> paths = new List<Point>();
         Point point = FindPath(start, end, IsIgnoreCorner);
-        // Null when the end cell was never looked at, which gives an empty array.
+        // Null when the end cell was never reached, which gives an empty array.
         if (point != null)
         {
             paths.Add(point);
@@ -422,9 +422,9 @@ public class PathUtils
         SearchList.Add(start);
         curCalPoint.Add(start);
         Search(start, IsIgnoreCorner);
-        // Looks up by coordinates, so the result is the searched object, not end itself; null if
-        // end was never looked at.
-        return ListHelper.Get(SearchList, end);
+        // Looks up by coordinates among the points the search reached (frontier or closed), so the
+        // result is the searched object, not end itself; null if end was never reached.
+        return ListHelper.Get(curCalPoint, end) ?? ListHelper.Get(ClosePointList, end);
     }
 
     private void Search(Point parent, bool IsIgnoreCorner)

@@ -91,5 +91,18 @@ namespace Game.Tests
 			Assert.InRange(ran, 2, 5);   // 3 ms jobs in 0.8 of a 60 fps frame (13 ms)
 			Assert.True(Engine.RunUntil(() => ran == 40, 40));
 		}
+
+		[Fact]
+		public void PathToAWallOrABoxedInCellIsEmpty()
+		{
+			int[,] maze = { { 0, 0, 0, 0, 0 }, { 0, 0, 1, 0, 0 }, { 0, 1, 0, 1, 0 }, { 0, 0, 1, 0, 0 }, { 0, 0, 0, 0, 1 } };
+			PathFindController.InitData();
+			for (int x = 0; x < 5; x++)
+				for (int y = 0; y < 5; y++)
+					PathFindController.GetPoints(maze[x, y], x, y, x == 4 && y == 4);
+			Assert.Empty(PathFindController.FindPathPoints(new Point(0, 0), new Point(4, 4), false));   // a wall
+			Assert.Empty(PathFindController.FindPathPoints(new Point(0, 0), new Point(2, 2), true));    // walled in on four sides
+			Assert.Equal(9, PathFindController.FindPathPoints(new Point(0, 0), new Point(3, 3), true).Length);
+		}
 	}
 }
