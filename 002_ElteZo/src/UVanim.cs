@@ -240,8 +240,6 @@ public class UVanim : MonoBehaviour
         {
             return;
         }
-        // Before the start time, startTime is moved to now, so the delay is never actually waited
-        // out.
         if (Time.time >= startTime)
         {
             int i = Mathf.RoundToInt((Time.time - startTime) * framesPerSecond);
@@ -256,10 +254,6 @@ public class UVanim : MonoBehaviour
                 meshFilter.mesh = meshes[uvAnimationTileX * uvAnimationTileY];
                 isPlay = false;
             }
-        }
-        else
-        {
-            this.startTime = Time.time;
         }
     }
 

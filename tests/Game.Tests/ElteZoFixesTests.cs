@@ -104,5 +104,22 @@ namespace Game.Tests
 			Assert.Empty(PathFindController.FindPathPoints(new Point(0, 0), new Point(2, 2), true));    // walled in on four sides
 			Assert.Equal(9, PathFindController.FindPathPoints(new Point(0, 0), new Point(3, 3), true).Length);
 		}
+
+		[Fact]
+		public void UVanimWaitsOutItsDelayBeforeTheTilesMove()
+		{
+			var go = new GameObject("sheet");
+			go.SetActive(false);   // the delay is set before OnEnable, as on a scene object
+			var filter = go.AddComponent<MeshFilter>();
+			filter.sharedMesh = new Mesh { name = "quad", uv = new[] { new Vector2(0, 0), new Vector2(1, 1), new Vector2(1, 0), new Vector2(0, 1) } };
+			go.AddComponent<MeshRenderer>().sharedMaterial = new Material((Shader)null) { name = "sheet" };
+			go.AddComponent<UVanim>().delayTime = 1f;
+			go.SetActive(true);
+			var shown = new HashSet<Mesh>();
+			for (int i = 0; i < 24; i++) { Engine.Step(); shown.Add(filter.sharedMesh); }   // 0.8 s
+			Assert.Single(shown);   // the first tile, from Start
+			Engine.Run(12);   // 1.2 s: two tiles on
+			Assert.DoesNotContain(filter.sharedMesh, shown);
+		}
 	}
 }
