@@ -16,7 +16,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// ElteZo's popups on the engine stand-in, as the game joins them: the SystemManager's PopManager over a pop
+	/// ElteZo's popups and paged tables on the engine stand-in, as the game joins them: the SystemManager's PopManager over a pop
 	/// root, the prefabs loaded by the AssetService from a bundle of the streaming assets.
 	/// </summary>
 	public class ElteZoUiTests : AssetServiceTest
@@ -122,6 +122,24 @@ namespace Game.Tests
 			Assert.Equal(0, cancelled);
 			Assert.True(shown.IsDisposed);
 			Assert.Equal(0, pops.GetPoplayoutCount());
+		}
+
+		// pages of 2 of 20 items: ShowPage(0) builds pages 0..3, a jump to 6 builds only 4, 5 and 6..9
+		[Fact]
+		public void TableGroupJumpOverSeveralPagesBuildsOnlyTheMissingPages()
+		{
+			Prefab("TablePage").AddComponent<TablePage>();
+			Prefab("TableItem");
+			StartPrefabBundles("prefab_ui_test_tablepage", "TablePage", "prefab_ui_test_tableitem", "TableItem");
+			var group = new GameObject("TableGroup", typeof(RectTransform)).AddComponent<TableGroup>();
+			group.InitRes("TablePage", "prefab/ui/test/tablepage", "TableItem", "prefab/ui/test/tableitem");
+			group.InitCount(2, 20);
+			group.InitDelegate((item, index) => { });
+			IEnumerator Jump() { yield return group.ShowPage(0); yield return group.ShowPage(6); }
+			group.StartCoroutine(Jump());
+
+			Assert.True(WaitFor(() => group.GetCurrPageIndex() == 6, 5));
+			Assert.Equal(10, group.transform.childCount);
 		}
 	}
 }

@@ -584,6 +584,7 @@ namespace ElteZo.Item
             {
                 for (int i = currPageIndex + 1; i < maxPageCount && i <= currPageIndex + 3; i++)
                 {
+                    if (this._pageDic.ContainsKey(i)) continue;
                     yield return this.CreatePage(i);
                     yield return this.UpdatePage(i);
                 }
@@ -594,6 +595,7 @@ namespace ElteZo.Item
                 // Example: page 2 creates 1 and then 0; the loop stops at 0.
                 for (int i = currPageIndex - 1; i >= 0 && i >= currPageIndex - 3; i--)
                 {
+                    if (this._pageDic.ContainsKey(i)) continue;
                     yield return this.CreatePage(i);
                     yield return this.UpdatePage(i);
                 }
