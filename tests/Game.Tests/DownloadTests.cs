@@ -185,6 +185,7 @@ namespace Game.Tests
 				Assert.True(WaitFor(() => errors.Contains("验证CRC失败")));
 				Assert.Null(ended[0]);
 				Assert.False(File.Exists(dest));
+				File.Delete(Path.Combine(served, "res.zip"));   // the file's own address now answers 404: the size is asked at the proxy host
 				service.restartDownloadService(true);
 				Assert.True(WaitFor(() => ended[0] != null));
 				Assert.Equal(data, File.ReadAllBytes(dest));

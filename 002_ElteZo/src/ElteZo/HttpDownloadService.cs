@@ -271,7 +271,7 @@ namespace ElteZo
 
             if (totalSize <= 0)
             {
-                totalSize = HttpDownloader.getTotalSizeInNetStream(fileURL, this);
+                totalSize = HttpDownloader.getTotalSizeInNetStream(GetProxyUrl(), this);
                 if (totalSize <= 0)
                 {
                     Diagnostic.Error("HttpDownloadService: GetFileSize Error");
