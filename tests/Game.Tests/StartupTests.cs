@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using ElteZo;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +47,25 @@ namespace Game.Tests
 			finally
 			{
 				Application.logMessageReceivedThreaded -= onLog;
+			}
+		}
+
+		// A first launch's BaseLoader.ResetPath deletes the storage folder, which is also the log folder.
+		[Fact]
+		public void LogGoesOnInAFreshFolderAfterTheFirstLaunchReset()
+		{
+			FramePlugins.GameEnvironment.ResetStorePath();   // this test's folders
+			typeof(Diagnostic).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);   // a live logger: an earlier test's quit shut the last one down
+			try
+			{
+				Diagnostic.Warn("before the reset");
+				StartAssetService();
+				Diagnostic.Warn("after the reset");
+				Assert.True(WaitFor(() => new FileInfo(Diagnostic.Instance.CurrentFilePath).Exists && new FileInfo(Diagnostic.Instance.CurrentFilePath).Length > 0, 5));
+			}
+			finally
+			{
+				Diagnostic.Instance.Shutdown();
 			}
 		}
 	}

@@ -220,6 +220,7 @@ namespace ElteZo
             catch (System.Exception)
             {
             }
+            Diagnostic.Instance.CloseAndResetLogFile();
             return true;
         }
         /// <summary>
