@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using ElteZo;
 using ElteZo.Item;
 using UnityEngine;
 using UnityEngine.UI;
@@ -65,6 +66,60 @@ namespace Game.Tests
 			// Scrolled down by 420 the window is 420..670: row 3 (300..400) is out, rows 4..6 show.
 			vertical.SetScrollPosition(420f);
 			Assert.Equal(new[] { 4, 5, 6 }, ShownRows(content));
+		}
+
+		[Fact]
+		public void YMDelayBehaviourCallsBackOnceAfterItsDelay()
+		{
+			var delay = new GameObject("delay").AddComponent<YMDelayBehaviour>();
+			delay.delayTime = 0.2f;
+			int calls = 0;
+			delay.callback = go => calls++;
+			Engine.Run(30);   // 1 s
+			Assert.Equal(1, calls);
+		}
+
+		[Fact]
+		public void ExpensiveTasksSpreadOverFramesWithinTheFrameBudget()
+		{
+			Time.captureDeltaTime = 0.001f;   // frames back to back: the wall clock leads the frames' clock
+			SystemManager system = DownloadTests.StartSystem();
+			int ran = 0;
+			for (int i = 0; i < 40; i++)
+				system.PostExpensiveTask(system, "job" + i, () => { System.Threading.Thread.Sleep(3); ran++; });
+			Engine.Step();
+			Assert.InRange(ran, 2, 5);   // 3 ms jobs in 0.8 of a 60 fps frame (13 ms)
+			Assert.True(Engine.RunUntil(() => ran == 40, 40));
+		}
+
+		[Fact]
+		public void PathToAWallOrABoxedInCellIsEmpty()
+		{
+			int[,] maze = { { 0, 0, 0, 0, 0 }, { 0, 0, 1, 0, 0 }, { 0, 1, 0, 1, 0 }, { 0, 0, 1, 0, 0 }, { 0, 0, 0, 0, 1 } };
+			PathFindController.InitData();
+			for (int x = 0; x < 5; x++)
+				for (int y = 0; y < 5; y++)
+					PathFindController.GetPoints(maze[x, y], x, y, x == 4 && y == 4);
+			Assert.Empty(PathFindController.FindPathPoints(new Point(0, 0), new Point(4, 4), false));   // a wall
+			Assert.Empty(PathFindController.FindPathPoints(new Point(0, 0), new Point(2, 2), true));    // walled in on four sides
+			Assert.Equal(9, PathFindController.FindPathPoints(new Point(0, 0), new Point(3, 3), true).Length);
+		}
+
+		[Fact]
+		public void UVanimWaitsOutItsDelayBeforeTheTilesMove()
+		{
+			var go = new GameObject("sheet");
+			go.SetActive(false);   // the delay is set before OnEnable, as on a scene object
+			var filter = go.AddComponent<MeshFilter>();
+			filter.sharedMesh = new Mesh { name = "quad", uv = new[] { new Vector2(0, 0), new Vector2(1, 1), new Vector2(1, 0), new Vector2(0, 1) } };
+			go.AddComponent<MeshRenderer>().sharedMaterial = new Material((Shader)null) { name = "sheet" };
+			go.AddComponent<UVanim>().delayTime = 1f;
+			go.SetActive(true);
+			var shown = new HashSet<Mesh>();
+			for (int i = 0; i < 24; i++) { Engine.Step(); shown.Add(filter.sharedMesh); }   // 0.8 s
+			Assert.Single(shown);   // the first tile, from Start
+			Engine.Run(12);   // 1.2 s: two tiles on
+			Assert.DoesNotContain(filter.sharedMesh, shown);
 		}
 	}
 }
