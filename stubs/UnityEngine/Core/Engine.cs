@@ -315,11 +315,12 @@ namespace UnityEngine
                 foreach (Component c in g.m_Components) { c.m_Destroyed = true; ForgetOwner(c); }
                 g.m_Destroyed = true;
             }
+            // By reference: a destroyed object is == null, and Equals to every other destroyed one.
             Transform t = go.m_Transform;
-            if (t != null && t.m_Parent != null)
+            if ((object)t != null && (object)t.m_Parent != null)
             {
                 Transform parent = t.m_Parent;
-                parent.m_Children.Remove(t);
+                parent.m_Children.RemoveAt(parent.m_Children.FindIndex(c => ReferenceEquals(c, t)));
                 t.m_Parent = null;
                 if (!parent.gameObject.m_Destroying) SendToGameObject(parent.gameObject, "OnTransformChildrenChanged");
             }
