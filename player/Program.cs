@@ -19,13 +19,16 @@ namespace Player
 			int frames = -1;
 			double seconds = -1;
 			string data = Path.Combine(AppContext.BaseDirectory, "data");
+			int gameServer = -1;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
 				if (args[i] == "--frames") frames = int.Parse(args[i + 1]);
 				else if (args[i] == "--seconds") seconds = double.Parse(args[i + 1], System.Globalization.CultureInfo.InvariantCulture);
 				else if (args[i] == "--data") data = args[i + 1];
-				else { Console.Error.WriteLine("usage: player [--frames N] [--seconds S] [--data DIR]"); return 2; }
+				else if (args[i] == "--game-server") gameServer = int.Parse(args[i + 1]);
+				else { Console.Error.WriteLine("usage: player [--frames N] [--seconds S] [--data DIR] [--game-server PORT]"); return 2; }
 			}
+			if (gameServer >= 0) StartGameServer(gameServer);
 
 			string run = Path.Combine(AppContext.BaseDirectory, "run");
 			PointSetting("UNITY_STREAMING_ASSETS_PATH", Path.Combine(run, "streaming"));
@@ -54,6 +57,18 @@ namespace Player
 			// The game's own threads (the log writer) end with the process, as when a player closes.
 			Environment.Exit(0);
 			return 0;
+		}
+
+		/// <summary>
+		/// The game server's stand-in on 127.0.0.1 at the port given (the game connects to the port of MelteNoConfig's
+		/// server, 8181), and the setting GAME_SERVER_HOST pointing the game's socket at it.
+		/// </summary>
+		public static GameServer.GameServerStandIn StartGameServer(int port)
+		{
+			GameServer.GameServerStandIn server = new GameServer.GameServerStandIn(port);
+			Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
+			Debug.Log("player: game server stand-in on 127.0.0.1:" + server.Port);
+			return server;
 		}
 
 		static void PointSetting(string name, string folder)
