@@ -1,10 +1,12 @@
 // Replaces ToLua's C# runtime on KeraLua: C# delegates that call Lua functions (DelegateTraits,
-// LuaDelegate). The delegate's target is the LuaDelegate, its method emitted for the delegate's
+// LuaDelegate). The delegate's target is the LuaDelegate, its method the body of the delegate's
 // signature: arguments are pushed, the function is called protected, the first result converted.
+// The bodies are generic methods of LuaDelegate, as ToLua's are methods of its delegate factories:
+// a call stack through them has a declaring type on every frame (the game logs call stacks by it),
+// which an emitted DynamicMethod's frame has not.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Reflection.Emit;
 
 namespace LuaInterface
 {
@@ -16,7 +18,7 @@ namespace LuaInterface
         public LuaDelegate(LuaFunction func) { this.func = func; }
         public LuaDelegate(LuaFunction func, LuaTable self) { this.func = func; this.self = self; }
 
-        // Called by the emitted delegate bodies.
+        // Called by the delegate bodies below.
         public object CallLua(object[] args, Type returnType)
         {
             func.BeginPCall();
@@ -34,6 +36,27 @@ namespace LuaInterface
             return ret;
         }
 
+        // The delegate bodies, by parameter count (up to the 8 of the game's ObneBex and TKFunc), without and with a
+        // result. No ref or out parameter: none of the game's delegates has one.
+        public void Action() { CallLua(new object[] { }, typeof(void)); }
+        public void Action<T1>(T1 a1) { CallLua(new object[] { a1 }, typeof(void)); }
+        public void Action<T1, T2>(T1 a1, T2 a2) { CallLua(new object[] { a1, a2 }, typeof(void)); }
+        public void Action<T1, T2, T3>(T1 a1, T2 a2, T3 a3) { CallLua(new object[] { a1, a2, a3 }, typeof(void)); }
+        public void Action<T1, T2, T3, T4>(T1 a1, T2 a2, T3 a3, T4 a4) { CallLua(new object[] { a1, a2, a3, a4 }, typeof(void)); }
+        public void Action<T1, T2, T3, T4, T5>(T1 a1, T2 a2, T3 a3, T4 a4, T5 a5) { CallLua(new object[] { a1, a2, a3, a4, a5 }, typeof(void)); }
+        public void Action<T1, T2, T3, T4, T5, T6>(T1 a1, T2 a2, T3 a3, T4 a4, T5 a5, T6 a6) { CallLua(new object[] { a1, a2, a3, a4, a5, a6 }, typeof(void)); }
+        public void Action<T1, T2, T3, T4, T5, T6, T7>(T1 a1, T2 a2, T3 a3, T4 a4, T5 a5, T6 a6, T7 a7) { CallLua(new object[] { a1, a2, a3, a4, a5, a6, a7 }, typeof(void)); }
+        public void Action<T1, T2, T3, T4, T5, T6, T7, T8>(T1 a1, T2 a2, T3 a3, T4 a4, T5 a5, T6 a6, T7 a7, T8 a8) { CallLua(new object[] { a1, a2, a3, a4, a5, a6, a7, a8 }, typeof(void)); }
+        public R Func<R>() { return (R)CallLua(new object[] { }, typeof(R)); }
+        public R Func<T1, R>(T1 a1) { return (R)CallLua(new object[] { a1 }, typeof(R)); }
+        public R Func<T1, T2, R>(T1 a1, T2 a2) { return (R)CallLua(new object[] { a1, a2 }, typeof(R)); }
+        public R Func<T1, T2, T3, R>(T1 a1, T2 a2, T3 a3) { return (R)CallLua(new object[] { a1, a2, a3 }, typeof(R)); }
+        public R Func<T1, T2, T3, T4, R>(T1 a1, T2 a2, T3 a3, T4 a4) { return (R)CallLua(new object[] { a1, a2, a3, a4 }, typeof(R)); }
+        public R Func<T1, T2, T3, T4, T5, R>(T1 a1, T2 a2, T3 a3, T4 a4, T5 a5) { return (R)CallLua(new object[] { a1, a2, a3, a4, a5 }, typeof(R)); }
+        public R Func<T1, T2, T3, T4, T5, T6, R>(T1 a1, T2 a2, T3 a3, T4 a4, T5 a5, T6 a6) { return (R)CallLua(new object[] { a1, a2, a3, a4, a5, a6 }, typeof(R)); }
+        public R Func<T1, T2, T3, T4, T5, T6, T7, R>(T1 a1, T2 a2, T3 a3, T4 a4, T5 a5, T6 a6, T7 a7) { return (R)CallLua(new object[] { a1, a2, a3, a4, a5, a6, a7 }, typeof(R)); }
+        public R Func<T1, T2, T3, T4, T5, T6, T7, T8, R>(T1 a1, T2 a2, T3 a3, T4 a4, T5 a5, T6 a6, T7 a7, T8 a8) { return (R)CallLua(new object[] { a1, a2, a3, a4, a5, a6, a7, a8 }, typeof(R)); }
+
         public override bool Equals(object o)
         {
             var d = o as LuaDelegate;
@@ -46,9 +69,7 @@ namespace LuaInterface
 
     public static class DelegateTraits
     {
-        static readonly Dictionary<Type, DynamicMethod> bodies = new Dictionary<Type, DynamicMethod>();
-        static readonly MethodInfo callLua = typeof(LuaDelegate).GetMethod("CallLua");
-        static readonly MethodInfo typeFromHandle = typeof(Type).GetMethod("GetTypeFromHandle");
+        static readonly Dictionary<Type, MethodInfo> bodies = new Dictionary<Type, MethodInfo>();
 
         public static Delegate Create(Type t, LuaFunction func, LuaTable self)
         {
@@ -56,39 +77,20 @@ namespace LuaInterface
             return GetBody(t).CreateDelegate(t, new LuaDelegate(func, self));
         }
 
-        static DynamicMethod GetBody(Type t)
+        // LuaDelegate's Action or Func of the delegate's parameter count, made for its parameter and result types.
+        static MethodInfo GetBody(Type t)
         {
-            DynamicMethod dm;
-            if (bodies.TryGetValue(t, out dm)) return dm;
+            MethodInfo body;
+            if (bodies.TryGetValue(t, out body)) return body;
             MethodInfo invoke = t.GetMethod("Invoke");
-            ParameterInfo[] ps = invoke.GetParameters();
-            var types = new Type[ps.Length + 1];
-            types[0] = typeof(LuaDelegate);
-            for (int i = 0; i < ps.Length; i++) types[i + 1] = ps[i].ParameterType;
-            dm = new DynamicMethod("lua_" + t.Name, invoke.ReturnType, types, typeof(LuaDelegate), true);
-            var il = dm.GetILGenerator();
-            il.Emit(OpCodes.Ldarg_0);
-            il.Emit(OpCodes.Ldc_I4, ps.Length);
-            il.Emit(OpCodes.Newarr, typeof(object));
-            for (int i = 0; i < ps.Length; i++)
-            {
-                Type pt = ps[i].ParameterType;
-                il.Emit(OpCodes.Dup);
-                il.Emit(OpCodes.Ldc_I4, i);
-                il.Emit(OpCodes.Ldarg, i + 1);
-                if (pt.IsByRef) { pt = pt.GetElementType(); il.Emit(OpCodes.Ldobj, pt); }
-                if (pt.IsValueType || pt.IsGenericParameter) il.Emit(OpCodes.Box, pt);
-                il.Emit(OpCodes.Stelem_Ref);
-            }
-            il.Emit(OpCodes.Ldtoken, invoke.ReturnType);
-            il.Emit(OpCodes.Call, typeFromHandle);
-            il.Emit(OpCodes.Call, callLua);
-            if (invoke.ReturnType == typeof(void)) il.Emit(OpCodes.Pop);
-            else if (invoke.ReturnType.IsValueType) il.Emit(OpCodes.Unbox_Any, invoke.ReturnType);
-            else il.Emit(OpCodes.Castclass, invoke.ReturnType);
-            il.Emit(OpCodes.Ret);
-            bodies[t] = dm;
-            return dm;
+            var types = new List<Type>();
+            foreach (ParameterInfo p in invoke.GetParameters()) types.Add(p.ParameterType);
+            bool action = invoke.ReturnType == typeof(void);
+            if (!action) types.Add(invoke.ReturnType);
+            body = Array.Find(typeof(LuaDelegate).GetMethods(), m => m.Name == (action ? "Action" : "Func") && m.GetGenericArguments().Length == types.Count);
+            if (types.Count > 0) body = body.MakeGenericMethod(types.ToArray());
+            bodies[t] = body;
+            return body;
         }
     }
 

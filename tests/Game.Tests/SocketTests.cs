@@ -29,8 +29,8 @@ namespace Game.Tests
 
 		public SocketTests()
 		{
-			Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
 			StartGame();
+			Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
 			lua = ULuaManager.instance.GetState();
 			lua["cacheFile"] = Path.Combine(PersistentPath, "ipcache");
 			lua.DoString(@"
@@ -172,13 +172,17 @@ MelteNo.MelteNoSystem.Instance:RegisterReconnection(FennoDor.NetWork.LuaReconnec
 		}
 
 		/// <summary>A fresh Lua state (the Lua manager keeps its state in a static field), the player's own setup
-		/// (streaming assets from its data folder, prefabs, the launcher object), then frames until the game's Lua
-		/// application is loaded.</summary>
+		/// (streaming assets from its data folder, prefabs, the launcher object), then frames until the logo stage is
+		/// entered: only then is GAME_SERVER_HOST set, so that the logo stage does not log in by itself.</summary>
 		static void StartGame()
 		{
 			ULuaManager.Clear();
+			bool entered = false;
+			Application.LogCallback onLog = (condition, stackTrace, type) => entered |= condition.Contains("LogoStage.Enter");
+			Application.logMessageReceivedThreaded += onLog;
 			Player.Program.Setup(Path.Combine(AppContext.BaseDirectory, "data"));
-			Assert.True(RunUntil(() => ULuaManager.instance.IsReady && ULuaManager.instance.GetState()["LuaApplication"] != null), "the game did not start");
+			Assert.True(WaitFor(() => entered, 60), "the game did not start");
+			Application.logMessageReceivedThreaded -= onLog;
 		}
 	}
 }

@@ -8,43 +8,63 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The start as the player does it (its own setup: streaming assets from its data folder, prefabs, the launcher
-	/// object), from GameLancher to the first Lua stage, and GameApplication.Confirm_Quit ending the run.
+	/// object), from GameLancher to the first Lua stage, and GameApplication.Confirm_Quit ending the run; with the
+	/// player's game server, the logo stage's Lua login over it.
 	/// </summary>
 	public class StartupTests : AssetServiceTest
 	{
+		readonly List<string> log = new List<string>();
+		readonly Application.LogCallback onLog;
+
+		public StartupTests()
+		{
+			onLog = (condition, stackTrace, type) => { lock (log) log.Add(condition); };
+			Application.logMessageReceivedThreaded += onLog;
+		}
+
 		// The Lua state lives in a static of ULuaManager; later tests start their own.
 		public override void Dispose()
 		{
+			Application.logMessageReceivedThreaded -= onLog;
+			Environment.SetEnvironmentVariable("GAME_SERVER_HOST", null);
 			LuaFramework.ULuaManager.Clear();
 			base.Dispose();
 		}
 
+		int At(string text) { lock (log) return log.FindIndex(l => l.Contains(text)); }
+
+		string Log { get { lock (log) return string.Join("\n", log); } }
+
 		[Fact]
 		public void LauncherRunsTheChainToTheLogoStageAndConfirmQuitEndsTheRun()
 		{
-			List<string> log = new List<string>();
-			Application.LogCallback onLog = (condition, stackTrace, type) => { lock (log) log.Add(condition); };
-			Application.logMessageReceivedThreaded += onLog;
-			try
+			Player.Program.Setup(Path.Combine(AppContext.BaseDirectory, "data"));
+
+			Assert.True(WaitFor(() => At("LogoStage.Enter") >= 0, 60), Log);
+
+			string[] steps = { "System Manager Initialize:", "LuaApplication.OnInit", "LuaApplication.ShowLogoPanel", "LogoStage.buildUI", "LogoStage.Enter" };
+			for (int i = 1; i < steps.Length; i++)
+				Assert.True(0 <= At(steps[i - 1]) && At(steps[i - 1]) < At(steps[i]), steps[i - 1] + " before " + steps[i] + "\n" + Log);
+			Assert.IsType<GameFrameLua.LuaBaseStage>(ElteZo.Services.getStageRunner().CurrentStage);
+
+			MelteNo.GameApplication app = ElteZo.SystemManager.GetInstance().GetComponent<MelteNo.GameApplication>();
+			app.Confirm_Quit();
+			Engine.Step();
+			Assert.True(Engine.quitRequested);
+		}
+
+		[Fact]
+		public void WithThePlayersGameServerTheLogoStageLogsInFromLuaTimerCallbacks()
+		{
+			// The port the game connects to; each step of the login runs in an ElteZo.Timer callback made from Lua.
+			using (GameServer.GameServerStandIn server = Player.Program.StartGameServer(ElteZo.FrameGameConfig.Instance.releaseSvrPort))
 			{
 				Player.Program.Setup(Path.Combine(AppContext.BaseDirectory, "data"));
-				Func<string, int> at = text => { lock (log) return log.FindIndex(l => l.Contains(text)); };
 
-				Assert.True(WaitFor(() => at("LogoStage.Enter") >= 0, 60), string.Join("\n", log));
-
-				string[] steps = { "System Manager Initialize:", "LuaApplication.OnInit", "LuaApplication.ShowLogoPanel", "LogoStage.buildUI", "LogoStage.Enter" };
-				for (int i = 1; i < steps.Length; i++)
-					Assert.True(0 <= at(steps[i - 1]) && at(steps[i - 1]) < at(steps[i]), steps[i - 1] + " before " + steps[i] + "\n" + string.Join("\n", log));
-				Assert.IsType<GameFrameLua.LuaBaseStage>(ElteZo.Services.getStageRunner().CurrentStage);
-
-				MelteNo.GameApplication app = ElteZo.SystemManager.GetInstance().GetComponent<MelteNo.GameApplication>();
-				app.Confirm_Quit();
-				Engine.Step();
-				Assert.True(Engine.quitRequested);
-			}
-			finally
-			{
-				Application.logMessageReceivedThreaded -= onLog;
+				Assert.True(WaitFor(() => At("LoginController: socket closed") >= 0, 60), Log);
+				Assert.True(0 <= At("answered hello") && At("answered hello") < At("answered hello again"), Log);
+				Assert.Equal(2, server.Received.Count);
+				Assert.False(MelteNo.MelteNoSystem.Instance.IsConnected());
 			}
 		}
 	}
