@@ -142,7 +142,7 @@ namespace Player
 		/// the bundles' .prefab entries stand for: the stage object (the layers BaseStage looks for), the popups' blurred
 		/// background (the RawImage BlurBackground shows its capture on), the tips (a text the ToolTip added to their
 		/// copies shows; inactive until shown), the default dialog and the network waiting panel. These are assets, not
-		/// scene objects: active but for the tips, so their copies are, and kept over scene loads.
+		/// scene objects: active but for the tips and the dialog, so their copies are, and kept over scene loads.
 		/// </summary>
 		public static void RegisterPrefabs()
 		{
@@ -165,8 +165,9 @@ namespace Player
 			}
 
 			// The default dialog: the parts its code finds by name in its GameObjectList, and the TweenScale that
-			// GameObjectList.OnDisable resets.
+			// GameObjectList.OnDisable resets (inactive, so that only its copies' tween plays; UIPanel shows them).
 			GameObject dialog = Prefab("Dialog_Confirm_Cancel_UI");
+			dialog.SetActive(false);
 			dialog.AddComponent<NTween.TweenScale>();
 			FramePlugins.GameObjectList parts = dialog.AddComponent<FramePlugins.GameObjectList>();
 			parts.GameObjectLst = new System.Collections.Generic.List<GameObject>

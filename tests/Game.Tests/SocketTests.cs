@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using ElteZo;
+using ElteZo.Item;
 using GameServer;
 using LuaFramework;
 using LuaInterface;
@@ -139,6 +140,11 @@ MelteNo.MelteNoSystem.Instance:RegisterReconnection(FennoDor.NetWork.LuaReconnec
 			FennoDor.NetWork.NetworkStateHandler handler = MelteNo.MelteNoSystem.Instance.GetNetStateHandler();
 			Assert.True(RunUntil(() => handler.hasPopPanel()));
 			Assert.Equal("3 0", lua.DoString("return reconnection.replays .. ' ' .. reconnection.connects", "reconnection")[0]);
+			// the retries' waiting panel shows after its delay and closes once the dialog's tween has played
+			PopManager stagePops = ((BaseStage)SystemManager.GetInstance().GetStage()).PopMgr;
+			Func<bool> waiting = () => stagePops.GetTopPopLayout() != null && stagePops.GetTopPopLayout().resName == "timeloading";
+			Assert.True(RunUntil(waiting));
+			Assert.True(Engine.RunUntil(() => !waiting(), 60));
 
 			// the server is up again and the player answers "reconnect": Lua's LoginController.HandleReconnect
 			using (GameServerStandIn again = new GameServerStandIn(port))
