@@ -16,23 +16,14 @@ namespace Game.Tests
 	/// The screens the framework opens, with the player's own data and prefabs: the game starts as the player starts
 	/// it, up to the Lua logo stage.
 	/// </summary>
-	public class ScreensTests : AssetServiceTest
+	public class ScreensTests : PlayerGameTest
 	{
 		readonly LuaState lua;
 
 		public ScreensTests()
 		{
-			ULuaManager.Clear();
-			Waiting.ForceDispose();
-			Player.Program.Setup(Path.Combine(AppContext.BaseDirectory, "data"));
-			Assert.True(WaitFor(() => Services.getStageRunner() != null && Services.getStageRunner().CurrentStage is GameFrameLua.LuaBaseStage), "the game did not start");
+			StartGame();
 			lua = ULuaManager.instance.GetState();
-		}
-
-		public override void Dispose()
-		{
-			ULuaManager.Clear();
-			base.Dispose();
 		}
 
 		static PopManager StagePops { get { return ((BaseStage)SystemManager.GetInstance().GetStage()).PopMgr; } }

@@ -22,7 +22,7 @@ namespace Game.Tests
 	/// CloseSocketConnect, and the shipped Lua handlers (MsgDecoder, MsgManager) get what the game-server stand-in
 	/// echoes. The setting GAME_SERVER_HOST points the connection at 127.0.0.1; the socket threads are real.
 	/// </summary>
-	public class SocketTests : AssetServiceTest
+	public class SocketTests : PlayerGameTest
 	{
 		const int Budget = 1000;
 		readonly GameServerStandIn server = new GameServerStandIn();
@@ -50,7 +50,6 @@ function send(body) MelteNo.MelteNoSystem.Instance:sendData(string.pack('>I4', 7
 			if (Services.GetNetBehaviour() != null) MelteNo.MelteNoSystem.Instance.CloseSocketConnect();
 			server.Dispose();
 			Environment.SetEnvironmentVariable("GAME_SERVER_HOST", null);
-			ULuaManager.Clear();
 			base.Dispose();
 		}
 
@@ -158,20 +157,6 @@ MelteNo.MelteNoSystem.Instance:RegisterReconnection(FennoDor.NetWork.LuaReconnec
 				Assert.Equal(1, again.Accepted);
 				MelteNo.MelteNoSystem.Instance.CloseSocketConnect();
 			}
-		}
-
-		/// <summary>A fresh Lua state (the Lua manager keeps its state in a static field), the player's own setup
-		/// (streaming assets from its data folder, prefabs, the launcher object), then frames until the logo stage is
-		/// entered: only then is GAME_SERVER_HOST set, so that the logo stage does not log in by itself.</summary>
-		static void StartGame()
-		{
-			ULuaManager.Clear();
-			bool entered = false;
-			Application.LogCallback onLog = (condition, stackTrace, type) => entered |= condition.Contains("LogoStage.Enter");
-			Application.logMessageReceivedThreaded += onLog;
-			Player.Program.Setup(Path.Combine(AppContext.BaseDirectory, "data"));
-			Assert.True(WaitFor(() => entered, 60), "the game did not start");
-			Application.logMessageReceivedThreaded -= onLog;
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Game.Tests
 	/// object), from GameLancher to the first Lua stage, and GameApplication.Confirm_Quit ending the run; with the
 	/// player's game server, the logo stage's Lua login over it.
 	/// </summary>
-	public class StartupTests : AssetServiceTest
+	public class StartupTests : PlayerGameTest
 	{
 		readonly List<string> log = new List<string>();
 		readonly Application.LogCallback onLog;
@@ -24,12 +24,10 @@ namespace Game.Tests
 			Application.logMessageReceivedThreaded += onLog;
 		}
 
-		// The Lua state lives in a static of ULuaManager; later tests start their own.
 		public override void Dispose()
 		{
 			Application.logMessageReceivedThreaded -= onLog;
 			Environment.SetEnvironmentVariable("GAME_SERVER_HOST", null);
-			LuaFramework.ULuaManager.Clear();
 			base.Dispose();
 		}
 
