@@ -153,7 +153,7 @@ namespace Player
 
 			GameObject stage = Prefab("StageObject");
 			foreach (string layer in new[] { "BackGround", "UIList", "NormalList", "PopList", "TipList", "TopMost" })
-				new GameObject(layer, typeof(RectTransform)).transform.SetParent(stage.transform, false);
+				Part(stage, layer);
 			new GameObject("StageScene").transform.SetParent(stage.transform, false);
 
 			Prefab("blur_bg").AddComponent<UnityEngine.UI.RawImage>();
