@@ -34,7 +34,7 @@ namespace RENTANIX
 
         protected override void DoHide()
         {
-            if (gameObject.activeSelf && animator.enabled)
+            if (gameObject.activeSelf)
             {
                 // A hide requested during the show is deferred and run once the show animation
                 // finishes.
@@ -44,6 +44,7 @@ namespace RENTANIX
                     return;
                 }
 
+                animator.enabled = true;
                 isWaitHide = false;
                 animator.Play(hideState, 0, 0);
             }
@@ -73,6 +74,7 @@ namespace RENTANIX
             {
                 if (isWaitHide)
                 {
+                    isShowing = false;
                     Hide();
                 }
                 else
