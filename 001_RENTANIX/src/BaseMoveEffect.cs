@@ -28,9 +28,9 @@ namespace RENTANIX
                 if (transform.position != _toPos)
                 {
                     // Each frame covers the fraction speed of the remaining distance; at 0.2 about
-                    // 89 percent of the gap is closed after 10 frames. Lerp through Vector2 drops
-                    // z to 0.
-                    _pos = Vector2.Lerp(_pos, _toPos, speed);
+                    // 89 percent of the gap is closed after 10 frames. Lerp through Vector3 keeps
+                    // z.
+                    _pos = Vector3.Lerp(_pos, _toPos, speed);
                     transform.position = _pos;
                 }
             }
