@@ -20,10 +20,10 @@ namespace RENTANIX
         private Button _btn;//used to get and set the onClick event.
         private Button.ButtonClickedEvent _onClick;
         /// <summary>
-        /// A single static instance is shared by every ButtonCoolDown, so listeners reaching it
-        /// through the base type are shared across all buttons.
+        /// Each ButtonCoolDown has its own instance, so listeners reaching it through the base
+        /// type stay with this button only.
         /// </summary>
-        private static Button.ButtonClickedEvent _commonOnClick = new ButtonEvent();
+        private Button.ButtonClickedEvent _commonOnClick = new ButtonEvent();
         protected void Start()
         {
         }
