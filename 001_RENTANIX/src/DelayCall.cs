@@ -487,6 +487,7 @@ namespace RENTANIX {
             }
 
             private void Call(FastList<DelayCallObject> list) {
+                _callListTemp.Clear();
                 for (int i = 0, imax = list.Count; i < imax; i++) {
                     DelayCallObject obj = list[i];
                     // The delegate is read before the entry may go back to the cache, because
@@ -506,8 +507,13 @@ namespace RENTANIX {
                         i--;
                     }
 
-                    fun();
+                    _callListTemp.Add(fun);
                 }
+
+                for (int i = 0; i < _callListTemp.Count; i++) {
+                    _callListTemp[i]();
+                }
+                _callListTemp.Clear();
             }
 
             private uint Add(FastList<DelayCallObject> list, Action fun, int repeat, float time, string groupName = null) {
@@ -601,6 +607,7 @@ namespace RENTANIX {
             private FastList<DelayCallObject> _updateList = new FastList<DelayCallObject>();
             private FastList<DelayCallObject> _waitForSecendsList = new FastList<DelayCallObject>();
             private List<Action> _waitForSecendsListTemp = new List<Action>();
+            private List<Action> _callListTemp = new List<Action>();
             private FastList<DelayCallObject> _lateUpdateList = new FastList<DelayCallObject>();
             private FastList<DelayCallObject> _cacheList = new FastList<DelayCallObject>();
             #endregion
