@@ -665,6 +665,7 @@ namespace RENTANIX
 								// List stretches each child to the inner height.
 								if (child.rect.height != contentHeight)
 								{
+									childY -= (1 - child.pivot.y) * (contentHeight - child.rect.height);
 									child.sizeDelta = new Vector2(child.rect.width, contentHeight);
 								}
 							}
