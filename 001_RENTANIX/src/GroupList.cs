@@ -58,12 +58,12 @@ namespace RENTANIX
                 ShowHideTool.Show(iRenderer.gameObject, false);
             }
 
-            // Surplus renderers are hidden and dropped from the end until the count matches the
-            // data.
+            // Surplus renderers are hidden, destroyed once hidden, and dropped from the end until
+            // the count matches the data.
             for (int n = dataList.Count, nlen = itemRenderers.Count; n < nlen; ++n)
             {
                 int index = itemRenderers.Count - 1;
-                ShowHideTool.Hide(itemRenderers[index].gameObject, false);
+                ShowHideTool.Hide(itemRenderers[index].gameObject, HideMode.Destory, false);
                 itemRenderers.RemoveAt(index);
             }
 
