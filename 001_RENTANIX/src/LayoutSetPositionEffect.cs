@@ -27,7 +27,7 @@ namespace RENTANIX
             if (target.localPosition != pos)
             {
                 tweenCount++;
-                target.DOLocalMove(pos, duration).OnComplete(MoveTweenCompltete);
+                target.DOLocalMove(pos, duration).SetId(this).OnComplete(MoveTweenCompltete);
             }
         }
         protected void OnEnable()
@@ -37,12 +37,13 @@ namespace RENTANIX
 
         protected void OnDisable()
         {
-            // If tweens are still running, the default setter comes back and the layout refreshes
-            // so children snap to their end positions. Completion is then reported.
+            // The default setter always comes back. If tweens are still running, they are stopped
+            // and the layout refreshes so children snap to their end positions. Completion is then reported.
+            layout.SetPosition = layout.DefautSetPositionFun;
             if (tweenCount > 0)
             {
                 tweenCount = 0;
-                layout.SetPosition = layout.DefautSetPositionFun;
+                DOTween.Kill(this);
                 layout.Refresh();
                 MoveOnCompltete();
             }
