@@ -122,11 +122,11 @@ namespace RENTANIX
         protected override void Init()
         {
             base.Init();
-            if (loadedText != null)
+            if (infoText != null)
             {
-                // The loaded label's design-time text seeds the info format, so a template typed
+                // The info label's design-time text seeds the info format, so a template typed
                 // in the editor survives until info is set.
-                _info = loadedText.text;
+                _info = infoText.text;
             }
             //如果直接关闭，那么有些项目动画还没执行完,
             //所以通过Clear()事件 在监听事件之后注册，然后执行完，会执行到Clear()
