@@ -191,7 +191,10 @@ namespace RENTANIX
                 return;
             }
             this.value = parsed;
-            UpdateText();
+            if (_value != parsed)
+            {
+                UpdateText();
+            }
         }
 
 
