@@ -423,13 +423,14 @@ namespace RENTANIX
 						if (size > pageHeight + 0.1f)
 						{
 							currentPage++;
-							posInPage = lineItem.childrenPos[0];
+							posInPage = new Vector2(lineItem.childrenPos[0].x - lineItem.children[0].pivot.x * lineItem.children[0].rect.width, lineItem.childrenPos[0].y - lineItem.children[0].pivot.y * lineItem.children[0].rect.height + lineItem.children[0].rect.height);
 							size = lineItem.height + verticalGap;
 						}
 						else
 						{
 							size += verticalGap;
 						}
+						saveY = Mathf.Max(saveY, size - verticalGap);
 					}
 					else if (_layout == LAYOUT.Vertical)
 					{
@@ -479,8 +480,8 @@ namespace RENTANIX
 
 						// Tracks the far right and bottom edges of the content, used for automatic
 						// sizing when not locked to whole pages.
-						posMaxX = Mathf.Max(posMaxX, lineItem.childrenPos[i].x + lineItem.children[i].rect.width);
-						posMaxY = Mathf.Max(posMaxY, -lineItem.childrenPos[i].y + lineItem.children[i].rect.height);
+						posMaxX = Mathf.Max(posMaxX, lineItem.childrenPos[i].x + (1 - lineItem.children[i].pivot.x) * lineItem.children[i].rect.width);
+						posMaxY = Mathf.Max(posMaxY, -lineItem.childrenPos[i].y + lineItem.children[i].pivot.y * lineItem.children[i].rect.height);
 					}
 				}
 
@@ -547,10 +548,10 @@ namespace RENTANIX
 
 					if (_layout == LAYOUT.Horizontal)
 					{
-						// Free space left over for alignment. In a horizontal flow saveY stays 0,
-						// so h is the full page height.
-						w = pageWidth - lineItem.width;
-						h = pageHeight - saveY;
+						// Free space left over for alignment. In a horizontal flow saveY holds the
+						// content height of the tallest page.
+						w = Mathf.Min(pageWidth, _pageWidth - paddingLeft - paddingRight) - lineItem.width;
+						h = Mathf.Min(pageHeight, _pageHeight - paddingTop - paddingBottom) - saveY;
 					}
 					else if (_layout == LAYOUT.Vertical)
 					{
