@@ -132,7 +132,7 @@ namespace RENTANIX {
                 var width = _content.sizeDelta.x + _container.offsetMin.x - _container.offsetMax.x;
                 // offsetMin and offsetMax are the container's inset; with content 400x300 and a 10
                 // pixel inset on each side the panel becomes 420x320.
-                var height = _content.sizeDelta.y - _container.offsetMin.y + _container.offsetMax.y;
+                var height = _content.sizeDelta.y + _container.offsetMin.y - _container.offsetMax.y;
                 rTransform.sizeDelta = new Vector2(width, height);
             }
             else
