@@ -79,6 +79,10 @@ namespace RENTANIX
 
         }
         private void OnLoadPrefab(string p, Object obj, bool ieError) {
+            if (ieError || p != _path || !(obj is GameObject))
+            {
+                return;
+            }
             _go = RENTANIXTool.AddChild(obj as GameObject, transform);
         }
     }
