@@ -95,7 +95,7 @@ namespace RENTANIX
                     isChanged = true;
             }
             }
-            if (_progress != progress)        {
+            if (_progress != progress || isChanged)        {
 
                 _progress = progress;
                 
