@@ -78,8 +78,14 @@ namespace RENTANIX
         /// </summary>
         void OnValidate()
         {
-            sortingLayerName = _sortingLayerName;
-            sortingOrder = _sortingOrder;
+            if (!string.IsNullOrEmpty(_sortingLayerName))
+            {
+                sortingLayerName = _sortingLayerName;
+            }
+            if (_sortingOrder != 0)
+            {
+                sortingOrder = _sortingOrder;
+            }
         }
     }
 }
