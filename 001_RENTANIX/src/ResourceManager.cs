@@ -299,10 +299,13 @@ namespace RENTANIX {
 			UnityEngine.Object obj;
 			List<OnLoadResourceComplete> loadCompleteList = null;
 			// An in-flight entry is recycled; its coroutine still ends in OnAsyncsLoadComplete,
-			// which then finds no entry but still caches the asset.
+			// which then finds no entry and unloads the asset unless it is cached again.
 			if (_loadProgressDic.TryGetValue(path, out data)) {
 				_loadProgressDic.Remove(path);
 				loadCompleteList = data.onLoadCompleteList;
+				if (data.waitResource != null) {
+					data.waitResource.isDone = true;
+				}
 				data.Recovery();
 			} else if (_loadCompleteDic.TryGetValue(path, out obj)) {
 				_loadCompleteDic.Remove(path);
@@ -318,6 +321,9 @@ namespace RENTANIX {
 					if (data.path == path) {
 						_waitingList.RemoveAt(i);
 						loadCompleteList = data.onLoadCompleteList;
+						if (data.waitResource != null) {
+							data.waitResource.isDone = true;
+						}
 						data.Recovery();
 						break;
 					}
@@ -337,10 +343,12 @@ namespace RENTANIX {
 
 		private ResourceData _LoadAsync(string path, OnLoadResourceComplete onLoadComplete, OnLoadResourceProgress onProgress = null, Type type = null, bool isQueue = true) {
 			ResourceData data = null;
-			// A cached path with no callback falls through to the in-flight and waiting checks,
-			// and then to a new queued load.
-			if (_loadCompleteDic.ContainsKey(path) && onLoadComplete != null) {
-				onLoadComplete(path, _loadCompleteDic[path], false);
+			// A cached path is answered from the cache; the callback, if any, is called at once
+			// and no load is started.
+			if (_loadCompleteDic.ContainsKey(path)) {
+				if (onLoadComplete != null) {
+					onLoadComplete(path, _loadCompleteDic[path], false);
+				}
 			} else if (_loadProgressDic.ContainsKey(path)) {
 				data = _loadProgressDic[path];
 				if (onLoadComplete != null && !data.onLoadCompleteList.Contains(onLoadComplete)) {
@@ -404,17 +412,21 @@ namespace RENTANIX {
 			float[] progressArr = new float[paths.Length];
 			UnityEngine.Object[] objs = new UnityEngine.Object[paths.Length];
 			int finish = 0;
+			bool[] doneArr = new bool[paths.Length];
 			Dictionary<string, int> dic = new Dictionary<string, int>();
 			for (int i = 0; i < paths.Length; i++) {
-				// Duplicate paths map to their last index, and since the load runs once, finish
-				// never reaches paths.Length and the coroutine keeps waiting.
+				// Duplicate paths map to their last index for progress reports.
 				dic[paths[i]] = i;
 			}
 			OnLoadResourceComplete onLoadCompleteTemp = delegate(string path, UnityEngine.Object obj, bool isError) {
-				int tempIndex = dic[path];
-				objs[tempIndex] = obj;
-				progressArr[tempIndex] = 1;
-				finish++;
+				for (int j = 0; j < paths.Length; j++) {
+					if (paths[j] == path && !doneArr[j]) {
+						doneArr[j] = true;
+						objs[j] = obj;
+						progressArr[j] = 1;
+						finish++;
+					}
+				}
 				// The per-path callback runs after objs is filled, so it already sees the asset in
 				// the package array.
 				if (onLoadComplete != null && RENTANIXTool.IsAlive(onLoadComplete)) {
@@ -480,9 +492,16 @@ namespace RENTANIX {
 
 		private void OnAsyncsLoadComplete(string path, UnityEngine.Object obj, bool isError) {
 			if (obj != null) {
-				// Cached before callbacks run, so a listener that loads the same path again gets a
-				// cache hit.
-				_loadCompleteDic[path] = obj;
+				if (_loadProgressDic.ContainsKey(path)) {
+					// Cached before callbacks run, so a listener that loads the same path again gets a
+					// cache hit.
+					_loadCompleteDic[path] = obj;
+				} else if (!_loadCompleteDic.ContainsKey(path)) {
+					if (unloadExtendMethod == null) {
+						unloadExtendMethod = new UnloadExtendMethod(DefaultUnload);
+					}
+					unloadExtendMethod(obj);
+				}
 			}
 			ResourceData data;
 			if (_loadProgressDic.TryGetValue(path, out data)) {
