@@ -81,11 +81,11 @@ namespace RENTANIX
         public ScaleSizeType scaleType
         { get { return _scaleType; } set { if (_scaleType != value) { _scaleType = value; InvalidView(); } } }
         /// <summary>
-        /// The flag is set when the size is zero. UpdateView treats the flag as "use zero", so a
+        /// The flag is set when the size is nonzero. UpdateView uses zero when the flag is cleared, so a
         /// zero size and a cleared flag give the same result.
         /// </summary>
-        public Vector2 minSize { get { return _minSize; } set { if (_minSize != value) { _minSize = value; _isMinsize = _minSize == Vector2.zero; InvalidView(); } } }
-        public Vector2 maxSize { get { return _maxSize; } set { if (_maxSize != value) { _maxSize = value; _isMaxsize = _maxSize == Vector2.zero; InvalidView(); } } }
+        public Vector2 minSize { get { return _minSize; } set { if (_minSize != value) { _minSize = value; _isMinsize = _minSize != Vector2.zero; InvalidView(); } } }
+        public Vector2 maxSize { get { return _maxSize; } set { if (_maxSize != value) { _maxSize = value; _isMaxsize = _maxSize != Vector2.zero; InvalidView(); } } }
         public bool useScale { get { return _useScale; } set { if (_useScale != value) { _useScale = value; InvalidView(); } } }
         public bool isAdjustPosition { get { return _isAdjustPosition; } set { if (_isAdjustPosition != value) { _isAdjustPosition = value; InvalidView(); } } }
 
@@ -122,11 +122,11 @@ namespace RENTANIX
             Vector2 initSize = new Vector2(_width, _height);
             Vector2 minSize = _minSize;
             Vector2 maxSize = _maxSize;
-            if (_isMinsize)
+            if (!_isMinsize)
             {
                 minSize = Vector2.zero;
             }
-            if (_isMaxsize)
+            if (!_isMaxsize)
             {
                 maxSize = Vector2.zero;
             }
@@ -157,8 +157,8 @@ namespace RENTANIX
                 float y = _rectTransform.pivot.y * initSize.y - initSize.y / 2;
                 float xParent = parent.pivot.x * parent.rect.width - parent.rect.width / 2;
                 float yParent = parent.pivot.y * parent.rect.height - parent.rect.height / 2;
-                x = x + xParent;
-                y = y + yParent;
+                x = x - xParent;
+                y = y - yParent;
                 _rectTransform.localPosition = new Vector3(x, y, 0);
             }
             var graphic = GetComponent<Graphic>();
