@@ -91,6 +91,7 @@ namespace RENTANIX
 			}
 			if (!isActiveAndEnabled)
 			{
+				_value = toValue;
 				return;
 			}
 			var isUprise = toValue > _value;
