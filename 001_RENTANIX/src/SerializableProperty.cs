@@ -136,10 +136,9 @@ namespace RENTANIX {
                     if (this.isArray) {
                         this._colorValue = value is Color32[] ? this.Cast<Color>((Color32[])value) : new Color[] { };
                     } else {
-                        // A boxed Color32 cannot be unboxed as Color, so a single Color32 value
-                        // lands in the catch and returns false. Only null or a boxed Color
-                        // succeeds here.
-                        this._colorValue = new Color[] { value == null ? Color.white : (Color)value };
+                        // A boxed Color32 is converted to Color before it is stored. A boxed
+                        // Color is stored as it is, and null gives white.
+                        this._colorValue = new Color[] { value == null ? Color.white : value is Color32 ? (Color)(Color32)value : (Color)value };
                     }
                 } else if (this._propertyType == SerializablePropertyType.Vector2) {
                     if (this.isArray) {
@@ -190,9 +189,9 @@ namespace RENTANIX {
                     if (this.isArray) {
                         this._intValue = value is LayerMask[] ? this.Cast<int>((LayerMask[])value) : new int[] { };
                     } else {
-                        // Unboxing needs a boxed int exactly, so a boxed LayerMask throws here and
-                        // the method returns false.
-                        this._intValue = new int[] { value == null ? 0 : (int)value };
+                        // A boxed LayerMask is stored through its int value; other values must be
+                        // a boxed int.
+                        this._intValue = new int[] { value == null ? 0 : value is LayerMask ? ((LayerMask)value).value : (int)value };
                     }
                 } else if (this._propertyType == SerializablePropertyType.String) {
                     if (this.isArray) {
@@ -230,6 +229,7 @@ namespace RENTANIX {
             // Takes the raw storage (cast false) so the copied elements are already in backing
             // form, such as int for Boolean or Vector4 for Vector2.
             var oldArray = this.GetArray(false);
+            var type = this._propertyType;
             Array newArray = null;
             if (this._propertyType == SerializablePropertyType.Int) {
                 newArray = new int[size];
@@ -271,9 +271,10 @@ namespace RENTANIX {
                     }
                 }
                 // SetArray resets every field and re-derives the type from the array's element
-                // type. Boolean and LayerMask are stored as int[], so afterwards they read back as
-                // Int, and Color32, Vector2, Vector3 and Quaternion end up as Color or Vector4.
+                // type, so the original type is restored afterwards. Boolean and LayerMask are
+                // stored as int[], and Color32, Vector2, Vector3 and Quaternion as Color or Vector4.
                 this.SetArray(newArray);
+                this._propertyType = type;
             }
         }
 
@@ -388,15 +389,14 @@ namespace RENTANIX {
         }
 
         /// <summary>
-        /// Grows the array when index is past the end, then writes the value and retags the type
-        /// from the value's runtime type. The growth uses the current type's backing array, so
-        /// writing a value of another type can hit a null or too-short array and throw. Another
-        /// cause of failure is calling this when the current storage is null, because
-        /// oriArray.Length then throws. Unsupported value types return false with nothing changed.
+        /// Retags the type from the value's runtime type, grows that type's backing array when it
+        /// is null or index is past the end, then writes the value. Unsupported value types keep
+        /// the current type and return false.
         /// </summary>
         public bool SetValue(System.ValueType value, int index = 0) {
+            this._propertyType = this.TypeOfValue(value, this._propertyType);
             var oriArray = this.GetArray(false);
-            if (index >= oriArray.Length) {
+            if (oriArray == null || index >= oriArray.Length) {
                 this.SetArraySize(index + 1);
             }
             if (value is int) {
@@ -536,9 +536,8 @@ namespace RENTANIX {
             } else if (this._propertyType == SerializablePropertyType.Float) {
                 return this._floatValue;
             } else if (this._propertyType == SerializablePropertyType.Boolean) {
-                // Cast unboxes each element straight to T1, and a boxed int cannot unbox as bool.
-                // A non-empty Boolean array therefore throws an InvalidCastException here. The
-                // same applies to the Color32, Vector2 and Vector3 casts below.
+                // Cast converts each stored int to bool, reading any non-zero value as true. The
+                // Color32, Vector2 and Vector3 casts below convert their elements the same way.
                 return cast ? this.Cast<bool>(this._intValue) : this._intValue;
             } else if (this._propertyType == SerializablePropertyType.Color) {
                 return this._colorValue;
@@ -587,8 +586,9 @@ namespace RENTANIX {
             return null;
         }
         /// <summary>
-        /// Builds a new array by unboxing each element as T1. The boxed element must already be
-        /// exactly T1, or it throws InvalidCastException. A null input gives null.
+        /// Builds a new array by converting each element to T1 through ConvertElement. An element
+        /// with no known conversion must already be exactly T1, or it throws InvalidCastException.
+        /// A null input gives null.
         /// </summary>
         private T1[] Cast<T1>(System.Array array) {
             if (array == null) {
@@ -596,9 +596,33 @@ namespace RENTANIX {
             }
             var tmpArray = new T1[array.Length];
             for (int i = 0, l = array.Length; i < l; i++) {
-                tmpArray.SetValue((T1)array.GetValue(i), i);
+                tmpArray.SetValue((T1)this.ConvertElement(array.GetValue(i), typeof(T1)), i);
             }
             return tmpArray;
+        }
+
+        private object ConvertElement(object item, Type target) {
+            if (item is int && target == typeof(bool)) return (int)item != 0;
+            if (item is Color && target == typeof(Color32)) return (Color32)(Color)item;
+            if (item is Vector4 && target == typeof(Vector2)) return (Vector2)(Vector4)item;
+            if (item is Vector4 && target == typeof(Vector3)) return (Vector3)(Vector4)item;
+            return item;
+        }
+
+        private SerializablePropertyType TypeOfValue(System.ValueType value, SerializablePropertyType fallback) {
+            if (value is int) return SerializablePropertyType.Int;
+            if (value is float) return SerializablePropertyType.Float;
+            if (value is bool) return SerializablePropertyType.Boolean;
+            if (value is Color) return SerializablePropertyType.Color;
+            if (value is Color32) return SerializablePropertyType.Color32;
+            if (value is Vector2) return SerializablePropertyType.Vector2;
+            if (value is Vector3) return SerializablePropertyType.Vector3;
+            if (value is Vector4) return SerializablePropertyType.Vector4;
+            if (value is Rect) return SerializablePropertyType.Rect;
+            if (value is Bounds) return SerializablePropertyType.Bounds;
+            if (value is Quaternion) return SerializablePropertyType.Quaternion;
+            if (value is LayerMask) return SerializablePropertyType.LayerMask;
+            return fallback;
         }
 
         /// <summary>
