@@ -51,6 +51,10 @@ namespace RENTANIX
         /// 隐藏动作
         /// </summary>
         private HideMode _hideMode = HideMode.Disable;
+        /// <summary>
+        /// 最近一次禁用时是否处于显示状态
+        /// </summary>
+        private bool _disabledWhileShown = false;
 
         /// <summary>
         /// 脚本启动函数、模块基础函数
@@ -77,6 +81,7 @@ namespace RENTANIX
 			}
             // Also marks the object hidden when it is deactivated from outside, so the next Show
             // runs again.
+            _disabledWhileShown = _isShow == 1;
             _isShow = -1;   //-1 = 未显示
 		}
 
@@ -338,6 +343,7 @@ namespace RENTANIX
 
             //设置状态
             isShow = false;
+            _disabledWhileShown = false;
 
             if (_hideMode == HideMode.Disable)
             {
@@ -365,8 +371,8 @@ namespace RENTANIX
 		protected virtual void OnDestroy()
 		{
             // An object destroyed while shown still reports hide completion; after DoHideComplete
-            // _isShow is -1, so it is not reported twice.
-            if (_isShow == 1)
+            // neither flag is set, so it is not reported twice.
+            if (_isShow == 1 || _disabledWhileShown)
             {
                 onHideComplete.Invoke();
             }
