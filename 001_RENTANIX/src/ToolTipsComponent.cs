@@ -139,13 +139,13 @@ namespace RENTANIX
         }
         /// <summary>
         /// Only Enter mode hides on exit, and only when the current tooltip points at this object.
-        /// This reads curretnToolTips without a null check, unlike title, text and OnClose.
+        /// This checks curretnToolTips for null first, like title, text and OnClose.
         /// </summary>
         public void OnPointerExit(PointerEventData eventData)
         {
             if (_triggerType == TriggerType.Enter)
             {
-                if (MonoSingleton<GUIManager>.Instance.curretnToolTips.target == gameObject)
+                if (MonoSingleton<GUIManager>.Instance.curretnToolTips != null && MonoSingleton<GUIManager>.Instance.curretnToolTips.target == gameObject)
                 {
                     MonoSingleton<GUIManager>.Instance.HideToolTips();
                 }
