@@ -110,10 +110,10 @@ namespace RENTANIX
                         if (canDoubleClick)
                         {
                             float time = Time.realtimeSinceStartup;
-                            // The double-click gap is hard-coded to 0.2 s of real time, not
-                            // doubleClickTime. For example, a second tap 0.15 s after the first is
+                            // The double-click gap is doubleClickTime in real time. For example,
+                            // with the default 0.2, a second tap 0.15 s after the first is
                             // a double-click.
-                            if (time - _clickTime < 0.2)
+                            if (time - _clickTime < doubleClickTime)
                             {
                                 isDoubleClick = true;
                             }
