@@ -126,6 +126,15 @@ namespace UnityEngine.UI
 
 		protected override void OnDisable()
 		{
+			if (_target != null)
+			{
+				var eventTrigger = _target.gameObject.GetComponent<UIBehaviourEventTrigger>();
+				if (eventTrigger != null)
+				{
+					eventTrigger.onRectTransformDimensionsChange.RemoveListener(SetDirty);
+				}
+				_target = null;
+			}
 			SetDirty();
 			base.OnDisable();
 		}
