@@ -25,6 +25,7 @@ namespace RENTANIX {
             progress = 0;
             totalBytes = 0;
             progressBytes = 0;
+            onComplete = null;
         }
 
     }
