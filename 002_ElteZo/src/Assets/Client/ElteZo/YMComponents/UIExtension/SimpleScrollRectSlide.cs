@@ -86,11 +86,13 @@ namespace Assets.Client.ElteZo.YMComponents.UIExtension
                 if (dir == SlideDir.right)//此时需求为向右边滑动
                 {
                     // Each frame closes moveSpeed (0.1) of the remaining gap toward the item one
-                    // width to the left. The loop ends only when the value equals the target
-                    // exactly.
-                    scrollBar.value = Mathf.Lerp(scrollBar.value, (trans.localPosition.x - item_width) *param, moveSpeed);
-                    if (scrollBar.value == (trans.localPosition.x - item_width) * param)
+                    // width to the left. The loop ends, landing on the target, once the value is
+                    // within 0.001 of it; the target is kept within 0..1.
+                    float target = Mathf.Clamp01((trans.localPosition.x - item_width) * param);
+                    scrollBar.value = Mathf.Lerp(scrollBar.value, target, moveSpeed);
+                    if (Mathf.Abs(scrollBar.value - target) < 0.001f)
                     {
+                        scrollBar.value = target;
                         break;
                     } 
                 }
@@ -98,9 +100,11 @@ namespace Assets.Client.ElteZo.YMComponents.UIExtension
                 {
                     // This is the mirror case, aiming one item width to the right of the pointed
                     // item.
-                    scrollBar.value = Mathf.Lerp(scrollBar.value, (trans.localPosition.x + item_width) * param, moveSpeed);
-                    if (scrollBar.value == (trans.localPosition.x + item_width) * param)
+                    float target = Mathf.Clamp01((trans.localPosition.x + item_width) * param);
+                    scrollBar.value = Mathf.Lerp(scrollBar.value, target, moveSpeed);
+                    if (Mathf.Abs(scrollBar.value - target) < 0.001f)
                     {
+                        scrollBar.value = target;
                         break;
                     }
                 }
