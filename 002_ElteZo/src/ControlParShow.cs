@@ -45,8 +45,8 @@ public class ControlParShow : MonoBehaviour {
             var particleSmoke = item.Key;
             var particleInfoArray = item.Value;
 
-            particleSmoke.GetParticles(particleInfoArray);
-            for (int i = 0; i < maxParticlesNum; i++)
+            int liveCount = particleSmoke.GetParticles(particleInfoArray);
+            for (int i = 0; i < liveCount; i++)
             {
                 // Example: with centerVlue 450, about 451 out of 500 rolls flash.
                 bool isFlash = Random.Range(0, 500) <= centerVlue ? true : false;
@@ -101,7 +101,7 @@ public class ControlParShow : MonoBehaviour {
                     }
                 }
             }
-            particleSmoke.SetParticles(particleInfoArray, maxParticlesNum);
+            particleSmoke.SetParticles(particleInfoArray, liveCount);
         }
     }
 }
