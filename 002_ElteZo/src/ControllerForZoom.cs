@@ -110,9 +110,8 @@ public class ControllerForZoom : ScrollRect
             //以下代码限制两手指必须同时操作才有缩放效果
             if (touch1.phase != TouchPhase.Moved || touch0.phase != TouchPhase.Moved)
             {
-                // touchDis_old is refreshed only on frames where a finger is not moving, so while
-                // both fingers move the change is measured from that frame, not from the previous
-                // one.
+                // touchDis_old is refreshed here and after each zoom step, so while both fingers
+                // move the change is measured from the previous frame.
                 touchDis_old = (touch1.position - touch0.position).sqrMagnitude;
             }
             else
@@ -126,6 +125,7 @@ public class ControllerForZoom : ScrollRect
                 float _d22 = (touchDis_new - touchDis_old) / magnificationParam;
                                 
                 float _d2 = Mathf.Clamp(_d22, -.1f, .1f);//限制单次缩放量
+                touchDis_old = touchDis_new;
                 
                 //计算受影响的_scale
                 float yeyScale = _scale + _d2;
