@@ -183,12 +183,12 @@ public class CustomMask : BaseMeshEffect, ICanvasRaycastFilter
                         angle += triangleRadian;
                     }
                     int index = 0;
-                    for (int i = 1; i < TriangleAmount - 1; i++)
+                    for (int i = 1; i < TriangleAmount; i++)
                     {
                         vh.AddTriangle(i + 1, i, 0);
                         index++;
                     }
-                    vh.AddTriangle(TriangleAmount - 1, 0, 1);
+                    vh.AddTriangle(TriangleAmount, 0, 1);
                     break;
                 }
         }
