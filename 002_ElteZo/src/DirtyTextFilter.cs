@@ -16,7 +16,7 @@ public class DirtyTextFilter
         dirtyTextList.Clear();
 
         LuaInterface.LuaTable table = LuaFramework.ULuaManager.instance.getLuaState().GetTable("DirtyTextFilters", true);
-        for (int i = 1; i < table.Length; i++)
+        for (int i = 1; i <= table.Length; i++)
         {
             dirtyTextList.Add((string)table[i]);
         }
