@@ -260,9 +260,12 @@ namespace ElteZo
             bool bExternal;
             var url = GetAssetBundleUrl(assetBundleName, out bExternal);
             WWW download = null;
-            var hash = (bExternal ? m_AssetBundleManifestExternal : m_AssetBundleManifest).GetAssetBundleHash(assetBundleName);
-            uint ymCrc = YMAssetDatabase.Instance.GetAssetBundleCRC(assetBundleName , bExternal);
-            download = WWW.LoadFromCacheOrDownload(url, hash, ymCrc);
+            if (!m_DownloadingWWWs.TryGetValue(assetBundleName, out download))
+            {
+                var hash = (bExternal ? m_AssetBundleManifestExternal : m_AssetBundleManifest).GetAssetBundleHash(assetBundleName);
+                uint ymCrc = YMAssetDatabase.Instance.GetAssetBundleCRC(assetBundleName , bExternal);
+                download = WWW.LoadFromCacheOrDownload(url, hash, ymCrc);
+            }
 
             float time = Time.realtimeSinceStartup;
 
@@ -270,8 +273,14 @@ namespace ElteZo
             {
                 if(download.isDone)
                 {
-                    bundle = new LoadedAssetBundle(download.assetBundle);
-                    m_LoadedAssetBundles.Add(assetBundleName, bundle);
+                    if (download.assetBundle != null)
+                    {
+                        bundle = new LoadedAssetBundle(download.assetBundle);
+                        m_LoadedAssetBundles.Add(assetBundleName, bundle);
+                        if (m_DownloadingWWWs.Remove(assetBundleName))
+                            delayAddRefList.Add(assetBundleName);
+                        m_DownloadingWWWsReqCount.Remove(assetBundleName);
+                    }
                     break;
                 }
 
