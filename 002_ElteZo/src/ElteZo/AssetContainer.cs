@@ -159,7 +159,7 @@ public class AssetContainer : MonoBehaviour, IPrebuildComponent, IReleaseList {
 				AssetLoadCallback<UnityEngine.Sprite> assetLoadcb = delegate (UnityEngine.Sprite go, string _nameString) {
 					// Callbacks are skipped once this component is destroyed, since Unity's null
 					// check is then true.
-					if (this.gameObject == null) {
+					if (this == null) {
 					} else {
 						if (cb != null) {
 							cb(go, _nameString);
@@ -170,7 +170,7 @@ public class AssetContainer : MonoBehaviour, IPrebuildComponent, IReleaseList {
 				loadedAsset = ResourceUtil.LoadAssetToReleaseList<UnityEngine.Sprite>(assetBundleName, nameString, assetLoadcb, this);
 			} else if (type == typeof(UnityEngine.GameObject)) {
 				AssetLoadCallback<UnityEngine.GameObject> assetLoadcb = delegate (UnityEngine.GameObject go, string _nameString) {
-					if (this.gameObject == null) {
+					if (this == null) {
 					} else {
 						
 						if (cb != null) {
@@ -182,7 +182,7 @@ public class AssetContainer : MonoBehaviour, IPrebuildComponent, IReleaseList {
 				loadedAsset = ResourceUtil.LoadAssetToReleaseList<UnityEngine.GameObject>(assetBundleName, nameString, assetLoadcb, this);
 			} else if (type == typeof(Shader)) {
 				AssetLoadCallback<Shader> assetLoadcb = delegate(Shader go, string _nameString) {
-					if (this.gameObject == null) {
+					if (this == null) {
 					} else {
 						if (cb != null) {
 							cb(go, _nameString);
@@ -193,7 +193,7 @@ public class AssetContainer : MonoBehaviour, IPrebuildComponent, IReleaseList {
 				loadedAsset = ResourceUtil.LoadAssetToReleaseList<Shader>(assetBundleName, nameString, assetLoadcb, this);
 			} else if (type == typeof(Texture2D)) {
 				AssetLoadCallback<Texture2D> assetLoadcb = delegate(Texture2D go, string _nameString) {
-					if (this.gameObject == null) {
+					if (this == null) {
 					} else {
 						if (cb != null) {
 							cb(go, _nameString);
@@ -204,7 +204,7 @@ public class AssetContainer : MonoBehaviour, IPrebuildComponent, IReleaseList {
 				loadedAsset = ResourceUtil.LoadAssetToReleaseList<Texture2D>(assetBundleName, nameString, assetLoadcb, this);
 			} else if (type == typeof(Material)) {
 				AssetLoadCallback<Material> assetLoadcb = delegate(Material go, string _nameString) {
-					if (this.gameObject == null) {
+					if (this == null) {
 					} else {
 						if (cb != null) {
 							cb(go, _nameString);
