@@ -152,7 +152,7 @@ namespace ElteZo
 
             GetAssetService.LoadAudioAsset(AudioNameDefine.sAudioABPath, fileName, (clip, assetBundleName) =>
             {
-                totalAudioDic.Add(fileName, clip);
+                totalAudioDic[fileName] = clip;
 
                 audio.clip = clip;
                 audio.Play();
