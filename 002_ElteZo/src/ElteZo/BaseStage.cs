@@ -162,13 +162,13 @@ namespace ElteZo
                 {
                     TopMostList = cloneTopMostList;
                     TopMostList.SetParent(transform);
-                    (NormalList.transform as RectTransform).AnchorToCorners();
+                    (TopMostList.transform as RectTransform).AnchorToCorners();
                 }
                 if (BackGroundList == null)
                 {
                     BackGroundList = cloneBackGroundList;
                     BackGroundList.SetParent(transform);
-                    (NormalList.transform as RectTransform).AnchorToCorners();
+                    (BackGroundList.transform as RectTransform).AnchorToCorners();
                 }
                 // Object.Destroy is deferred to the end of the frame, and the children reparented
                 // above are no longer under the template instance.
