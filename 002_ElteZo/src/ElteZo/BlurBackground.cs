@@ -210,6 +210,7 @@ namespace ElteZo
 
                 RenderTexture.active = null;
                 RenderTexture.ReleaseTemporary(m_renderTexture);
+                m_renderTexture = null;
             }
             else
             {
@@ -283,6 +284,7 @@ namespace ElteZo
 
                 RenderTexture.active = null;
                 RenderTexture.ReleaseTemporary(m_renderTexture);
+                m_renderTexture = null;
             }
 
         }
@@ -439,15 +441,15 @@ namespace ElteZo
                 {
                     RenderTexture.ReleaseTemporary(m_renderTexture);
                     m_renderTexture = null;
-                    if (m_rawTexture != null)
-                    {
-                        UnityEngine.Object.Destroy(m_rawTexture);
-                    }
                 }
                 catch (Exception e)
                 {
                     Debug.Log("Eror RenderTexture.ReleaseTemporary(m_renderTexture) " + e.ToString());
                 }
+            }
+            if (m_rawTexture != null)
+            {
+                UnityEngine.Object.Destroy(m_rawTexture);
             }
         }
     }
