@@ -176,12 +176,15 @@ namespace ElteZo
                             connectContext.StartReceiveThread();
                             // The receive thread starts before the send thread, and onReady fires
                             // only after both are running.
-                            connectContext.StateListener.onStartReceiveThread(connectContext.TCP_Client, "StartReceiveThread", currentTagId);
+                            if (connectContext.StateListener != null)
+                                connectContext.StateListener.onStartReceiveThread(connectContext.TCP_Client, "StartReceiveThread", currentTagId);
                             connectContext.StartSendThread();
                             //为了保照用的是最新的socketid,所以使用 onStartSendThread 之后调用的SocketID
-                            connectContext.StateListener.onStartSenderThread(connectContext.TCP_Client, "StartSendThread", currentTagId);
+                            if (connectContext.StateListener != null)
+                                connectContext.StateListener.onStartSenderThread(connectContext.TCP_Client, "StartSendThread", currentTagId);
                             //If the callback gets here, and if the TCP connection is not null then connection could be established, in otherwise the onError method will be call
-                            connectContext.StateListener.onReady(connectContext.TCP_Client, "Ready", currentTagId);
+                            if (connectContext.StateListener != null)
+                                connectContext.StateListener.onReady(connectContext.TCP_Client, "Ready", currentTagId);
                             //判断连接成功，保存连接成功的ip和端口
                             if (connecedIpAddress != null)
                             {
