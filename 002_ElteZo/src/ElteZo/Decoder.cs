@@ -40,6 +40,9 @@ namespace ElteZo
             catch (SystemException e)
             {
                 Diagnostic.Error(e.ToString());
+                // Drop the buffered bytes so already queued packets are not decoded again and
+                // the malformed data does not block later input.
+                memroyStream.SetLength(0);
             }
         }
 
