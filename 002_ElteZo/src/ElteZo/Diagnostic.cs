@@ -325,11 +325,17 @@ namespace ElteZo
 
                 try
                 {
+                    if (_fileStream != null && _fileStream.Length > 5242880)
+                    {
+                        CloseLogFileInternal();
+                        ResetCurLogDirectory();
+                        logPath = CurrentFilePath;
+                    }
                     // A missing file gets a fresh stream here, so the size check below is skipped
                     // for it.
                     if (!File.Exists(logPath))
                     {
-                        _fileStream = File.Open(logPath, FileMode.OpenOrCreate, FileAccess.Write);
+                        _fileStream = File.Open(logPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read);
                     }
                     if (_fileStream == null)
                     {
@@ -344,7 +350,7 @@ namespace ElteZo
                             logPath = CurrentFilePath;
                         }
 
-                        _fileStream = File.Open(logPath, fileMode, FileAccess.Write);
+                        _fileStream = File.Open(logPath, fileMode, FileAccess.Write, FileShare.Read);
                     }
                     if (_binaryWriter == null)
                     {
@@ -381,9 +387,12 @@ namespace ElteZo
                     continue;
                 }
 
-                lock (_binaryWriter)
+                lock (writeLock)
                 {
-                    
+                    if (_binaryWriter == null)
+                    {
+                        continue;
+                    }
                     lock (logToWriteQueue)
                     {
                         string log = logToWriteQueue.Dequeue();
@@ -536,7 +545,13 @@ namespace ElteZo
                 for (int i = 0; i < len; ++i)
                 {
                     FileInfo fileInfo = sucFiles[i];
-                    byte[] data = File.ReadAllBytes(fileInfo.FullName);
+                    byte[] data;
+                    using (var fs = new FileStream(fileInfo.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    using (var ms = new MemoryStream())
+                    {
+                        fs.CopyTo(ms);
+                        data = ms.ToArray();
+                    }
                     ZipEntry entry = new ZipEntry(fileInfo.Name);
                     entry.DateTime = DateTime.Now;
                     entry.Size = data.Length;
