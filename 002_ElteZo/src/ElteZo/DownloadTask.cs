@@ -79,6 +79,7 @@ namespace ElteZo
                     if (errorCount > 15 && exceptionListener != null)
                     {
                         exceptionListener.notifyDownloadError(0, 0, "网络多次异常，请重试！");
+                        break;
                     }
                     else
                     {
