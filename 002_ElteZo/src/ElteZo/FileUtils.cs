@@ -301,16 +301,25 @@ namespace ElteZo
         public static void ExtractZipFileInThread(string archiveFilenameIn, string outFolder, string password = null, Action<int> callback = null)
         {
             // Runs the extraction on a worker thread and posts the callback back to the main
-            // thread. The callback always receives 0.
+            // thread. The callback receives 0 on success and -1 when extraction throws.
             ProxyThread t = new ProxyThread();
             t.runAction = () =>
             {
-                ExtractZipFile(archiveFilenameIn,
-                   outFolder, password);
+                int result = 0;
+                try
+                {
+                    ExtractZipFile(archiveFilenameIn,
+                       outFolder, password);
+                }
+                catch (Exception ex)
+                {
+                    Diagnostic.Error("FileUtils.ExtractZipFileInThread() error : {0}", ex);
+                    result = -1;
+                }
                 SystemManager.GetInstance().AddTaskInMainThread(() =>
                 {
                     if (callback != null)
-                        callback(0);
+                        callback(result);
                 });
 
             };
