@@ -262,8 +262,8 @@ namespace ElteZo
         {
             if (data != null && itemsDict.TryGetValue(data, out FlexibleItem item))
             {
-                float contentHeight = scrollRect.content.rect.height;
-                float rate = item.offset / contentHeight + 1;
+                float scrollRange = scrollSize;
+                float rate = scrollRange > 0f ? Mathf.Clamp01(item.offset / scrollRange + 1) : 1f;
                 scrollRect.verticalNormalizedPosition = rate;
             }
         }
