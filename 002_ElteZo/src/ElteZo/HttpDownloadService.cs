@@ -572,6 +572,8 @@ namespace ElteZo
                 catch (Exception e)
                 {
                     Diagnostic.Error("[ERROR]MoveTo:" + destPath + " at:" + e.ToString());
+                    askRetryDownload("文件保存失败，请重新尝试！");
+                    return;
                 }
             }
             float verifyTime = (float)(System.DateTime.Now.Ticks - (long)downloadEndTime) / (1000 * 10000);
