@@ -90,6 +90,12 @@ namespace ElteZo
             // 200 to 206 covers every 2xx code, including 206 Partial Content for ranged requests.
             if (statusCode >= HttpStatusCode.OK && statusCode <= HttpStatusCode.PartialContent)
             {
+                if (startRange > 0 && statusCode != HttpStatusCode.PartialContent)
+                {
+                    TempResponse.Close();
+                    if (listener != null) listener.notifyDownloadError(0, 0, "网络响应异常，请重试！");
+                    return null;
+                }
                 var hearders = TempResponse.Headers;
                 var contentType = hearders["Content-Type"];
                 var netStream = TempResponse.GetResponseStream();
