@@ -75,6 +75,8 @@ namespace ElteZo
             vecPollIpPortList.Clear();
             if (ipPortList != null)
                 vecPollIpPortList.AddRange(ipPortList);
+            if (curIpPortIndex >= vecPollIpPortList.Count)
+                reset();
         }
 
         /// <summary>
