@@ -344,10 +344,13 @@ namespace ElteZo.Item
 
             if (_isVertical)
             {
+                var grid = _content.GetComponent<GridLayoutGroup>();
+                var columns = Mathf.Max(1, Mathf.FloorToInt((_content.GetComponent<RectTransform>().rect.size.x - grid.padding.horizontal + spacing.x + 0.001f) / (cellSize.x + spacing.x)));
+                itemIndex /= columns;
                 if (itemIndex > 0)
                 {
-                    // Offset to the end of the item before itemIndex plus one spacing. Example:
-                    // index 3, cell 100, spacing 10: 10+2*110+100 = 330.
+                    // Offset to the end of the row before the item's row plus one spacing. Example:
+                    // row 3, cell 100, spacing 10: 10+2*110+100 = 330.
                     targetPosition = (spacing.y + (itemIndex - 1) * (cellSize.y + spacing.y) + cellSize.y);
                 }
 
