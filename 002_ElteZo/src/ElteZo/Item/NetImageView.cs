@@ -132,6 +132,8 @@ namespace ElteZo.Item
         }
         void OnImageDownloaded(string url, UnityEngine.Object obj)
         {
+            if (url != DownloadUrl)
+                return;
             // A non-Texture2D object would make tempTex null and throw when its width is read.
             if (obj != null && ImageGo!=null)
             {
