@@ -63,8 +63,8 @@ namespace ElteZo.Item
                 return;
             }
 
-            // While the prefab is inactive, none of the branches below runs, so the popup is not
-            // disposed by this call.
+            // While the prefab is inactive, the delayed path below is skipped and the popup closes
+            // at once.
             if (prefab_GameObject.activeInHierarchy)
             {
                 if (this.isAlphaMask)
@@ -98,6 +98,10 @@ namespace ElteZo.Item
                     // instead.
                     SystemManager.GetInstance().StartCoroutine(delayDispose());
                 }
+            }
+            else
+            {
+                this.DisposeImmediate();
             }
         }
 
