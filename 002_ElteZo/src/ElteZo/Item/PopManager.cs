@@ -213,8 +213,9 @@ namespace ElteZo.Item
         }
 
         /// <summary>
-        /// Each layout from layoutIndex up is moved back along its forward axis by the summed Depth
-        /// of every entry below it. With depths 10, 20 and 5, the third entry moves back 30.
+        /// The layout at layoutIndex is moved back along its forward axis by the summed Depth
+        /// of every entry below it, and each layout above it moves back further by the Depth of
+        /// the layout at layoutIndex only. With depths 10, 20 and 5, the third entry moves back 30.
         /// </summary>
         private void ResetLayoutDepth(int layoutIndex)
         {
@@ -228,9 +229,16 @@ namespace ElteZo.Item
                     PopLayout layout = popPanelList[index];
                     if (layout != null)
                     {
-                        for (int i = 0; i < index; i++)
+                        if (index == layoutIndex)
                         {
-                            curDepth = curDepth + popPanelList[i].Depth;
+                            for (int i = 0; i < index; i++)
+                            {
+                                curDepth = curDepth + popPanelList[i].Depth;
+                            }
+                        }
+                        else
+                        {
+                            curDepth = popPanelList[layoutIndex].Depth;
                         }
                         if (layout.layout_GameObject != null)
                         {
