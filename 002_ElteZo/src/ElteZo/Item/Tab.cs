@@ -58,6 +58,8 @@ public class Tab : QuaveTor
                 if (texts[1] != null)
                 {
                     texts[1].gameObject.SetActive(toggle.isOn);
+                    GameObject label = texts[1].gameObject;
+                    toggle.onValueChanged.AddListener(on => label.SetActive(on));
                 }
             }
         }
