@@ -245,11 +245,11 @@ namespace ElteZo.Item
         {
             this._isInUpdatePage = true;
 
-            // Indexes _pageDic for every page from 0 to the last, so all of them must already
-            // exist or a KeyNotFoundException is thrown.
+            // Walks every page from 0 to the last and skips those not yet created in _pageDic.
             int maxPageCount = GetMaxPageCount(this._totalItemsCount, this._pageItemsCount);
             for (int i = 0; i < maxPageCount; i++)
             {
+                if (this._pageDic.ContainsKey(i) == false) continue;
                 // 計算物品數量
                 int itemsCount = this.GetPageItemsCount(i);
 
@@ -436,7 +436,7 @@ namespace ElteZo.Item
             // 等待直到所有的分頁 初始化完成
             while (this._isFinishedResetPageBuff == false)
             {
-                // Set by ResetPageBuff, so every page that the loops below touch has been created.
+                // Set by ResetPageBuff once the buffer pages around changeIndex have been created.
                 yield return null;
             }
 
@@ -444,14 +444,16 @@ namespace ElteZo.Item
             if (changeIndex < this._currPageIndex)
             {
                 // Moving back, e.g. from 3 to 1: pages 3, 2 and 1 get InTheView; pages 2 and 1 get
-                // PageIn; then every page except 1 gets OutOfView. Every page between the two must
-                // exist in _pageDic.
+                // PageIn; then every page except 1 gets OutOfView. Pages between the two that were
+                // never created are skipped.
                 for (int i = this._currPageIndex; i >= changeIndex; i--)
                 {
+                    if (this._pageDic.ContainsKey(i) == false) continue;
                     this._pageDic[i].PageInTheView();
                 }
                 for (int i = this._currPageIndex - 1; i >= changeIndex; i--)
                 {
+                    if (this._pageDic.ContainsKey(i) == false) continue;
                     this._pageDic[i].PageIn();
                 }
                 foreach (KeyValuePair<int, TablePage> pair in this._pageDic)
@@ -468,10 +470,12 @@ namespace ElteZo.Item
                 // get PageOut; then every page except 3 gets OutOfView.
                 for (int i = this._currPageIndex; i <= changeIndex; i++)
                 {
+                    if (this._pageDic.ContainsKey(i) == false) continue;
                     this._pageDic[i].PageInTheView();
                 }
                 for (int i = this._currPageIndex; i < changeIndex; i++)
                 {
+                    if (this._pageDic.ContainsKey(i) == false) continue;
                     this._pageDic[i].PageOut();
                 }
                 foreach (KeyValuePair<int, TablePage> pair in this._pageDic)
@@ -611,21 +615,21 @@ namespace ElteZo.Item
         /// </summary>
         private void SetRangPageVisible()
         {
-            // Looks up keys 0 to Count - 1, so the created pages must form a run starting at 0.
+            // Goes through every created page by its key, whatever keys exist.
             int maxPageCount = GetMaxPageCount(this._totalItemsCount, this._pageItemsCount);
 
             // 把有使用到的分頁，顯示出來
-            for (int i = 0; i < maxPageCount && i < this._pageDic.Count; i++)
+            foreach (KeyValuePair<int, TablePage> pair in this._pageDic)
             {
-                this._pageDic[i].gameObject.SetActive(true);
+                if (pair.Key < maxPageCount) pair.Value.gameObject.SetActive(true);
             }
 
             // 把多再生出來的 page 關起來
-            for (int i = this._pageDic.Count - 1; i >= maxPageCount; i--)
+            foreach (KeyValuePair<int, TablePage> pair in this._pageDic)
             {
                 // Extra pages are only hidden, not destroyed, so a later larger count can show
                 // them again.
-                this._pageDic[i].gameObject.SetActive(false);
+                if (pair.Key >= maxPageCount) pair.Value.gameObject.SetActive(false);
             }
         }
     }
