@@ -78,6 +78,7 @@ public class LRUCache<T> {
 		}else{
 			node = _list.AddFirst(obj);
 			_dict.Add(obj,node);
+			Check();
 		}
 	}
 
