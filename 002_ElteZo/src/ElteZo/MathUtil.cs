@@ -131,7 +131,7 @@ namespace ElteZo
             if (!(Math.Abs(dotNumerator) < Single.Epsilon))
             {
                 float dotDenominator = Vector3.Dot((planePoint - linePoint), planeNormal) / dotNumerator;
-                Vector3 temp = Vector3.Normalize(lineVec) * dotDenominator;
+                Vector3 temp = lineVec * dotDenominator;
 
                 return linePoint + temp;
             }
