@@ -119,6 +119,7 @@ namespace ElteZo
         /// </summary>
         public void Clear()
         {
+            StopAllCoroutines();
             _popLayoutQueue.Clear();
             _callBack = null;
             _wait_showing = false;
