@@ -23,6 +23,8 @@ public class ProxyThread
     protected Thread thread { get; set; }
     private TaskList taskList = new TaskList();
 	private AutoResetEvent signalEvent = new AutoResetEvent(false);
+	private readonly object startLock = new object();
+	private bool restartRequested;
 	
 	public virtual void setPriority(System.Threading.ThreadPriority priority) {
 		threadPriority = (int)priority;
@@ -30,9 +32,11 @@ public class ProxyThread
 			thread.Priority = (System.Threading.ThreadPriority)threadPriority;
 	}
 	public virtual void start() {
-		// A second start is ignored while a thread exists. stop() clears thread, so start can then
-		// create a new one.
-		if(thread != null) return;
+		// A second start while a thread exists makes that thread check its queue again before
+		// stopping. stop() clears thread, so start can then create a new one.
+		lock(startLock) {
+		if(thread != null) { restartRequested = true; return; }
+		restartRequested = false;
 		isActive = true;
 
 		thread = new Thread(new ParameterizedThreadStart(ThreadProc));
@@ -40,6 +44,7 @@ public class ProxyThread
 			thread.Priority = (System.Threading.ThreadPriority)threadPriority;
 		ThreadID = thread.ManagedThreadId;
 		thread.Start(this);
+		}
 	}
 
     static protected void ThreadProc(object obj)
@@ -51,8 +56,17 @@ public class ProxyThread
 			t.runAction();
 		}
 		
-        while (t.taskList.execute());
-        t.stop();
+        bool again;
+        do
+        {
+            while (t.taskList.execute());
+            lock (t.startLock)
+            {
+                again = t.restartRequested;
+                t.restartRequested = false;
+                if (!again) t.stop();
+            }
+        } while (again);
     }
 
     public virtual void abort()
