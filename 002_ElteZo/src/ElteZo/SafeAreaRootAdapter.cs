@@ -16,8 +16,8 @@ namespace ElteZo
         public static void InitOffset()
         {
             offsetBottom = 0f;
-            // Top comes from the safe area's y in pixels; bottom is always zero.
-            offsetTop = Screen.safeArea.y;
+            // Top comes from the inset above the safe area in pixels; bottom is always zero.
+            offsetTop = Screen.height - Screen.safeArea.yMax;
 
             Diagnostic.Log("SafeAreaRootAdapter  offsetBottom: " + offsetBottom + ",offsetTop:" + offsetTop);
         }
