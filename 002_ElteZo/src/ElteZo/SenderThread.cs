@@ -60,13 +60,21 @@ namespace ElteZo
                     {
                         try
                         {
-                            byte[] data = sendQueue.ElementAt(0);
+                            byte[] data = null;
+                            bool taken = false;
                             lock (sendQueue)
                             {
                                 // The entry is removed before the write, so data whose write fails
                                 // is not retried.
-                                sendQueue.RemoveAt(0);
+                                if (sendQueue.Count > 0)
+                                {
+                                    data = sendQueue[0];
+                                    sendQueue.RemoveAt(0);
+                                    taken = true;
+                                }
                             }
+                            if (!taken)
+                                continue;
                             if (StateListener != null)
                                 StateListener.onSend(data, 0, data.Length, this.TagID);
                             networkStream.Write(data, 0, data.Length);
