@@ -106,7 +106,10 @@ namespace ElteZo
             // here.
             if (!_cacheDict.TryGetValue(type, out service))
             {
-                service = Services.GetService(findServiceType(type));
+                var serviceType = findServiceType(type);
+                if (serviceType == null)
+                    return null;
+                service = Services.GetService(serviceType);
                 _cacheDict.Add(type, service);
             }
             return service;
