@@ -262,6 +262,7 @@ namespace ElteZo
 
             this.NotifyLeaveStage(this.CurrentStage);
             var lastStage = this.CurrentStage;
+            GameObject lastStageObject = null;
             this.NotifyBegunLoadStage(stageType, sceneName);
             if (needloadScene)
             {
@@ -271,11 +272,13 @@ namespace ElteZo
                     yield return Coroutine.WaitForSeconds(this.Transition.ShowAnimTime);
 
                 // With a scene reload, the old stage is released here and only its component is
-                // destroyed. Its GameObject is destroyed later in DestroyLastStage.
+                // destroyed. Its GameObject is destroyed later, after the new stage is shown.
                 if (this.CurrentStage != null)
                 {
                     this.CurrentStage.Release();
                     var lastStageComponent = this.CurrentStage as BaseStage;
+                    if (lastStageComponent != null)
+                        lastStageObject = lastStageComponent.gameObject;
                     this.CurrentStage = null;
                     //销毁stage， 使之没有引用，release = unload 的考虑  很蛋疼。
                     UnityEngine.Object.DestroyImmediate(lastStageComponent);
@@ -311,6 +314,8 @@ namespace ElteZo
             // The previous stage is destroyed only after the new one is visible, which avoids an
             // empty frame when no scene load happened.
             DestroyLastStage(lastStage);
+            if (lastStageObject != null)
+                UnityEngine.Object.DestroyImmediate(lastStageObject);
             if (this.CurrentStage != null)
             {
                 var unloadDelay = this.CurrentStage.UnloadDelay;
