@@ -149,13 +149,16 @@ namespace ElteZo
                 
                 if (tempIvoke != null)
                 {
-                    try
+                    foreach (Action task in tempIvoke.GetInvocationList())
                     {
-                        tempIvoke();
-                    }
-                    catch (Exception e)
-                    {
-                        Diagnostic.Error("TaskInMainThread ERROR:" + e);
+                        try
+                        {
+                            task();
+                        }
+                        catch (Exception e)
+                        {
+                            Diagnostic.Error("TaskInMainThread ERROR:" + e);
+                        }
                     }
 
                     lock (this)
