@@ -48,9 +48,18 @@ public class TaskList
     {
         if (size > 0)
         {
-			if(taskVector.Count > 0)
+			bool hasTask;
+			ITask task = null;
+			lock (this)
 			{
-				ITask task = taskVector.ElementAt<ITask>(0);
+				hasTask = taskVector.Count > 0;
+				if (hasTask)
+				{
+					task = taskVector.ElementAt<ITask>(0);
+				}
+			}
+			if(hasTask)
+			{
 				if (task != null)
 				{
 					task.run();
