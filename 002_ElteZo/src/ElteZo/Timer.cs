@@ -62,6 +62,7 @@ namespace ElteZo
         {
             fCountDownTime = fTimeInterval;
             fDeltaTime = 0f;
+            fLastTime = Time.realtimeSinceStartup;
         }
 
         public void StopTimer()
