@@ -21,11 +21,13 @@ namespace ElteZo
 
         public override void ModifyMesh(VertexHelper vh)
         {
-            // Only logs; with fewer than four vertices the reads below still run on indices 0 to
-            // 3.
+            // Logs any count other than four; with fewer than four vertices there is no quad to
+            // shift, so it returns.
             if (vh.currentVertCount != 4)
             {
                 Diagnostic.Log( " PolygonImage  vh.currentVertCount != 4 ,={0} ",vh.currentVertCount);
+                if (vh.currentVertCount < 4)
+                    return;
             }
             UIVertex vert = new UIVertex();
             vh.PopulateUIVertex(ref vert, 0);
