@@ -113,8 +113,8 @@ namespace ElteZo
         
         
         /// <summary>
-        /// Number of pooled float tooltips; ShowTipsFloatByPos indexes _floatTips up to this count,
-        /// so the pool must be filled first.
+        /// Number of pooled float tooltips; ShowTipsFloatByPos looks only at the ones already in
+        /// _floatTips, so a tip shown before the pool is filled is dropped.
         /// </summary>
         private int m_nCatheSize = 6;
         private List<ToolTip> _floatTips = new List<ToolTip>();
@@ -183,7 +183,7 @@ namespace ElteZo
             int unUsedIndex = -1;
             // Prefers any inactive pooled tip; otherwise recycles the busy one with the smallest
             // DeltaTime. If all are busy with DeltaTime of 2 or more, the text is dropped.
-            for (int i = 0; i < m_nCatheSize; i++)
+            for (int i = 0; i < m_nCatheSize && i < _floatTips.Count; i++)
             {
                 bool bBusy = _floatTips[i].gameObject.activeSelf;
                 if( bBusy ){
@@ -239,12 +239,14 @@ namespace ElteZo
 
         private void OnSimpleTipsResLoadend(GameObject tipsGo, string resPath)
         {
+            if (_simpleTips != null) return;
             GameObject nd = Instantiate(tipsGo);
             nd.transform.SetParent(_topCanvas.transform, false);
             RENTANIX.RENTANIXTool.SetLayer(nd, _topCanvas.transform);
 
             DontDestroyOnLoad(nd);
             SimpleTips = nd.AddComponent<ToolTip>();
+            OnToolSimpleTipHide();
         }
 
         private void OnNewTipsResLoadend(GameObject tipsGo, string resPath)
@@ -347,9 +349,18 @@ namespace ElteZo
         List<string> m_listSimpleTipList = new List<string>();
         public void ShowCommonTips(string text, bool isShowMiddle = true)
         {
-            // Accessing SimpleTips before its prefab has loaded returns null, and this line would
-            // then throw.
-            bool bBusy = SimpleTips.gameObject.activeSelf;
+            // Before the prefab has loaded SimpleTips is null; the text waits in the cache until
+            // the load callback shows it.
+            if (SimpleTips == null)
+            {
+                if (!m_listSimpleTipList.Contains(text))
+                {
+                    m_listSimpleTipsCache.Add(new TipsCache(text, isShowMiddle));
+                    m_listSimpleTipList.Add(text);
+                }
+                return;
+            }
+            bool bBusy = _simpleTips.gameObject.activeSelf;
             if (bBusy)
             {
                 // Drops text already waiting or currently shown, so repeated messages do not pile
