@@ -205,7 +205,7 @@ namespace ElteZo
 
             // Inactive objects cannot run coroutines, so initialisation then runs on the
             // SystemManager instead.
-            if (gameObject.activeSelf)
+            if (gameObject.activeInHierarchy)
             {
                 UnityCoroutine.StartCoroutine(this, initing(), null);
             }
