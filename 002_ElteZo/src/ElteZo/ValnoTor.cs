@@ -80,6 +80,9 @@ namespace ElteZo {
 				// The base controller is exact-type matched or added, so control always goes back
 				// to a plain rig controller.
 				_currentCamCtrl = GetCameraController<YMCameraController>();
+				if (_currentCamCtrl != null) {
+					_currentCamCtrl.enabled = true;
+				}
 			}
 		}
 			
