@@ -74,13 +74,16 @@ namespace ElteZo {
 		private static readonly Vector3 _targetOffset = Vector3.up;
 
 		private void OnStarted() {
+			bool wasActive = _activity;
 			_activity = true;
 			if (enabled == false) {
 				enabled = true;
 			}
 			// Stores the pose so that OnEnded can restore it exactly.
-			_initialPostion = transform.position;
-			_initalRot = transform.rotation;
+			if (!wasActive) {
+				_initialPostion = transform.position;
+				_initalRot = transform.rotation;
+			}
 			// The angles are applied in the target's local frame, so the view follows the target's
 			// facing.
 			Quaternion q = FocusTarget.rotation * Quaternion.Euler (_xAngle, _yAngle, 0);
