@@ -410,7 +410,7 @@ namespace ElteZo
                     }
                     // 30 seconds with no message on a connected socket is treated as a failure and
                     // the connection is closed.
-                    if (decoder != null && (nowTicks - decoder.LastMsgTime) > 30 * TimeSpan.TicksPerSecond)
+                    if (_Connect != null && decoder != null && (nowTicks - decoder.LastMsgTime) > 30 * TimeSpan.TicksPerSecond)
                     {
                         onError(_Connect, "网络异常，消息超时，请重试。", _Connect.SocketID);
                         Close();
