@@ -29,8 +29,8 @@ namespace ElteZo {
 		}
 
 		/// <summary>
-		/// Set by OnStarted from the child camera's pose; the enter and exit phases lerp between
-		/// these two points.
+		/// Set by OnStarted from the rig's position and the child camera's direction; the enter and
+		/// exit phases lerp between these two points.
 		/// </summary>
 		private Vector3 _initialPostion;
 		private Vector3 _initialDir;
@@ -91,7 +91,7 @@ namespace ElteZo {
 			if (enabled == false) {
 				enabled = true;
 			}
-			_initialPostion = Cam.transform.position;
+			_initialPostion = transform.position;
 			// The approach point lies behind the target along the camera's current backward axis,
 			// so the viewing direction is kept.
 			_initialDir = -Cam.transform.forward;
