@@ -496,6 +496,7 @@ public class EnhanceScrollView : MonoBehaviour
             curHorizontalValue += (delta.y) * factor;
             // Immediate update, which also turns off any running tween.
             LerpTweenToTarget(0, curHorizontalValue);
+            canChangeItem = true;
         }
     }
 
