@@ -28,12 +28,13 @@ namespace FennoDor.UIBase
             get { return _active; }
             set
             {
+                bool wasActive = _active;
                 _active = value;
                 if (_active)
                 {
-                    // Setting true twice records the already swapped sprites as originals, so a
-                    // later restore would not return to the first look.
-                    OnValide();
+                    // Setting true again keeps the sprites recorded on the first call as originals,
+                    // so a later restore returns to the first look.
+                    OnValide(!wasActive);
                 }
                 else
                 {
@@ -47,16 +48,19 @@ namespace FennoDor.UIBase
             _button = GetComponent<Button>();
         }
         /// <summary>
-        /// Copies the current sprites before overwriting; only pressedSprite changes, the other
-        /// states keep their values.
+        /// Copies the current sprites before overwriting when saveRaw is set (not yet active); only
+        /// pressedSprite changes, the other states keep their values.
         /// </summary>
-        private void OnValide()
+        private void OnValide(bool saveRaw)
         {
             if (_button != null)
             {
-                _rawImgNormal = _button.image.sprite;
-                _rawImgPressed = _button.spriteState.pressedSprite;
-                _rawState = _button.spriteState;
+                if (saveRaw)
+                {
+                    _rawImgNormal = _button.image.sprite;
+                    _rawImgPressed = _button.spriteState.pressedSprite;
+                    _rawState = _button.spriteState;
+                }
                 _button.image.sprite = ImgNormal;
                 _button.spriteState = new SpriteState
                 {
