@@ -17,16 +17,23 @@ namespace FennoDor.UIBase
         public bool isExuteInPrefab = true;
         CCNodeRGBA nodeTime = new CCNodeRGBA();
         Action<CCNode> _actionEnd;
+        bool _started;
         void OnEnable()
         {
             // Resets opacity each time the object is enabled so a repeated fade starts from _from.
             nodeTime.CombineGameObject(gameObject);
             nodeTime.Opacity = _from;
             _actionEnd = ActionEnd;
+            if (_started && isExuteInPrefab)
+            {
+                nodeTime.StopAllActions();
+                RunFadeAction();
+            }
         }
 
         void Start()
         {
+            _started = true;
             if (isExuteInPrefab)
             {
                 RunFadeAction();
@@ -53,7 +60,7 @@ namespace FennoDor.UIBase
             }
         }
 
-        void Destroy()
+        void OnDestroy()
         {
             if (nodeTime != null)
                 nodeTime.StopAllActions();
