@@ -68,12 +68,14 @@ namespace FenvaDex.Union
                 MonoSingletonBase<ToastManager>.Instance.ShowToast("广告已经加载");
                 return;
             }
-            // A load error only logs here. adFailCallBack is called only from onVideoError.
+            // A load error logs and calls adFailCallBack, as onVideoError does.
             AbsMediationAdService.Mediation_RewardVideoAd_OnError = delegate (int code, string message)
             {
                 isLoadingAd = false;
                 string toast = "OnRewardVideoAdError-- code : " + code + "--message : " + message;
                 Diagnostic.Log($"Demo_RewardVideoAd:{toast}");
+                if (SDKManager.Instance.adFailCallBack != null)
+                    SDKManager.Instance.adFailCallBack();
             };
             // A plain load stores the ad but neither registers listeners nor shows it.
             AbsMediationAdService.Mediation_RewardVideoAd_OnRewardVideoAdLoad = delegate (AbsMediationRewardVideoAd rewardVideoAd)
@@ -167,7 +169,7 @@ namespace FenvaDex.Union
         }
 
         /// <summary>
-        /// The only path here that calls adFailCallBack.
+        /// Calls adFailCallBack when playback fails; a load error does the same.
         /// </summary>
         private void onVideoError()
         {
