@@ -63,7 +63,15 @@ namespace FramePlugins
         }
         public bool LoadAssembly (byte[] assemblyData)
         {
-            var loadedAssembly = Assembly.Load(assemblyData);
+            Assembly loadedAssembly = null;
+            try
+            {
+                loadedAssembly = Assembly.Load(assemblyData);
+            }
+            catch (Exception e)
+            {
+                Debug.LogError(e.Message);
+            }
             if (loadedAssembly != null)
             {
                 Type startGameT = null;
