@@ -66,9 +66,8 @@ namespace FramePlugins.ScriptBinding
             if (notifier)
             {
                 currentStateInfo = stateInfo;
-                // Enter passes the short name hash and the state speed, which the receiver names
-                // length.
-                notifier.OnAnimatorStateEnter(this, stateInfo.shortNameHash, stateInfo.speed);
+                // Enter passes the short name hash and the state length.
+                notifier.OnAnimatorStateEnter(this, stateInfo.shortNameHash, stateInfo.length);
             }
         }
 
