@@ -53,9 +53,9 @@ namespace FramePlugins
                 _model = value;
                 // An inactive object is not subscribed, so it gets no change messages from this
                 // model until something subscribes it.
-                if (this.gameObject.activeSelf)
+                if (this.gameObject.activeSelf && Model != null)
                 {
-                    _model.ObserverList += OnBindingMessage;
+                    Model.ObserverList += OnBindingMessage;
                 }
                 else
                 {
