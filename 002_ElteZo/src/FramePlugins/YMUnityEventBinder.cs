@@ -48,7 +48,7 @@ namespace FramePlugins
                 _oldValue = arg;
                 return;
             }
-            if(_oldValue != arg)
+            if(!object.Equals(_oldValue, arg))
             {
                 this.SendMessage("PlayAnim", null, SendMessageOptions.DontRequireReceiver);
                 _oldValue = arg;
