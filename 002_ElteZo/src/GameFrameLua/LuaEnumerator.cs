@@ -86,6 +86,7 @@ namespace GameFrameLua
                 if (!_luaResume.CheckBoolean())
                 {
                     string ret = _luaResume.CheckString();
+                    _luaResume.EndPCall();
                     _luaError.CallEx1(ret);
                     throw new LuaException(ret);
                 }
