@@ -20,14 +20,14 @@ namespace GameUpdate
         //FullResPkgUrl=http.+
         //FullResPkgCRC=\w{8}
         //FullResPkgSize=\d+
-        private const string FULL_PATTTERN = @"\[(\d+)\s*\]\s*[\n|\r|\r\n]ResPkgMinVer\s*=\s*(\d+)\s*[\n|\r|\r\n]ResPkgMaxVer\s*=\s*(\d+)\s*[\n|\r|\r\n]FullResPkgUrl\s*=\s*(http.+)[\n|\r|\r\n]FullResPkgCRC\s*=\s*(\w{8})\s*[\n|\r|\r\n]FullResPkgSize\s*=\s*(\d+)";
+        private const string FULL_PATTTERN = @"\[(\d+)\s*\]\s*[\n|\r|\r\n]ResPkgMinVer\s*=\s*(\d+)\s*[\n|\r|\r\n]ResPkgMaxVer\s*=\s*(\d+)\s*[\n|\r|\r\n]FullResPkgUrl\s*=\s*(http[^\r\n]+)\s*[\n|\r|\r\n]FullResPkgCRC\s*=\s*(\w{8})\s*[\n|\r|\r\n]FullResPkgSize\s*=\s*(\d+)";
 
         //[(\d+)-(\d+)]
         //BaseGameVer=(\d+)
         //IncResPkgUrl=(http.+)
         //IncResPkgCRC=(\w{8})
         //IncResPkgSize=(\d+)
-        private const string INC_PATTERN = @"\[\s*(\d+)\s*\s*-(\d+)\s*\]\s*[\n|\r|\r\n]BaseGameVer\s*=\s*(\d+)\s*[\n|\r|\r\n]IncResPkgUrl\s*=\s*(http.+)[\n|\r|\r\n]IncResPkgCRC\s*=\s*(\w{8})\s*[\n|\r|\r\n]IncResPkgSize\s*=\s*(\d+)";
+        private const string INC_PATTERN = @"\[\s*(\d+)\s*\s*-(\d+)\s*\]\s*[\n|\r|\r\n]BaseGameVer\s*=\s*(\d+)\s*[\n|\r|\r\n]IncResPkgUrl\s*=\s*(http[^\r\n]+)\s*[\n|\r|\r\n]IncResPkgCRC\s*=\s*(\w{8})\s*[\n|\r|\r\n]IncResPkgSize\s*=\s*(\d+)";
 
         //[(\d+)]
         //BaseGameVer=(\d+)
@@ -35,7 +35,7 @@ namespace GameUpdate
         //SubResPkgUrl=(http.+)
         //SubResPkgCRC=(\w{8})
         //SubResPkgSize=(\d+)
-        private const string SUB_PATTERN = @"\[(\d+)\s*\]\s*[\n|\r|\r\n]BaseGameVer\s*=\s*(\d+)\s*[\n|\r|\r\n]Index\s*=\s*(\d+)\s*[\n|\r|\r\n]SubResPkgUrl\s*=\s*(http.+)[\n|\r|\r\n]SubResPkgCRC\s*=\s*(\w{8})\s*[\n|\r|\r\n]SubResPkgSize\s*=\s*(\d+)";
+        private const string SUB_PATTERN = @"\[(\d+)\s*\]\s*[\n|\r|\r\n]BaseGameVer\s*=\s*(\d+)\s*[\n|\r|\r\n]Index\s*=\s*(\d+)\s*[\n|\r|\r\n]SubResPkgUrl\s*=\s*(http[^\r\n]+)\s*[\n|\r|\r\n]SubResPkgCRC\s*=\s*(\w{8})\s*[\n|\r|\r\n]SubResPkgSize\s*=\s*(\d+)";
 
         public List<FullConfig> fullConfigList { get; set;}
         public List<IncConfig> IncConfigList { get; set; }
