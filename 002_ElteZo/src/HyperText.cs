@@ -99,7 +99,7 @@ public class HyperText : Text, IPointerDownHandler, IEventSystemHandler, IPointe
     /// \1. Example: "&lt;msg=buy color=#00FF00&gt;Buy&lt;/msg&gt;" gives key "msg", value "buy",
     /// colour "#00FF00", text "Buy".
     /// </summary>
-    protected readonly Regex s_Regex = new Regex(@"<\s*(url|msg)\s*=(.+?)\s*(color=(.+))*>(.*?)<\s*/\1\s*>", RegexOptions.Multiline);
+    protected readonly Regex s_Regex = new Regex(@"<\s*(url|msg)\s*=(.+?)\s*(color=(.+?))*>(.*?)<\s*/\1\s*>", RegexOptions.Multiline);
     protected List<HyperTextInfo> _infoList = new List<HyperTextInfo>();
     protected HyperTextInfo _pointDown = null;
     protected string _originalText;
