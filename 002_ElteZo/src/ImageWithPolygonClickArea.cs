@@ -25,6 +25,8 @@ public class ImageWithPolygonClickArea : Image
     public override bool IsRaycastLocationValid(Vector2 screenPoint, Camera eventCamera)
     {
         // Returning false lets the raycast reach objects behind this image.
-        return polygon.OverlapPoint(eventCamera.ScreenToWorldPoint(screenPoint));
+        // On a screen-space overlay canvas there is no camera and world space matches screen space.
+        Vector2 worldPoint = eventCamera == null ? screenPoint : (Vector2)eventCamera.ScreenToWorldPoint(screenPoint);
+        return polygon.OverlapPoint(worldPoint);
     }
 }
