@@ -61,7 +61,10 @@ namespace LuaFramework
             {
                 fieldInfo = type.GetField(name);
                 if (fieldInfo == null)
+                {
                     Debug.LogError("Event property or field not find,property:" + name + " object:" + obj, obj);
+                    return;
+                }
             }
 
             object eventBase = null;
@@ -81,7 +84,10 @@ namespace LuaFramework
             // typed as a subclass of UnityEvent<int> still matches the UnityEvent<int> entry.
             ListenerAddHandler findEvent = findHandler(eventBaseType);
             if (findEvent == null)
+            {
                 Debug.LogError("Event type not supported! field:" + name + " target object:" + obj, obj);
+                return;
+            }
 
             // Each call adds another listener. Registering the same function twice makes it run
             // twice per event.
