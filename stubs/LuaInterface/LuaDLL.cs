@@ -43,6 +43,7 @@ namespace LuaInterface
         public static void lua_settop(IntPtr L, int top) { S(L).SetTop(top); }
         public static void lua_pop(IntPtr L, int n) { S(L).Pop(n); }
         public static void lua_pushnil(IntPtr L) { S(L).PushNil(); }
+        public static void lua_pushvalue(IntPtr L, int idx) { S(L).PushCopy(idx); }
 
         // Integral values go in as Lua integers so that they print and concatenate as ToLua's
         // LuaJIT printed them ("3", not "3.0").

@@ -227,7 +227,8 @@ namespace LuaFramework
         {
             IntPtr thread = LuaDLL.lua_newthread(baseThread);
             // The reference keeps the new thread alive while the enumerator is in use.
-            LuaDLL.luaL_ref(baseThread, -1);
+            LuaDLL.lua_pushvalue(baseThread, -1);
+            int threadRef = LuaDLL.luaL_ref(baseThread, LuaDLL.LUA_REGISTRYINDEX);
             LuaDLL.lua_pop(baseThread, 1);
 
             try
@@ -247,6 +248,7 @@ namespace LuaFramework
                 while (true)
                 {
                     int ret = LuaDLL.lua_resume(thread, num);
+                    num = 0;
                     if (ret == LuaDLL.LUA_YIELD)
                     {
                         //得到返回数量
@@ -277,7 +279,7 @@ namespace LuaFramework
             }
             finally
             {
-                LuaDLL.luaL_ref(baseThread, -1);
+                LuaDLL.luaL_unref(baseThread, LuaDLL.LUA_REGISTRYINDEX, threadRef);
             }
         }
 
