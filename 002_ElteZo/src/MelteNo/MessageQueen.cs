@@ -115,8 +115,8 @@ namespace MelteNo
             // blocks everything behind it.
             if (this.unlockTime < time || whiteList.Contains(msgItem.id))
             {
+                queue.RemoveAt(0);
                 executer(msgItem.id, msgItem.msg);
-                queue.Remove(msgItem);
             }
         }
         #region ObneBexBehaviour.ICCSelectorProtocol
