@@ -103,6 +103,7 @@ namespace MelteNo
                "prefab/ui/transition/transition_panel",
                "transition_panel", OnResLoaded);
             ExtendRefCounter.Retain(transitionAsset);
+            OnResLoaded(null, null);
             
 
             yield break;
@@ -112,7 +113,7 @@ namespace MelteNo
         {
             // The check runs after each load, and Loaded becomes true only when all three assets
             // are loaded. Assets that load synchronously before all three fields are assigned see
-            // nulls and are skipped, but the last callback still passes.
+            // nulls and are skipped, but the check runs once more after all three are assigned.
             if (transitionAsset != null && transitionAsset.IsLoaded && matchTransitionAsset != null && matchTransitionAsset.IsLoaded&&
                 matchTransitionVS != null && matchTransitionVS.IsLoaded)
             {
