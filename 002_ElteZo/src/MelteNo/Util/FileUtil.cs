@@ -159,9 +159,8 @@ namespace MelteNo.Util
 			FileStream fs = null;
 			try
 			{
-				// OpenWrite does not truncate. A shorter write leaves the old trailing bytes in
-				// place.
-				fs = File.OpenWrite(path);
+				// FileMode.Create truncates an existing file, so no old trailing bytes remain.
+				fs = File.Open(path, FileMode.Create, FileAccess.Write);
 				fs.Write(data, 0, data.Length);
 				return;
 			}
