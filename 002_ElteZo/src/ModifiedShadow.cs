@@ -33,7 +33,7 @@ public class ModifiedShadow : Shadow
         }
     }
      
-    public void ModifyMesh(VertexHelper vh)
+    public override void ModifyMesh(VertexHelper vh)
     {
         if (!IsActive())
             return;
@@ -43,6 +43,7 @@ public class ModifiedShadow : Shadow
 
         ModifyVertices(verts);
 
+        vh.Clear();
         vh.AddUIVertexTriangleStream(verts);
     }
 
