@@ -12,6 +12,8 @@ public class ParticleClip : MonoBehaviour
 
     //粒子材质，自带useClipRect和cliprect两参数
     public Material mt;
+    private ScrollRect mScroll;
+    private UnityEngine.Events.UnityAction<Vector2> mOnScroll;
     public void Awake()
     {
         if (mMask != null)
@@ -21,19 +23,29 @@ public class ParticleClip : MonoBehaviour
     public void SetRect2D(RectMask2D mask)
     {
         mMask = mask;
+        if (mScroll != null)
+            mScroll.onValueChanged.RemoveListener(mOnScroll);
+        mScroll = null;
         // Renderer.material gives this renderer its own material instance, so setting the clip
         // does not change the shared asset.
         mt = GetComponent<ParticleSystem>().GetComponent<Renderer>().material;
         if (mask.transform.GetComponent<ScrollRect>() != null)
         {
-            // Under a ScrollRect the clip is recomputed on every scroll. Each SetRect2D call adds
-            // one more listener.
-            mask.transform.GetComponent<ScrollRect>().onValueChanged.AddListener((ver) =>
+            // Under a ScrollRect the clip is recomputed on every scroll. The previous listener is
+            // removed first, so only one is registered.
+            mScroll = mask.transform.GetComponent<ScrollRect>();
+            mOnScroll = (ver) =>
             {
               setClip();
-            });
+            };
+            mScroll.onValueChanged.AddListener(mOnScroll);
         }
         setClip();
+    }
+    private void OnDestroy()
+    {
+        if (mScroll != null)
+            mScroll.onValueChanged.RemoveListener(mOnScroll);
     }
     private void setClip()
     {
