@@ -40,6 +40,14 @@ public class PolygonBtn : Button
         { 
             mVertexs = null;
         }
+        else if (mVertexs == null)
+        {
+            var poly = GetComponent<PolygonCollider2D>();
+            if (poly != null)
+            {
+                mVertexs = poly.points;
+            }
+        }
     }
 
     public override void OnPointerClick(PointerEventData eventData)
