@@ -149,6 +149,11 @@ public class PostProcessChain : MonoBehaviour
 
     void Update()
     {
+        if (postProcessingMaterial == null)
+        {
+            postProcessingMaterial = new Material(postProcessingShader);
+            postProcessingMaterial.hideFlags = HideFlags.HideAndDontSave;
+        }
 
         if (_originRenderTexture == null || _width != getTargetWidth() || _height != getTargetHeight())
         {
