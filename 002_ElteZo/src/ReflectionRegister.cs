@@ -246,9 +246,13 @@ public static class ReflectionRegister
         Type t = (Type)ToLua.ToObject(L, 1);
         string str = ToLua.ToString(L, 2);
         // Parsing is case-sensitive and throws on an unknown name.
-        Enum obj = (Enum) Enum.Parse(t, str);
-        ToLua.Push(L, obj);
-        return 1;
+        try {
+            Enum obj = (Enum) Enum.Parse(t, str);
+            ToLua.Push(L, obj);
+            return 1;
+        } catch (Exception e) {
+            return LuaDLL.toluaL_exception(L, e);
+        }
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -271,7 +275,7 @@ public static class ReflectionRegister
             ToLua.Push(L, obj);
             return 1;
         }
-        return -1;
+        return LuaDLL.toluaL_exception(L, new ArgumentException("invalid arguments to ctor of " + type));
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -300,8 +304,14 @@ public static class ReflectionRegister
         
         // Both branches expect the property at slot 1 and the target at slot 2, a placeholder for
         // statics. Static accessors have no receiver in argTypes, so slot 2 is skipped.
-        if (method.IsStatic) return dynamicCallSingle(L, method, 2);
-        return dynamicCallSingle(L, method, 1);
+        if (method.IsStatic) return checkPropertyResult(L, dynamicCallSingle(L, method, 2), propertyInfo);
+        return checkPropertyResult(L, dynamicCallSingle(L, method, 1), propertyInfo);
+    }
+
+    private static int checkPropertyResult(IntPtr L, int nResult, PropertyInfo propertyInfo) {
+        if (nResult < 0)
+            return LuaDLL.toluaL_exception(L, new ArgumentException("invalid call to property:" + propertyInfo.Name));
+        return nResult;
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
@@ -321,8 +331,8 @@ public static class ReflectionRegister
         var propertyInfo = (PropertyInfo)ToLua.ToObject(L, 1);
         var method = propertyInfo.GetSetMethod();
 
-        if (method.IsStatic) return dynamicCallSingle(L, method, 2);
-        return dynamicCallSingle(L, method, 1);
+        if (method.IsStatic) return checkPropertyResult(L, dynamicCallSingle(L, method, 2), propertyInfo);
+        return checkPropertyResult(L, dynamicCallSingle(L, method, 1), propertyInfo);
     }
 
     /// <summary>
@@ -382,12 +392,22 @@ public static class ReflectionRegister
             // Converts mismatched primitives, for example a Lua double 3.0 to an int parameter.
             // Convert.ChangeType throws when no conversion exists.
             if (v is IConvertible && v.GetType() != argType)
-                v = Convert.ChangeType(v, argType);
+                v = convertValue(v, argType);
 
             if (v is LuaFunction && typeof(Delegate).IsAssignableFrom(argType))
                 v = ToLua.CheckDelegate(argType, L, index);
         }
         return v;
+    }
+
+    private static object convertValue(object v, Type argType)
+    {
+        if (argType.IsByRef) argType = argType.GetElementType();
+        argType = Nullable.GetUnderlyingType(argType) ?? argType;
+        if (argType.IsInstanceOfType(v)) return v;
+        if (argType.IsEnum)
+            return Enum.ToObject(argType, Convert.ChangeType(v, Enum.GetUnderlyingType(argType)));
+        return Convert.ChangeType(v, argType);
     }
 
     /// <summary>
