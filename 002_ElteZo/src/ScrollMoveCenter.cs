@@ -39,9 +39,9 @@ public class ScrollMoveCenter : MonoBehaviour, IBeginDragHandler, IDragHandler, 
         }
         tPos = sRect.content.gameObject.AddComponent<TweenPosition>();
         tPos.enabled = false;
-        // This copies the delegate held in MoveToCenterAction at Awake. A value assigned later
-        // does not reach the tween.
-        tPos.onFinishCallback = MoveToCenterAction;
+        // The handler in MoveToCenterAction is read when the tween finishes, so a value assigned
+        // later still reaches the tween.
+        tPos.onFinishCallback = t => { if (MoveToCenterAction != null) MoveToCenterAction(t); };
     }
 
     ///<summary>
