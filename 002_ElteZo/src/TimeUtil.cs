@@ -79,7 +79,7 @@ public class TimeUtil {
 
 	public static long GetLocationTimeStamp() {
 		// Seconds from local-time epoch to now, using the device zone rather than TimeZoneSeconds.
-		return (DateTime.Now.Ticks - TimeZone.CurrentTimeZone.ToLocalTime(Date1970).Ticks) / TimeSpan.TicksPerSecond;
+		return (DateTime.Now.Ticks - TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).Ticks) / TimeSpan.TicksPerSecond;
 	}
 
 	public static string GetDateString(DateTime date, bool include_time = false, bool include_year = true) {
