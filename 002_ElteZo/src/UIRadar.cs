@@ -97,7 +97,7 @@ public class UIRadar : Graphic {
         vh.AddVert(vertexes[3], colors[3], new Vector2(0, 1));
 
         // Fan triangulation from vertex 0: four points give triangles (0,1,2) and (0,2,3).
-        for (int i = 0; i < nPointCount - 2; i++)
+        for (int i = 0; i < vh.currentVertCount - 2; i++)
         {
             vh.AddTriangle(0, i + 1, i + 2);
         }
