@@ -77,9 +77,27 @@ namespace UnityEngine.UI
         {
             imgtype = t;
             // Clearing mat makes the getter build a clone for the new type. The log line below
-            // reads material and so performs that rebuild at once.
-            mat = null;
+            // reads material and so performs that rebuild at once. The old clone is destroyed, so
+            // the renderer is given the new one.
+            releaseMat();
+            SetMaterialDirty();
             Debug.Log("setImgType:" + imgtype + " material:" + this.material);
+        }
+        private void releaseMat()
+        {
+            if (mat)
+            {
+                if (Application.isPlaying)
+                    Destroy(mat);
+                else
+                    DestroyImmediate(mat);
+            }
+            mat = null;
+        }
+        protected override void OnDestroy()
+        {
+            releaseMat();
+            base.OnDestroy();
         }
         public override Material material
         {
