@@ -153,10 +153,10 @@ public class YSDK : MonoBehaviour {
     }
 
     public static void OnLoginSuc(string javaStr) {
-		// Split takes the characters of the separator as a set, not the whole string, so any of
-		// those letters in a field also splits it; the fixed indexes throw if fewer parts come
+		// Split takes the whole separator string, so the fields are cut only where it occurs;
+		// the fixed indexes throw if fewer parts come
 		// back.
-		var param_array = javaStr.Split ("TencentCut:".ToCharArray ());
+		var param_array = javaStr.Split (new string[] { "TencentCut:" }, System.StringSplitOptions.None);
 		string open_id = param_array [0];
 		string openkey = param_array [1];
 		string pf = param_array [2];
