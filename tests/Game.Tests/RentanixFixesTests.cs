@@ -77,11 +77,53 @@ namespace Game.Tests
 			Engine.Run(2);
 		}
 
-		static IEnumerator Load(string path, OnLoadResourceComplete onComplete, List<string> started, Func<bool> release)
+		static IEnumerator Load(string path, OnLoadResourceComplete onComplete, List<string> started, Func<bool> release, UnityEngine.Object asset = null)
 		{
 			started.Add(path);
 			while (!release()) yield return null;
-			onComplete(path, null, false);
+			onComplete(path, asset, false);
+		}
+
+		[Fact]
+		public void ResourceManager_Unload_of_a_loading_or_queued_path_resumes_the_coroutines_waiting_on_it()
+		{
+			// "a" holds the one slot, "b" waits in the queue; both are unloaded before the loader finishes.
+			var started = new List<string>();
+			bool release = false;
+			ResourceManager rm = MonoSingleton<ResourceManager>.Instance;
+			rm.maxLoadCount = 1;
+			rm.loadAsyncExtendMethod = (path, onComplete, onProgress, type) => Load(path, onComplete, started, () => release, new TextAsset(path));
+			var resumed = new List<string>();
+			rm.StartCoroutine(Wait(rm.LoadAsync("a"), () => resumed.Add("a")));
+			rm.StartCoroutine(Wait(rm.LoadAsync("b"), () => resumed.Add("b")));
+			Engine.Run(2);
+
+			rm.Unload("a");
+			rm.Unload("b");
+			Assert.True(Engine.RunUntil(() => resumed.Count == 2, 10));
+			release = true;
+			Engine.Run(2);
+			Assert.Null(rm.GetAsset("a"));   // the load that finished after the unload is not kept
+		}
+
+		static IEnumerator Wait(WaitResource wait, Action then)
+		{
+			yield return wait;
+			then();
+		}
+
+		[Fact]
+		public void ResourceManager_package_naming_a_path_twice_reports_all_loaded()
+		{
+			ResourceManager rm = MonoSingleton<ResourceManager>.Instance;
+			rm.loadAsyncExtendMethod = (path, onComplete, onProgress, type) => Load(path, onComplete, new List<string>(), () => true, new TextAsset(path));
+			UnityEngine.Object[] loaded = null;
+			rm.LoadPackageAsync(new[] { "a", "b", "a" }, null, objs => loaded = objs);
+
+			Assert.True(Engine.RunUntil(() => loaded != null, 30));
+			Assert.Equal("a", ((TextAsset)loaded[0]).text);
+			Assert.Equal("b", ((TextAsset)loaded[1]).text);
+			Assert.Same(loaded[0], loaded[2]);
 		}
 
 		[Fact]
