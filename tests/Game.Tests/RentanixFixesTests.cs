@@ -127,6 +127,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ShowHideComponent_reports_hide_complete_once_when_its_shown_object_is_destroyed_or_hidden()
+		{
+			GameObject destroyed = new GameObject("Destroyed", typeof(RectTransform));
+			GameObject hidden = new GameObject("Hidden", typeof(RectTransform));
+			int destroyedReports = 0, hiddenReports = 0;
+			ShowHideTool.onHideComplete(destroyed).AddListener(() => destroyedReports++);
+			ShowHideTool.onHideComplete(hidden).AddListener(() => hiddenReports++);
+			Engine.Step();   // Start shows both
+			Assert.True(ShowHideTool.IsShow(destroyed));
+
+			UnityEngine.Object.Destroy(destroyed);   // by outside code, without a Hide
+			ShowHideTool.Hide(hidden);               // hide mode Destory: hidden, then destroyed
+			Engine.Run(2);
+
+			Assert.Equal(1, destroyedReports);
+			Assert.Equal(1, hiddenReports);
+		}
+
+		[Fact]
 		public void PopUpComponent_places_its_mask_under_the_popup()
 		{
 			var layer = new GameObject("PopUpLayer", typeof(RectTransform));
