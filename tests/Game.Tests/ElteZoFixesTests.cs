@@ -3,6 +3,7 @@ using System.Linq;
 using ElteZo;
 using ElteZo.Item;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -120,6 +121,55 @@ namespace Game.Tests
 			Assert.Single(shown);   // the first tile, from Start
 			Engine.Run(12);   // 1.2 s: two tiles on
 			Assert.DoesNotContain(filter.sharedMesh, shown);
+		}
+
+		[Fact]
+		public void PolygonClickAreasTakeClicksInsideTheirPolygon()
+		{
+			// A triangle (0,50), (-50,-50), (50,-50) at the centre of the screen.
+			var triangle = new[] { new Vector2(0, 50), new Vector2(-50, -50), new Vector2(50, -50) };
+			var centre = new Vector2(Screen.width / 2, Screen.height / 2);
+
+			// On a screen-space overlay canvas the raycast has no camera.
+			new GameObject("EventSystem").AddComponent<EventSystem>();
+			var canvas = new GameObject("Canvas", typeof(RectTransform));
+			canvas.AddComponent<Canvas>().renderMode = RenderMode.ScreenSpaceOverlay;
+			canvas.AddComponent<GraphicRaycaster>();
+			var area = new GameObject("area", typeof(RectTransform), typeof(PolygonCollider2D));
+			area.transform.SetParent(canvas.transform, false);
+			area.GetComponent<PolygonCollider2D>().points = triangle;
+			area.AddComponent<ImageWithPolygonClickArea>().rectTransform.sizeDelta = new Vector2(100, 100);
+			Engine.Step();
+			var hits = new List<RaycastResult>();
+			EventSystem.current.RaycastAll(new PointerEventData(EventSystem.current) { position = centre }, hits);
+			Assert.Equal(new[] { area }, hits.Select(h => h.gameObject));
+			EventSystem.current.RaycastAll(new PointerEventData(EventSystem.current) { position = centre + new Vector2(-45, 45) }, hits);
+			Assert.Empty(hits);   // inside the rect, outside the triangle
+
+			// A PolygonBtn whose polygon test was turned off and on again, under a camera of one unit a pixel.
+			var cam = new GameObject(PolygonBtn.CAM_NAME).AddComponent<Camera>();
+			cam.orthographic = true;
+			cam.orthographicSize = Screen.height / 2;
+			cam.transform.position = new Vector3(0, 0, -10);
+			var go = new GameObject("btn", typeof(RectTransform), typeof(PolygonCollider2D));
+			go.GetComponent<PolygonCollider2D>().points = triangle;
+			var btn = go.AddComponent<PolygonBtn>();
+			int clicks = 0;
+			btn.onClick.AddListener(() => clicks++);
+			Engine.Step();
+			btn.SetPolyEnable(true);
+			btn.SetPolyEnable(false);
+			btn.SetPolyEnable(true);
+			btn.OnPointerClick(new PointerEventData(EventSystem.current) { position = centre });
+			Assert.Equal(1, clicks);
+		}
+
+		[Fact]
+		public void HyperTextGivesEachOfTwoLinksOnALineItsOwnColour()
+		{
+			var hyper = new GameObject("hyper", typeof(RectTransform)).AddComponent<HyperText>();
+			hyper.text = "<msg=a color=#FF0000>A</msg> <msg=b color=#00FF00>B</msg>";
+			Assert.Equal("<color=#FF0000FF>A</color> <color=#00FF00FF>B</color>", ((Text)hyper).text);
 		}
 	}
 }
