@@ -52,6 +52,14 @@ namespace Game.Tests
 
 			Assert.True(Engine.RunUntil(() => image.raycastTarget, 30));
 			Assert.Equal(128f / 255f, renderer.GetAlpha(), 4);
+
+			// shown again: enabling starts from opacity 0 and fades in once more
+			image.gameObject.SetActive(false);
+			Engine.Step();
+			image.gameObject.SetActive(true);
+			Assert.Equal(0f, renderer.GetAlpha());
+			Engine.Run(30);
+			Assert.Equal(128f / 255f, renderer.GetAlpha(), 4);
 		}
 
 		[Fact]
