@@ -46,6 +46,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ThreadedUnzipOfACorruptArchiveCallsBackWithAnError()
+		{
+			DownloadTests.StartSystem();
+			string zip = Path.Combine(Root, "broken.zip");
+			File.WriteAllBytes(zip, Bytes(500, 6));
+			int? result = null;
+
+			FileUtils.ExtractZipFileInThread(zip, Path.Combine(Root, "out"), null, r => result = r);
+
+			Assert.True(WaitFor(() => result != null));
+			Assert.Equal(-1, result);
+		}
+
+		[Fact]
 		public void PriraLinCrcIsTheStandardCrc32()
 		{
 			byte[] data = Bytes(5000, 4);
