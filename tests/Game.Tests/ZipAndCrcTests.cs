@@ -60,6 +60,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void FileUtilOverwritesALongerFileWhole()
+		{
+			string path = Path.Combine(Root, "save.bin");
+			MelteNo.Util.FileUtil.WriteAllBytes(path, Bytes(100, 7));
+			byte[] shorter = Bytes(10, 8);
+
+			MelteNo.Util.FileUtil.WriteAllBytes(path, shorter);
+
+			Assert.Equal(shorter, File.ReadAllBytes(path));
+		}
+
+		[Fact]
 		public void PriraLinCrcIsTheStandardCrc32()
 		{
 			byte[] data = Bytes(5000, 4);
