@@ -49,7 +49,7 @@ namespace ElteZo
 
 		/// <summary>
 		/// The CRC is computed on a worker thread. The result is handed to the main-thread queue so
-		/// that the callback can touch Unity objects.
+		/// that the callback can touch Unity objects. A failure hands on 0.
 		/// </summary>
 		public static void delegate_GetModifiedCRCInThread(string path, System.Action<uint> result)
 		{
@@ -57,7 +57,15 @@ namespace ElteZo
 			{
 				runAction = () =>
 				{
-					uint res = delegate_GetModifiedCRC(path);
+					uint res = 0;
+					try
+					{
+						res = delegate_GetModifiedCRC(path);
+					}
+					catch (Exception e)
+					{
+						Diagnostic.Error("[delegate_GetModifiedCRCInThread] " + e.ToString());
+					}
 					SystemManager.GetInstance().AddTaskInMainThread(() =>
 					{
 						result(res);
@@ -230,7 +238,15 @@ namespace ElteZo
 			{
 				runAction = () =>
 				{
-					uint res = delegate_Patch(pathList);
+					uint res = 0;
+					try
+					{
+						res = delegate_Patch(pathList);
+					}
+					catch (Exception e)
+					{
+						Diagnostic.Error("[delegate_PatchInThread] " + e.ToString());
+					}
 					SystemManager.GetInstance().AddTaskInMainThread(() =>
 					{
 						result(res);
