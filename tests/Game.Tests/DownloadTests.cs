@@ -236,6 +236,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PatchingWithoutTheOldPackageCallsBackWithZero()
+		{
+			StartSystem();
+			string oldPath = Path.Combine(PersistentPath, "missing.pkg"), newPath = Path.Combine(PersistentPath, "next.pkg"), patchPath = Path.Combine(PersistentPath, "inc.patch");
+			File.WriteAllBytes(patchPath, RandomBytes(100, 11));
+			uint? oldCrc = null, patched = null;
+
+			BsdiffDelegate.delegate_GetModifiedCRCInThread(oldPath, crc => oldCrc = crc);
+			BsdiffDelegate.delegate_PatchInThread(new System.Collections.ArrayList { oldPath, newPath, patchPath }, crc => patched = crc);
+
+			Assert.True(WaitFor(() => oldCrc != null && patched != null));
+			Assert.Equal(new uint?[] { 0, 0 }, new[] { oldCrc, patched });
+		}
+
+		[Fact]
 		public void LogUploadPostsTheZippedLogs()
 		{
 			StartSystem();
