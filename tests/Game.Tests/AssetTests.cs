@@ -41,5 +41,21 @@ namespace Game.Tests
 			Assert.True(WaitFor(() => called));
 			Assert.Null(loaded);
 		}
+
+		[Fact]
+		public void LoadAssetSyncJoinsADownloadInProgressAndGivesNullForAFailedBundle()
+		{
+			Bundle("ui_main", "assets/ui/hello.txt", "hello", "assets/ui/other.txt", "other");
+			StartAssetService("ui_main:");
+
+			AssetBundleLoadAssetOperation async = AssetBundleManager.LoadAssetAsync("ui_main", "hello", typeof(TextAsset));
+			TextAsset other = AssetBundleManager.LoadAssetSync("ui_main", "other", typeof(TextAsset)) as TextAsset;
+			Assert.Equal("other", other.text);
+			Assert.True(WaitFor(() => async.IsDone(), 5));
+			Assert.Equal("hello", async.GetAsset<TextAsset>().text);
+
+			Assert.Null(AssetBundleManager.LoadAssetSync("ui_none", "hello", typeof(TextAsset)));
+			Assert.Null(AssetBundleManager.LoadAssetSync("ui_none", "hello", typeof(TextAsset)));
+		}
 	}
 }
