@@ -94,6 +94,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AMainThreadTaskThatThrowsLeavesTheTasksQueuedAfterItToRun()
+		{
+			SystemManager system = DownloadTests.StartSystem();
+			bool later = false;
+			system.AddTaskInMainThread(() => { throw new System.InvalidOperationException("task fails"); });
+			system.AddTaskInMainThread(() => later = true);
+			Engine.Step();
+			Assert.True(later);
+		}
+
+		[Fact]
 		public void PathToAWallOrABoxedInCellIsEmpty()
 		{
 			int[,] maze = { { 0, 0, 0, 0, 0 }, { 0, 0, 1, 0, 0 }, { 0, 1, 0, 1, 0 }, { 0, 0, 1, 0, 0 }, { 0, 0, 0, 0, 1 } };
