@@ -105,6 +105,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void AWatchedAdThatFailsToLoadCallsTheFailCallback()
+		{
+			SDKManager sdk = new GameObject("SDKManager").AddComponent<SDKManager>();
+			bool failed = false, rewarded = false;
+			sdk.SDKWathAD(() => rewarded = true, () => failed = true);
+			Assert.True(Engine.RunUntil(() => failed, 5));
+			Assert.False(rewarded);
+		}
+
+		[Fact]
 		public void PathToAWallOrABoxedInCellIsEmpty()
 		{
 			int[,] maze = { { 0, 0, 0, 0, 0 }, { 0, 0, 1, 0, 0 }, { 0, 1, 0, 1, 0 }, { 0, 0, 1, 0, 0 }, { 0, 0, 0, 0, 1 } };
