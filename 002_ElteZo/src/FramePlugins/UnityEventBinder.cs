@@ -29,8 +29,8 @@ namespace FramePlugins
         }
 
         /// <summary>
-        /// The first non-null value is only recorded. The comparison is by reference: boxed 5 and a
-        /// later boxed 5 count as a change. After a value, a null invokes and resets, so the next
+        /// The first non-null value is only recorded. Values are compared by value: boxed 5 and a
+        /// later boxed 5 count as no change. After a value, a null invokes and resets, so the next
         /// value is treated as the first again.
         /// </summary>
         public void HandleEvent(object arg)
@@ -40,7 +40,7 @@ namespace FramePlugins
                 _oldValue = arg;
                 return;
             }
-            if (_oldValue != arg)
+            if (!object.Equals(_oldValue, arg))
             {
                 eventAction.Invoke();
                 _oldValue = arg;
