@@ -29,12 +29,17 @@ namespace ElteZo {
 		}
 
 		/// <summary>
-		/// Set by OnStarted from the rig's position and the child camera's direction; the enter and
-		/// exit phases lerp between these two points.
+		/// Set by OnStarted from the rig's position and the child camera's direction; the enter phase
+		/// lerps from _initialPostion to _targetPostion.
 		/// </summary>
 		private Vector3 _initialPostion;
 		private Vector3 _initialDir;
 		private Vector3 _targetPostion;
+		/// <summary>
+		/// Where the exit phase ends: the rig's position when a focus started while none was running.
+		/// </summary>
+		private Vector3 _returnPostion;
+		private bool _focusing;
 		
 		protected override void Awake(){
 			base.Awake();
@@ -91,6 +96,10 @@ namespace ElteZo {
 			if (enabled == false) {
 				enabled = true;
 			}
+			if (!_focusing) {
+				_returnPostion = transform.position;
+			}
+			_focusing = true;
 			_initialPostion = transform.position;
 			// The approach point lies behind the target along the camera's current backward axis,
 			// so the viewing direction is kept.
@@ -121,8 +130,11 @@ namespace ElteZo {
 			// Exit-phase time is measured from the end of the hold, so t goes from 0 to 1 over the
 			// exit time.
 			float t = Mathf.Clamp01 ((_secondSinceStarted - _lifeTime - _enterTime) / _exitTime);
-			Vector3 pos = Vector3.Lerp (_targetPostion, _initialPostion, t);
+			Vector3 pos = Vector3.Lerp (_targetPostion, _returnPostion, t);
 			transform.position = pos;
+			if (t >= 1f) {
+				_focusing = false;
+			}
 			
 		}
 	}
