@@ -101,5 +101,43 @@ namespace Game.Tests
 			Assert.True(WaitFor(() => group.GetCurrPageIndex() == 6, 5));
 			Assert.Equal(10, group.transform.childCount);
 		}
+
+		// pages of 2 of 40 items: ShowPage(0) builds pages 0..3, a jump to 10 builds 7..13 and leaves 4..6 unbuilt;
+		// the switch, an update of all pages and the next switch go past the unbuilt pages
+		[Fact]
+		public void TableGroupJumpPastUnbuiltPagesSwitchesAndUpdatesAllPages()
+		{
+			Prefab("TablePage").AddComponent<TablePage>();
+			Prefab("TableItem");
+			StartPrefabBundles("prefab_ui_test_tablepage", "TablePage", "prefab_ui_test_tableitem", "TableItem");
+			var group = new GameObject("TableGroup", typeof(RectTransform)).AddComponent<TableGroup>();
+			group.InitRes("TablePage", "prefab/ui/test/tablepage", "TableItem", "prefab/ui/test/tableitem");
+			group.InitCount(2, 40);
+			group.InitDelegate((item, index) => { });
+			IEnumerator Jump() { yield return group.ShowPage(0); yield return group.ShowPage(10); yield return group.UpdateAllPages(); yield return group.ShowPage(9); }
+			group.StartCoroutine(Jump());
+
+			Assert.True(WaitFor(() => group.GetCurrPageIndex() == 9, 5));
+			Assert.Equal(11, group.transform.childCount);
+		}
+
+		// a push, Clear before the next frame, then two pushes: the popups still open one at a time
+		[Fact]
+		public void PopLayoutStackClearedBeforeItsOpenOpensOnePopupAtATime()
+		{
+			var stack = new GameObject("stage").AddComponent<PopLayoutStackMgr>();
+			var opened = new List<PopLayout>();
+			Func<PopLayout> open = () => { opened.Add(new PopLayout(true, true)); return opened[opened.Count - 1]; };
+			stack.PushPopLayout(open);
+			stack.Clear();
+			stack.PushPopLayout(open);
+			stack.PushPopLayout(open);
+			Engine.Run(3);
+			Assert.Single(opened);
+
+			opened[0].dispose();
+			Engine.Run(3);
+			Assert.Equal(2, opened.Count);
+		}
 	}
 }
