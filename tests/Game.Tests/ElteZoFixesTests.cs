@@ -192,5 +192,35 @@ namespace Game.Tests
 			hyper.text = "<msg=a color=#FF0000>A</msg> <msg=b color=#00FF00>B</msg>";
 			Assert.Equal("<color=#FF0000FF>A</color> <color=#00FF00FF>B</color>", ((Text)hyper).text);
 		}
+
+		// a focus started again while the first still runs, as ValnoTor starts them: each controller puts the rig back
+		// where it stood before the first
+		[Fact]
+		public void CameraFocusStartedAgainMidwayPutsTheRigBackWhereItStarted()
+		{
+			var target = new GameObject("target").transform;
+			target.position = new Vector3(10, 0, 10);
+			var rig = new GameObject("rig");
+			new GameObject("camera", typeof(Camera)).transform.SetParent(rig.transform, false);
+			var start = new Vector3(1, 2, 3);
+			rig.transform.position = start;
+
+			var focus = rig.AddComponent<YMCameraTargetFocus>();
+			focus.StartCameraFocus(target, 5f, 30f, 0f, 1f);
+			Engine.Run(10);
+			focus.StartCameraFocus(target, 5f, 30f, 90f, 1f);
+			Engine.Run(40);
+			Assert.False(focus.Activity);
+			Assert.Equal(start, rig.transform.position);
+			Assert.Equal(Quaternion.identity, rig.transform.rotation);
+
+			var noDir = rig.AddComponent<YMCamTargetFocusNoDir>();
+			noDir.StartCameraFocus(target, 5f, 0.15f, 0.3f, 1f);
+			Engine.Run(10);
+			noDir.StartCameraFocus(target, 5f, 0.15f, 0.3f, 1f);
+			Engine.Run(60);
+			Assert.False(noDir.Activity);
+			Assert.True(Vector3.Distance(start, rig.transform.position) < 0.001f);
+		}
 	}
 }
