@@ -102,8 +102,8 @@ namespace ElteZo
         public static IService GetClassService(Type type)
         {
             IService service = null;
-            // The result is cached per requested type on first use, and the cache is never cleared
-            // here.
+            // A found service is cached per requested type on first use, and the cache is never
+            // cleared here.
             if (!_cacheDict.TryGetValue(type, out service))
             {
                 var serviceType = findServiceType(type);
