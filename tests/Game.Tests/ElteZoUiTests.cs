@@ -84,17 +84,24 @@ namespace Game.Tests
 			Assert.False(first.isFakeHide);
 		}
 
-		// pages of 2 of 20 items: ShowPage(0) builds pages 0..3, a jump to 6 builds only 4, 5 and 6..9
-		[Fact]
-		public void TableGroupJumpOverSeveralPagesBuildsOnlyTheMissingPages()
+		// a TableGroup of pages of 2 items, its page and item prefabs loaded from test bundles
+		TableGroup TableGroupOfPagesOf2(int count)
 		{
 			Prefab("TablePage").AddComponent<TablePage>();
 			Prefab("TableItem");
 			StartPrefabBundles("prefab_ui_test_tablepage", "TablePage", "prefab_ui_test_tableitem", "TableItem");
 			var group = new GameObject("TableGroup", typeof(RectTransform)).AddComponent<TableGroup>();
 			group.InitRes("TablePage", "prefab/ui/test/tablepage", "TableItem", "prefab/ui/test/tableitem");
-			group.InitCount(2, 20);
+			group.InitCount(2, count);
 			group.InitDelegate((item, index) => { });
+			return group;
+		}
+
+		// pages of 2 of 20 items: ShowPage(0) builds pages 0..3, a jump to 6 builds only 4, 5 and 6..9
+		[Fact]
+		public void TableGroupJumpOverSeveralPagesBuildsOnlyTheMissingPages()
+		{
+			var group = TableGroupOfPagesOf2(20);
 			IEnumerator Jump() { yield return group.ShowPage(0); yield return group.ShowPage(6); }
 			group.StartCoroutine(Jump());
 
@@ -107,13 +114,7 @@ namespace Game.Tests
 		[Fact]
 		public void TableGroupJumpPastUnbuiltPagesSwitchesAndUpdatesAllPages()
 		{
-			Prefab("TablePage").AddComponent<TablePage>();
-			Prefab("TableItem");
-			StartPrefabBundles("prefab_ui_test_tablepage", "TablePage", "prefab_ui_test_tableitem", "TableItem");
-			var group = new GameObject("TableGroup", typeof(RectTransform)).AddComponent<TableGroup>();
-			group.InitRes("TablePage", "prefab/ui/test/tablepage", "TableItem", "prefab/ui/test/tableitem");
-			group.InitCount(2, 40);
-			group.InitDelegate((item, index) => { });
+			var group = TableGroupOfPagesOf2(40);
 			IEnumerator Jump() { yield return group.ShowPage(0); yield return group.ShowPage(10); yield return group.UpdateAllPages(); yield return group.ShowPage(9); }
 			group.StartCoroutine(Jump());
 
