@@ -349,18 +349,9 @@ namespace ElteZo
         List<string> m_listSimpleTipList = new List<string>();
         public void ShowCommonTips(string text, bool isShowMiddle = true)
         {
-            // Before the prefab has loaded SimpleTips is null; the text waits in the cache until
-            // the load callback shows it.
-            if (SimpleTips == null)
-            {
-                if (!m_listSimpleTipList.Contains(text))
-                {
-                    m_listSimpleTipsCache.Add(new TipsCache(text, isShowMiddle));
-                    m_listSimpleTipList.Add(text);
-                }
-                return;
-            }
-            bool bBusy = _simpleTips.gameObject.activeSelf;
+            // Before the prefab has loaded SimpleTips is null; the text waits in the cache, as it
+            // does while a tip shows, until the load callback shows it.
+            bool bBusy = SimpleTips == null || _simpleTips.gameObject.activeSelf;
             if (bBusy)
             {
                 // Drops text already waiting or currently shown, so repeated messages do not pile
