@@ -92,5 +92,32 @@ namespace Game.Tests
 				Engine.onUpdate -= fsm.Update;
 			}
 		}
+
+		static GameObject GraphicLevelEffect(int level)
+		{
+			var go = new GameObject("effect");
+			go.SetActive(false);
+			go.AddComponent<FramePlugins.GraphicLevelBehaviour>().glLevel = level;
+			go.SetActive(true);
+			return go;
+		}
+
+		[Fact]
+		public void GraphicLevelEffectsShowUpToTheSavedGraphicsLevel()
+		{
+			new ElteZo.GraphicsSettingPerformer();
+			int saved = ElteZo.GraphicsSetting.Graphics;
+			ElteZo.GraphicsSetting.Graphics = (int)ElteZo.EDevicePower.EDP_Middle;
+			try
+			{
+				Assert.True(GraphicLevelEffect(2).activeSelf);
+				Assert.False(GraphicLevelEffect(3).activeSelf);
+			}
+			finally
+			{
+				ElteZo.GraphicsSetting.Graphics = saved;
+				FramePlugins.GraphicSettingPerformerBase.Instance = null;
+			}
+		}
 	}
 }

@@ -25,14 +25,13 @@ public class GraphicLevelBehaviour : MonoBehaviour, IAttachedEffectBehaviour
 
     void Awake()
     {
-        // The object is always deactivated first, and the query result only ever deactivates it
-        // again. Turning it back on is left to the object's other code.
+        // The object is deactivated first, and turned back on when the query allows its level.
         gameObject.SetActive(false);
         if (GraphicSettingPerformerBase.Instance == null)
             return;
         var bResult = GraphicSettingPerformerBase.Instance.QueryActivityByGraphicLevel(this);
-        if (!bResult)
-            gameObject.SetActive(false);
+        if (bResult)
+            gameObject.SetActive(true);
     }
 }
 }
