@@ -50,7 +50,7 @@ namespace LuaFramework
         {
             get
             {
-                return UnityEngine.Application.dataPath + GameFrameLuaConfig.Instance.EditorConfig.FrameLuaSourceDir();
+                return GameFrameLuaConfig.Instance.EditorConfig.FrameLuaSourceDir();
             }
         }
 
@@ -58,7 +58,7 @@ namespace LuaFramework
         {
             get
             {
-                return UnityEngine.Application.dataPath + GameFrameLuaConfig.Instance.EditorConfig.ToluaBaseTypeDir();
+                return GameFrameLuaConfig.Instance.EditorConfig.ToluaBaseTypeDir();
             }
         }
 
@@ -66,7 +66,7 @@ namespace LuaFramework
         {
             get
             {
-                return UnityEngine.Application.dataPath + GameFrameLuaConfig.Instance.EditorConfig.ToLuaSourceDir();
+                return GameFrameLuaConfig.Instance.EditorConfig.ToLuaSourceDir();
             }
         }
         #endregion
