@@ -139,7 +139,7 @@ namespace Player
 		/// <summary>
 		/// The prefabs the game loads: Prefabs/AppScript (the object GameLancher falls back to, holding
 		/// MelteNo.GameApplication; kept inactive, as only its component's type is used), and the engine objects that
-		/// the bundles' .prefab entries stand for: the stage object (the layers BaseStage looks for), the popups' blurred
+		/// the bundles' .prefab entries stand for: the stage object (the layers BaseStage looks for, the lists with the Canvas it gives the scene camera), the popups' blurred
 		/// background (the RawImage BlurBackground shows its capture on), the tips (a text the ToolTip added to their
 		/// copies shows; inactive until shown), the default dialog and the network waiting panel. These are assets, not
 		/// scene objects: active but for the tips and the dialog, so their copies are, and kept over scene loads.
@@ -153,7 +153,7 @@ namespace Player
 
 			GameObject stage = Prefab("StageObject");
 			foreach (string layer in new[] { "BackGround", "UIList", "NormalList", "PopList", "TipList", "TopMost" })
-				Part(stage, layer);
+				Part(stage, layer, layer.EndsWith("List") ? new[] { typeof(Canvas) } : new Type[0]);
 			new GameObject("StageScene").transform.SetParent(stage.transform, false);
 
 			Prefab("blur_bg").AddComponent<UnityEngine.UI.RawImage>();
