@@ -111,11 +111,20 @@ first = ElteZo.Item.DefaultDialogUtils.ShowTxtDialog('first', true, function() a
 		public void AMissingStageScriptLeavesStageSwitchingWorking()
 		{
 			StageRunner runner = (StageRunner)Services.getStageRunner();
+			// a world root with a script proxy and the camera rig, as a battle scene has them
+			var world = new GameObject("world").AddComponent<FennoDor.Level.BattleWorldObject>();
+			world.WorldRoot = new GameObject("root");
+			world.WorldRoot.AddComponent<FramePlugins.ScriptBinding.ScriptBehaviourBinder>();
+			var rig = new GameObject("rig");
+			rig.transform.SetParent(world.WorldRoot.transform);
+			new GameObject("camera", typeof(Camera)).transform.SetParent(rig.transform);
 			lua.DoString("GameFrameLua.LuaGameSystem.Instance:ShowLuaStage('NoSuchStage', false)", "ScreensTests.lua");
 			Engine.Run(30);
 			object missing = runner.CurrentStage;
+			Assert.Equal("[Stage] NoSuchStage", ((Component)missing).name);
 			lua.DoString("GameFrameLua.LuaGameSystem.Instance:ShowLuaStage('LogoStage', false)", "ScreensTests.lua");
 			Assert.True(WaitFor(() => runner.CurrentStage != missing && runner.CurrentStage is GameFrameLua.LuaBaseStage));
+			FennoDor.Level.BattleWorldObject.Instance = null;
 		}
 	}
 }

@@ -80,7 +80,7 @@ namespace GameFrameLua
 		}
 		public LuaTable LuaInstance{get{return _luaInstance;}}
 		/// <summary>
-		/// Requires a bound script instance whenever the world root has a script proxy.
+		/// The world root's script instance is handed to the stage's script as scene3D, when the stage has one.
 		/// </summary>
 		public override void Initialize ()
 		{
@@ -88,7 +88,7 @@ namespace GameFrameLua
 			if (BattleWorldObject.Instance && BattleWorldObject.Instance.WorldRoot) {
 				_scene3DView = GameObjectUtils.GetObjectLuaProxy(BattleWorldObject.Instance.WorldRoot);
 			}
-			if(_scene3DView!=null)
+			if(_scene3DView!=null && _luaInstance!=null)
 			{
 				_luaInstance["scene3D"] = _scene3DView.luaInstance;
 			}
