@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using ElteZo.Item;
 using FramePlugins;
@@ -18,6 +19,8 @@ namespace Game.Tests
 			get { return _hp; }
 			set { Set(ref _hp, value); }
 		}
+
+		public float speed;
 	}
 
 	/// <summary>A view binder as a game writes them: one binding that shows the model's Hp in a Text.</summary>
@@ -78,6 +81,24 @@ namespace Game.Tests
 			model.Hp = 42;
 			Assert.Equal("42", text.text);
 			Assert.Equal(42, model.GetValue("Hp"));
+
+			// a value set by name is converted to the member's type: text with a dot, or a Lua number, under a
+			// culture whose decimal separator is a comma
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+			comma.NumberFormat.NumberDecimalSeparator = ",";
+			CultureInfo.CurrentCulture = comma;
+			try
+			{
+				model.SetValue("speed", "1.5");
+				Assert.Equal(1.5f, model.speed);
+				model.SetValue("speed", 2.5);
+				Assert.Equal(2.5f, model.speed);
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		// A vertical list of 50-high cells in a ScrollRect, with two lines of buffer.

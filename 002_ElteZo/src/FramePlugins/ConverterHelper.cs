@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace FramePlugins
@@ -39,7 +40,7 @@ namespace FramePlugins
             if (desiredType == typeof(Boolean))
             {
                 // Each Parse throws on text that does not match its format, e.g. "abc" to int. The
-                // float and double parses use the current culture.
+                // float and double conversions read text with a dot, whatever the current culture.
                 return Boolean.Parse(paramater.ToString());
             }
             if (desiredType == typeof(int))
@@ -48,7 +49,7 @@ namespace FramePlugins
             }
             if (desiredType == typeof(float))
             {
-                return float.Parse(paramater.ToString());
+                return Convert.ToSingle(paramater, CultureInfo.InvariantCulture);
             }
             if (desiredType == typeof(Int64))
             {
@@ -56,7 +57,7 @@ namespace FramePlugins
             }
             if (desiredType == typeof(double))
             {
-                return double.Parse(paramater.ToString());
+                return Convert.ToDouble(paramater, CultureInfo.InvariantCulture);
             }
             if (desiredType == typeof(Int16))
             {
