@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class ScriptableTable : UnityEngine.ScriptableObject
@@ -65,9 +66,9 @@ public class ScriptableTable : UnityEngine.ScriptableObject
         public float GetFloat(int index)
         {
             float result = 0;
-            // Parses with the current culture's number format, so the decimal separator depends on
+            // Parses with the invariant number format, so a dot is the decimal separator whatever
             // the device locale.
-            if (!float.TryParse(GetString(index), out result))
+            if (!float.TryParse(GetString(index), NumberStyles.Float, CultureInfo.InvariantCulture, out result))
             {
                 result = 0;
             }
