@@ -142,10 +142,9 @@ namespace MelteNo
                     CopyStream(stream, outZip);
                 }
                 outZip.Flush();
-                // Called inside the using block, so the zip stream is not yet closed when the path
-                // is shared.
-                Native.SendShareFile(zipPath);
             }
+            // Shared after the using block has closed the zip, so its central directory is written.
+            Native.SendShareFile(zipPath);
         }
 
         public static void CopyStream(Stream input, Stream output)
