@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Collections.Generic;
 
 /// <summary>
 /// Plays a sprite sheet on a quad by switching between prebuilt meshes, one per tile, instead of
@@ -30,6 +31,10 @@ public class UVanim : MonoBehaviour
     /// array.
     /// </summary>
     private static Hashtable table = new Hashtable();
+    /// <summary>
+    /// How many live objects use each shared mesh array; the last one destroyed frees it.
+    /// </summary>
+    private static Dictionary<string, int> users = new Dictionary<string, int>();
     private bool isPlay = true;
 
 
@@ -83,12 +88,13 @@ public class UVanim : MonoBehaviour
             return;
         }
 
-        // Key used to share meshes in the static table; it is also removed from that table on
-        // destroy.
+        // Key used to share meshes in the static table; it is also removed from that table when
+        // the last object using it is destroyed.
         meshType = mesh.name + GetComponent<Renderer>().sharedMaterial.name;
         if (table.ContainsKey(meshType))
         {
             meshes = (Mesh[])table[meshType];
+            users[meshType]++;
         }
         else
         {
@@ -98,6 +104,7 @@ public class UVanim : MonoBehaviour
             int n = uvAnimationTileX * uvAnimationTileY + 1; // 最后一个是原始uv的mesh
             meshes = new Mesh[n];
             table.Add(meshType, meshes);
+            users[meshType] = 1;
             //需要挂载在 quad、由plane透出的平面上
             uvs = meshFilter.sharedMesh.uv;
             if (uvs.Length != 4 && uvs.Length != 8)
@@ -259,10 +266,9 @@ public class UVanim : MonoBehaviour
 
     public void OnDestroy()
     {
-        if (this.meshes != null)
+        // Only the last object using the shared meshes removes the entry and destroys them.
+        if (this.meshes != null && --users[meshType] == 0)
         {
-            // Removes the shared entry, so other objects still holding these meshes keep
-            // references to destroyed meshes.
             if (table.ContainsKey(meshType))
             {
                 table.Remove(meshType);

@@ -144,6 +144,34 @@ namespace Game.Tests
 			Assert.DoesNotContain(filter.sharedMesh, shown);
 		}
 
+		// two sheets on one mesh and material share their tiles: the first to go leaves them to the other
+		[Fact]
+		public void UVanimTilesSharedByTwoSheetsOutliveTheFirstSheetDestroyed()
+		{
+			var mesh = new Mesh { name = "shared quad", uv = new[] { new Vector2(0, 0), new Vector2(1, 1), new Vector2(1, 0), new Vector2(0, 1) } };
+			var material = new Material((Shader)null) { name = "shared sheet" };
+			var filters = new MeshFilter[2];
+			for (int i = 0; i < 2; i++)
+			{
+				var go = new GameObject("sheet" + i);
+				filters[i] = go.AddComponent<MeshFilter>();
+				filters[i].sharedMesh = mesh;
+				go.AddComponent<MeshRenderer>().sharedMaterial = material;
+				go.AddComponent<UVanim>();
+			}
+			Engine.Step();
+			Object.Destroy(filters[0].gameObject);
+			Engine.Run(10);
+			Mesh tile = filters[1].sharedMesh;
+			Assert.True(tile != null);   // not destroyed
+			Engine.Run(3);
+			Assert.True(filters[1].sharedMesh != null && filters[1].sharedMesh != tile);   // still playing
+
+			Object.Destroy(filters[1].gameObject);
+			Engine.Step();
+			Assert.True(tile == null);   // the last sheet gone, the tiles go too
+		}
+
 		[Fact]
 		public void PolygonClickAreasTakeClicksInsideTheirPolygon()
 		{
