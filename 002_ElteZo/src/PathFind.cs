@@ -322,8 +322,8 @@ public class Point
     }
 
     /// <summary>
-    /// Set by PathUtils on diagonal neighbours and never cleared, since points are reused within
-    /// one search.
+    /// Set by PathUtils each time the point is collected as a neighbour: true when it lies
+    /// diagonally to the point being expanded.
     /// </summary>
     public bool isCorner = false;
 }
@@ -513,9 +513,9 @@ public class PathUtils
                 }
                 // The coordinate sum changes by exactly 1 only for straight neighbours; the centre
                 // and all four diagonals give 0 or 2.
-                if (Mathf.Abs(point.X + point.Y - x - y) != 1)   //对角线
+                p.isCorner = Mathf.Abs(point.X + point.Y - x - y) != 1;
+                if (p.isCorner)   //对角线
                 {
-                    p.isCorner = true;
                     // With IsIgnoreCorner true every diagonal is skipped, so the search moves in
                     // four directions only.
                     if (IsIgnoreCorner)

@@ -115,7 +115,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void PathToAWallOrABoxedInCellIsEmpty()
+		public void PathIsShortestAndEmptyToAWallOrABoxedInCell()
 		{
 			int[,] maze = { { 0, 0, 0, 0, 0 }, { 0, 0, 1, 0, 0 }, { 0, 1, 0, 1, 0 }, { 0, 0, 1, 0, 0 }, { 0, 0, 0, 0, 1 } };
 			PathFindController.InitData();
@@ -125,6 +125,14 @@ namespace Game.Tests
 			Assert.Empty(PathFindController.FindPathPoints(new Point(0, 0), new Point(4, 4), false));   // a wall
 			Assert.Empty(PathFindController.FindPathPoints(new Point(0, 0), new Point(2, 2), true));    // walled in on four sides
 			Assert.Equal(9, PathFindController.FindPathPoints(new Point(0, 0), new Point(3, 3), true).Length);
+
+			// four directions: cells seen first as a diagonal neighbour and reached later by a straight step cost one step
+			string[] maze7 = { "0000000", "1000100", "0000100", "0101000", "1100001", "0001000", "0001001" };
+			PathFindController.InitData();
+			for (int x = 0; x < 7; x++)
+				for (int y = 0; y < 7; y++)
+					PathFindController.GetPoints(maze7[x][y] - '0', x, y, x == 6 && y == 6);
+			Assert.Equal(11, PathFindController.FindPathPoints(new Point(0, 0), new Point(6, 4), true).Length);   // 10 steps
 		}
 
 		[Fact]
