@@ -196,7 +196,7 @@ public class PathFindController : MonoBehaviour
             }
             else
             {
-                if (CanReach(Math.Abs(x - 1), y) && CanReach(x, Math.Abs(y - 1)))
+                if (CanReach(start.X, y) && CanReach(x, start.Y))
                 {
                     return true;
                 }

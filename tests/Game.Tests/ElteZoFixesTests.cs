@@ -133,6 +133,13 @@ namespace Game.Tests
 				for (int y = 0; y < 7; y++)
 					PathFindController.GetPoints(maze7[x][y] - '0', x, y, x == 6 && y == 6);
 			Assert.Equal(11, PathFindController.FindPathPoints(new Point(0, 0), new Point(6, 4), true).Length);   // 10 steps
+
+			// a diagonal step up and left past a wall on its corner is no neighbour when corners are not ignored
+			PathFindController.InitData();
+			for (int x = 0; x < 3; x++)
+				for (int y = 0; y < 3; y++)
+					PathFindController.GetPoints(x == 1 && y == 2 ? 1 : 0, x, y, x == 2 && y == 2);
+			Assert.DoesNotContain(PathFindController.SurrroundPoints(new Point(2, 2), false), p => p.X == 1 && p.Y == 1);
 		}
 
 		[Fact]
