@@ -142,6 +142,19 @@ namespace Game.Tests
 			Assert.DoesNotContain(PathFindController.SurrroundPoints(new Point(2, 2), false), p => p.X == 1 && p.Y == 1);
 		}
 
+		// an asset added twice under one tag is let go by the tag's clear
+		[Fact]
+		public void AnAssetAddedTwiceUnderATagIsReleasedByItsClear()
+		{
+			var refs = new FennoDor.ResConfig.AssetsReferenceService();
+			var asset = new LoadedAsset("prefab_ui_common_blurbg", "blurbg", false);
+			refs.AddAssetRef("popup", asset);
+			refs.AddAssetRef("popup", asset);
+			refs.ClearAssetsRef("popup");
+			Assert.Equal(0, asset.RefCount);
+			Assert.False(asset.isAlive);   // disposed
+		}
+
 		[Fact]
 		public void UVanimWaitsOutItsDelayBeforeTheTilesMove()
 		{

@@ -11,8 +11,8 @@ namespace FennoDor.ResConfig
         }
     }
     /// <summary>
-    /// Holds assets under tags; each AddAssetRef adds one retain, and ClearAssetsRef releases each
-    /// stored asset once.
+    /// Holds assets under tags; an asset is retained once per tag however often it is added, and
+    /// ClearAssetsRef releases each stored asset once.
     /// </summary>
     public class AssetsReferenceService : IService
     {
@@ -29,11 +29,10 @@ namespace FennoDor.ResConfig
                 list = new List<LoadedAsset>();
                 _refAssetsDict.Add(tag, list);
             }
-            // Retains even when the asset is already listed, but the list keeps one entry, so the
-            // clear makes one release for it.
-            asset.Retain();
+            // Retained only when first listed under the tag, as the clear makes one release for it.
             if (list.IndexOf(asset) < 0)
             {
+                asset.Retain();
                 list.Add(asset);
             }
         }
