@@ -101,17 +101,27 @@ namespace Game.Tests
 			}
 		}
 
-		// A vertical list of 50-high cells in a ScrollRect, with two lines of buffer.
-		static InfiniteList StartList(Vector2 page, List<int> data, out GameObject content)
+		// A list of 100 x 50 cells in a ScrollRect, with two lines of buffer: vertical unless horizontal is
+		// set; given a view size, with a viewport of that size and content that stays where it is put.
+		static InfiniteList StartList(Vector2 page, List<int> data, out GameObject content, bool horizontal = false,
+			Vector2 viewSize = default(Vector2), Vector2 spacing = default(Vector2), float paddingTop = 0f)
 		{
 			var root = new GameObject("list", typeof(RectTransform));
 			root.SetActive(false);
 			content = new GameObject("Content", typeof(RectTransform));
 			content.transform.SetParent(root.transform, false);
 			var scroll = root.AddComponent<ScrollRect>();
-			scroll.horizontal = false;
-			scroll.vertical = true;
+			scroll.horizontal = horizontal;
+			scroll.vertical = !horizontal;
 			scroll.content = content.GetComponent<RectTransform>();
+			if (viewSize != Vector2.zero)
+			{
+				var viewport = new GameObject("Viewport", typeof(RectTransform)).GetComponent<RectTransform>();
+				viewport.SetParent(root.transform, false);
+				viewport.sizeDelta = viewSize;
+				scroll.viewport = viewport;
+				scroll.movementType = ScrollRect.MovementType.Unrestricted;
+			}
 			var list = root.AddComponent<InfiniteList>();
 			root.SetActive(true);
 
@@ -120,6 +130,8 @@ namespace Game.Tests
 			list.m_Cell = cell;
 			list.m_Page = page;
 			list.m_BufferNo = 2;
+			list.m_ItemSpacing = spacing;
+			list.paddingTop = paddingTop;
 			list.itemType = typeof(BindingTestListItem);
 			list.Data(data);
 			Engine.Step();
@@ -169,6 +181,33 @@ namespace Game.Tests
 
 			Assert.Equal(headIndex, head.GetComponent<BindingTestListItem>().index);
 			Assert.Equal(100 + headIndex + 1, head.GetComponent<BindingTestListItem>().data);
+		}
+
+		static List<int> ShownIndices(InfiniteList list)
+		{
+			return list.InstantiateItems.Where(c => c.gameObject.activeSelf).Select(c => c.GetComponent<BindingTestListItem>().index).OrderBy(i => i).ToList();
+		}
+
+		[Fact]
+		public void InfiniteListBuildsCellsForItemsAppendedToAListShorterThanItsPool()
+		{
+			// a pool of five cells, three items: three cells
+			List<int> data = Enumerable.Range(100, 3).ToList();
+			GameObject content;
+			InfiniteList list = StartList(new Vector2(3, 1), data, out content);
+			Assert.Equal(3, list.InstantiateItems.Count);
+
+			data.Add(103);
+			data.Add(104);
+			list.ResetContentSize(3);
+			Assert.Equal(new[] { 0, 1, 2, 3, 4 }, ShownIndices(list));
+			Assert.Equal(104, list.InstantiateItems[4].GetComponent<BindingTestListItem>().data);
+			Assert.Equal(-4 * 50 - 25, list.InstantiateItems[4].anchoredPosition.y);
+
+			// past the pool size only the pool is built; scrolling brings the rest
+			data.AddRange(Enumerable.Range(105, 5));
+			list.ResetContentSize(5);
+			Assert.Equal(new[] { 0, 1, 2, 3, 4 }, ShownIndices(list));
 		}
 
 		[Fact]

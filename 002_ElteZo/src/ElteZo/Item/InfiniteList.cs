@@ -489,7 +489,7 @@ namespace ElteZo.Item
 
         /// <summary>
         /// Fills the hidden cells in pool order with data starting at index, e.g. after items were
-        /// appended.
+        /// appended, then creates cells for the items still without one, up to the pool size.
         /// </summary>
         public void ResetContentSize(int index)
         {
@@ -502,6 +502,10 @@ namespace ElteZo.Item
                     UpdateItem(index, m_InstantiateItems[i].gameObject);
                     index++;
                 }
+            }
+            while (m_InstantiateItems.Count < InstantiateCount && m_InstantiateItems.Count < m_Datas.Count)
+            {
+                this.CreateItem(m_InstantiateItems.Count);
             }
         }
 
