@@ -211,6 +211,27 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void UnlimitedListFillsItsViewAfterAScrollOfMoreThanOneRowInAFrame()
+		{
+			// 250 high view, rows of 100: rows 0..2 show
+			RectTransform content;
+			ElteZoFixesTests.StartUnlimitedList(UnlimitedList.Direction.Vertical, out content);
+			content.GetComponentInParent<ScrollRect>().movementType = ScrollRect.MovementType.Unrestricted;
+			Engine.Step();
+			Assert.Equal(new[] { 0, 1, 2 }, ElteZoFixesTests.ShownRows(content));
+
+			// down by 230 in one frame, then held: the view is 230..480, rows 2..4
+			content.anchoredPosition = new Vector2(0, 230);
+			Engine.Run(3);
+			Assert.Equal(new[] { 2, 3, 4 }, ElteZoFixesTests.ShownRows(content).OrderBy(i => i));
+
+			// back up to 10 in one frame: the view is 10..260, rows 0..2
+			content.anchoredPosition = new Vector2(0, 10);
+			Engine.Run(3);
+			Assert.Equal(new[] { 0, 1, 2 }, ElteZoFixesTests.ShownRows(content).OrderBy(i => i));
+		}
+
+		[Fact]
 		public void ChineseCalendarGivesLunarDateLeapMonthSolarTermsAndGanZhi()
 		{
 			var newYear = new ChineseCalendar(2024, 2, 10);

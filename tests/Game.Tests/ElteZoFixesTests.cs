@@ -15,7 +15,7 @@ namespace Game.Tests
 	public class ElteZoFixesTests : EngineTest
 	{
 		// A ScrollRect with a 250 x 250 viewport and 20 rows of 100, no spacing.
-		static UnlimitedList StartUnlimitedList(UnlimitedList.Direction direction, out RectTransform content)
+		internal static UnlimitedList StartUnlimitedList(UnlimitedList.Direction direction, out RectTransform content)
 		{
 			var root = new GameObject("list", typeof(RectTransform));
 			root.SetActive(false);
@@ -40,7 +40,7 @@ namespace Game.Tests
 			return list;
 		}
 
-		static List<int> ShownRows(RectTransform content)
+		internal static List<int> ShownRows(RectTransform content)
 		{
 			var rows = new List<int>();
 			for (int i = 0; i < content.childCount; i++)

@@ -424,23 +424,24 @@ namespace ElteZo.Item
                 return;
             }
             var pos = ContentPositon;
-            // Scrolling toward the tail: drop the head row once it is fully out of view, and
-            // append the next row if the tail row ends inside the view.
+            // Scrolling toward the tail: drop the head rows that are fully out of view, and
+            // append rows while the tail row ends inside the view.
             if (pos * _directionFactor < _prePosition * _directionFactor)
             {
                 var firstItem = _showItemList[0];
-                if ((pos + firstItem.Position) * _directionFactor + _getItemSizeFun(firstItem._baseItemData) < 0f)
+                while (_showItemList.Count > 1 && (pos + firstItem.Position) * _directionFactor + _getItemSizeFun(firstItem._baseItemData) < 0f)
                 {
                     firstItem.Clear();
                     _itemObjPool.Recycle(firstItem.gameObject);
                     // The minimum index moves up together with the row removed.
                     _showItemList.RemoveAt(0);
                     _min_show_index++;
+                    firstItem = _showItemList[0];
                 }
                 if (_max_show_index < _itemCount - 1)
                 {
                     var lastItem = _showItemList[_showItemList.Count - 1];
-                    if ((pos + lastItem.Position) * _directionFactor + _getItemSizeFun(lastItem._baseItemData) < _viewSize)
+                    while (_max_show_index < _itemCount - 1 && (pos + lastItem.Position) * _directionFactor + _getItemSizeFun(lastItem._baseItemData) < _viewSize)
                     {
                         var itemObj = _itemObjPool.Get();
                         var item = itemObj.GetComponent<UnlimitedItem>();
@@ -451,6 +452,7 @@ namespace ElteZo.Item
                         // signed direction.
                         item.Position = lastItem.Position + (_getItemSizeFun(lastItem._baseItemData) + _spacing) * _directionFactor;
                         _showItemList.Add(item);
+                        lastItem = item;
                     }
                 }
                 _prePosition = pos;
@@ -460,18 +462,19 @@ namespace ElteZo.Item
                 if (_showItemList.Count > 0)
                 {
                     var lastItem = _showItemList[_showItemList.Count - 1];
-                    if ((pos + lastItem.Position) * _directionFactor > _viewSize)
+                    while (_showItemList.Count > 1 && (pos + lastItem.Position) * _directionFactor > _viewSize)
                     {
                         lastItem.Clear();
                         _itemObjPool.Recycle(lastItem.gameObject);
                         _showItemList.RemoveAt(_showItemList.Count - 1);
                         _max_show_index--;
+                        lastItem = _showItemList[_showItemList.Count - 1];
                     }
                 }
                 if (_min_show_index > 0)
                 {
                     var firstItem = _showItemList[0];
-                    if ((pos + firstItem.Position) * _directionFactor > 0f)
+                    while (_min_show_index > 0 && (pos + firstItem.Position) * _directionFactor > 0f)
                     {
                         var itemObj = _itemObjPool.Get();
                         var item = itemObj.GetComponent<UnlimitedItem>();
@@ -482,6 +485,7 @@ namespace ElteZo.Item
                         // differ per item.
                         item.Position = firstItem.Position - (_getItemSizeFun(item._baseItemData) + _spacing) * _directionFactor;
                         _showItemList.Insert(0, item);
+                        firstItem = item;
                     }
                 }
                 _prePosition = pos;
