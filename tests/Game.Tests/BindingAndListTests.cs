@@ -5,6 +5,7 @@ using ElteZo.Item;
 using FramePlugins;
 using MelteNo.Util;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -208,6 +209,30 @@ namespace Game.Tests
 			data.AddRange(Enumerable.Range(105, 5));
 			list.ResetContentSize(5);
 			Assert.Equal(new[] { 0, 1, 2, 3, 4 }, ShownIndices(list));
+		}
+
+		static void EndDrag(InfiniteList list)
+		{
+			ExecuteEvents.Execute(list.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.endDragHandler);
+			Engine.Step();
+		}
+
+		[Fact]
+		public void InfiniteListCallsItsEndCallbacksWhenADragEndsAtTheEnd()
+		{
+			// Four rows of 50 in a 200 high view: the content (205 high) scrolls by 5, less than a row.
+			GameObject content;
+			InfiniteList list = StartList(new Vector2(3, 1), Enumerable.Range(100, 4).ToList(), out content, false, new Vector2(100, 200));
+			int ends = 0, overflows = 0;
+			list.MoveToEndCB = () => ends++;
+			list.MoveOverFlowCB = () => overflows++;
+
+			// pulled 40 past the end (more than two thirds of a row) and let go
+			content.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 45);
+			Engine.Step();
+			EndDrag(list);
+			Assert.Equal(1, overflows);
+			Assert.Equal(1, ends);
 		}
 
 		[Fact]

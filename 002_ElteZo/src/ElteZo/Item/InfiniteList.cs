@@ -365,7 +365,7 @@ namespace ElteZo.Item
                 // at the top.
                 if (Mathf.RoundToInt(m_PrevPos) >= 0)
                 {
-                    return;
+                    break;
                 }
                 m_PrevPos += (CellScale + space);
                 m_CurrentIndex--;
