@@ -233,6 +233,29 @@ namespace Game.Tests
 			EndDrag(list);
 			Assert.Equal(1, overflows);
 			Assert.Equal(1, ends);
+
+			// Twenty columns of 100 in a 300 wide view, scrolling left: the content is 2005 wide.
+			Engine.Reset();
+			list = StartList(new Vector2(1, 3), Enumerable.Range(100, 20).ToList(), out content, true, new Vector2(300, 60));
+			ends = 0;
+			overflows = 0;
+			list.MoveToEndCB = () => ends++;
+			list.MoveOverFlowCB = () => overflows++;
+			EndDrag(list);
+			Assert.Equal(0, ends);
+
+			// the release at the start is still watched: reaching the end answers it once; a release there once more
+			content.GetComponent<RectTransform>().anchoredPosition = new Vector2(-1705, 0);
+			Engine.Step();
+			Assert.Equal(1, ends);
+			EndDrag(list);
+			Assert.Equal(2, ends);
+			Assert.Equal(0, overflows);
+
+			content.GetComponent<RectTransform>().anchoredPosition = new Vector2(-1785, 0);
+			Engine.Step();
+			EndDrag(list);
+			Assert.Equal(1, overflows);
 		}
 
 		[Fact]

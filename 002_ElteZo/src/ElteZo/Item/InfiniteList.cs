@@ -516,12 +516,13 @@ namespace ElteZo.Item
             float itemHeight = 200;
             if (m_InstantiateItems.Count > 0)
             {
-                itemHeight = m_InstantiateItems[0].rect.height;
+                itemHeight = direction == Direction.Horizontal ? m_InstantiateItems[0].rect.width : m_InstantiateItems[0].rect.height;
             }
-            // Furthest scroll in vertical content space. Pulling more than two thirds of a cell
-            // past it counts as overflow; coming within 100 units counts as reaching the end.
-            var a = m_Rect.sizeDelta.y - m_ScrollRect.viewport.rect.height;
-            if (m_Rect.anchoredPosition.y > a + itemHeight / 3 * 2)
+            // Furthest scroll along the scroll axis (-scale * DirectionPos grows forward on both
+            // axes). Pulling more than two thirds of a cell past it counts as overflow; coming
+            // within 100 units counts as reaching the end.
+            var a = direction == Direction.Horizontal ? m_Rect.sizeDelta.x - m_ScrollRect.viewport.rect.width : m_Rect.sizeDelta.y - m_ScrollRect.viewport.rect.height;
+            if (-scale * DirectionPos > a + itemHeight / 3 * 2)
             {
                 if (MoveOverFlowCB != null)
                 {
@@ -529,7 +530,7 @@ namespace ElteZo.Item
                 }
                 isDragEnd = false;
             }
-            if (m_Rect.anchoredPosition.y > a - 100)
+            if (-scale * DirectionPos > a - 100)
             {
                 if (MoveToEndCB != null)
                 {
