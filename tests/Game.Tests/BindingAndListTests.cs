@@ -211,6 +211,24 @@ namespace Game.Tests
 			Assert.Equal(new[] { 0, 1, 2, 3, 4 }, ShownIndices(list));
 		}
 
+		[Fact]
+		public void InfiniteListKeepsTheTopPaddingOfAHorizontalListBeforeAndAfterRecycling()
+		{
+			// two rows of 50 below a top padding of 10, three columns in view
+			GameObject content;
+			InfiniteList list = StartList(new Vector2(2, 3), Enumerable.Range(100, 20).ToList(), out content, true, default(Vector2), default(Vector2), 10f);
+			List<RectTransform> pool = list.InstantiateItems.ToList();
+			Assert.Equal(new[] { -35f, -85f }, pool.Take(2).Select(c => c.anchoredPosition.y));
+
+			// scrolled left by two and a half columns: the first column comes back as column 5, rows as before
+			content.GetComponent<RectTransform>().anchoredPosition = new Vector2(-250, 0);
+			Engine.Step();
+			Assert.Equal(10, pool[0].GetComponent<BindingTestListItem>().index);
+			Assert.Equal(new Vector2(550, -35), pool[0].anchoredPosition);
+			Assert.Equal(new Vector2(550, -85), pool[1].anchoredPosition);
+			Assert.Equal(new Vector2(150, -85), pool[3].anchoredPosition);
+		}
+
 		static void EndDrag(InfiniteList list)
 		{
 			ExecuteEvents.Execute(list.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.endDragHandler);

@@ -262,7 +262,7 @@ namespace ElteZo.Item
             tmp.anchorMin = Vector2.up;
             // Same layout as GetPosByIndex but ordered by the pool's own size. The pool index
             // equals the data index here because Data always resets the scroll to the start.
-            tmp.anchoredPosition = direction == Direction.Horizontal ? new Vector2(Mathf.Floor((index) / InstantiateSize.x) * (CellRect.x + m_ItemSpacing.x) + CellRect.x / 2, -((index) % InstantiateSize.x) * (CellRect.y + m_ItemSpacing.y) - CellRect.y / 2) : new Vector2((index) % InstantiateSize.y * (CellRect.x + m_ItemSpacing.x) + CellRect.x / 2, -Mathf.Floor((index) / InstantiateSize.y) * (CellRect.y + m_ItemSpacing.y) - paddingTop - CellRect.y / 2);
+            tmp.anchoredPosition = direction == Direction.Horizontal ? new Vector2(Mathf.Floor((index) / InstantiateSize.x) * (CellRect.x + m_ItemSpacing.x) + CellRect.x / 2, -((index) % InstantiateSize.x) * (CellRect.y + m_ItemSpacing.y) - paddingTop - CellRect.y / 2) : new Vector2((index) % InstantiateSize.y * (CellRect.x + m_ItemSpacing.x) + CellRect.x / 2, -Mathf.Floor((index) / InstantiateSize.y) * (CellRect.y + m_ItemSpacing.y) - paddingTop - CellRect.y / 2);
             m_InstantiateItems.Add(tmp);
             //初始化Items下挂载脚本
             if (tmp.gameObject.GetComponent(itemType) == null)
