@@ -229,6 +229,19 @@ namespace Game.Tests
 			Assert.Equal(new Vector2(150, -85), pool[3].anchoredPosition);
 		}
 
+		[Fact]
+		public void InfiniteListShowsTheLastItemsOfAListWithSpacingWhenScrolledToTheEnd()
+		{
+			// forty rows of 50 with 10 between them, three in a 180 high view: the content is 2395 high
+			GameObject content;
+			InfiniteList list = StartList(new Vector2(3, 1), Enumerable.Range(100, 40).ToList(), out content, false, new Vector2(100, 180), new Vector2(0, 10));
+			content.GetComponent<RectTransform>().anchoredPosition = new Vector2(0, 2215);
+			Engine.Step();
+			Assert.Equal(new[] { 35, 36, 37, 38, 39 }, ShownIndices(list));
+			RectTransform last = list.InstantiateItems.Single(c => c.GetComponent<BindingTestListItem>().index == 39);
+			Assert.Equal(-39 * 60 - 25, last.anchoredPosition.y);
+		}
+
 		static void EndDrag(InfiniteList list)
 		{
 			ExecuteEvents.Execute(list.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.endDragHandler);

@@ -161,9 +161,9 @@ namespace ElteZo.Item
             {
                 Vector2 bound = GetRectByNum(m_Datas.Count);
                 // Bound is (rows, columns) when vertical. Example: 45 items, m_Page (3,4) gives 12
-                // rows, so up to 9 rows (9*CellScale) can scroll off.
+                // rows, so up to 9 rows (9 cell strides, spacing included) can scroll off.
                 var w = direction == Direction.Horizontal ? bound.y - m_Page.y : bound.x - m_Page.x;
-                return w * CellScale;
+                return w * (CellScale + (direction == Direction.Horizontal ? m_ItemSpacing.x : m_ItemSpacing.y));
             }
         }
 
