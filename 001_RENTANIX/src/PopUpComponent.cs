@@ -301,8 +301,9 @@ namespace RENTANIX
             {
                 if (_isTouchMaskClose)
                 {
-                    // Only the shown component is cleared by RemoveAllListeners when the option is
-                    // turned off.
+                    // A mask taken from the pool may still hold the close listener of the popup
+                    // that used it before, so its listeners are cleared before this one is added.
+                    RENTANIXTool.GetComponent<Button>(_maskUI).onClick.RemoveAllListeners();
                     RENTANIXTool.GetComponent<Button>(_maskUI).onClick.AddListener(OnTouchClose);
                 }
                 else

@@ -162,5 +162,29 @@ namespace Game.Tests
 			// drawn first, the mask covers what lies below the popup and not the popup itself
 			Assert.Equal(go.transform.GetSiblingIndex() - 1, mask.GetSiblingIndex());
 		}
+
+		[Fact]
+		public void PopUpComponent_mask_taken_from_the_pool_closes_only_its_new_popup()
+		{
+			var layer = new GameObject("PopUpLayer", typeof(RectTransform));
+			PopUpComponent first = new GameObject("First", typeof(RectTransform)).AddComponent<PopUpComponent>();
+			first.transform.SetParent(layer.transform, false);
+			first.isTouchMaskClose = true;
+			first.isMask = true;
+			GameObject mask = first.mask;
+			first.isMask = false;   // the mask goes back to the pool
+
+			PopUpComponent second = new GameObject("Second", typeof(RectTransform)).AddComponent<PopUpComponent>();
+			second.transform.SetParent(layer.transform, false);
+			second.isTouchMaskClose = true;
+			second.isMask = true;
+			Assert.Same(mask, second.mask);
+
+			second.mask.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+			Engine.Step();
+
+			Assert.True(second == null);   // no ShowHideComponent: hidden by being destroyed
+			Assert.False(first == null);
+		}
 	}
 }
