@@ -89,8 +89,8 @@ namespace RENTANIX
                 }
 
                 // Clears the old id before registering the new one, so one popup never holds two
-                // map entries.
-                if (_id != null && idMap.ContainsKey(_id))
+                // map entries; an entry that a later popup took over with the same id stays.
+                if (_id != null && idMap.ContainsKey(_id) && idMap[_id].Target == (object)this)
                 {
                     idMap.Remove(_id);
                 }
@@ -530,7 +530,7 @@ namespace RENTANIX
 
             if (_id != null)
             {
-                if (idMap.ContainsKey(_id))
+                if (idMap.ContainsKey(_id) && idMap[_id].Target == (object)this)
                 {
                     idMap.Remove(_id);
                 }

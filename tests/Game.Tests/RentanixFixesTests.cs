@@ -186,5 +186,25 @@ namespace Game.Tests
 			Assert.True(second == null);   // no ShowHideComponent: hidden by being destroyed
 			Assert.False(first == null);
 		}
+
+		[Fact]
+		public void PopUpComponent_giving_up_an_id_keeps_the_entry_of_a_later_popup_with_that_id()
+		{
+			PopUpManager manager = MonoSingleton<PopUpManager>.Instance;
+			PopUpComponent renamed = new GameObject("Renamed").AddComponent<PopUpComponent>();
+			PopUpComponent kept = new GameObject("Kept").AddComponent<PopUpComponent>();
+			renamed.id = "Bag";
+			kept.id = "Bag";
+			renamed.id = "Other";
+			Assert.Same(kept, manager.GetPopUp("Bag"));
+
+			PopUpComponent destroyed = new GameObject("Destroyed").AddComponent<PopUpComponent>();
+			PopUpComponent live = new GameObject("Live").AddComponent<PopUpComponent>();
+			destroyed.id = "Shop";
+			live.id = "Shop";
+			UnityEngine.Object.Destroy(destroyed.gameObject);
+			Engine.Step();
+			Assert.Same(live, manager.GetPopUp("Shop"));
+		}
 	}
 }
