@@ -465,24 +465,33 @@ namespace RENTANIX {
         }
 
         /// <summary>
-        /// Unlike SetValue, this never grows the array, so index must already be inside
-        /// _stringValue or it throws. The same holds for the next two setters.
+        /// Like SetValue, this retags the type and grows _stringValue when it is null or index is
+        /// past the end, then writes the value. The same holds for the next two setters.
         /// </summary>
         public bool SetString(string value, int index = 0) {
-            this._stringValue[index] = value;
             this._propertyType = SerializablePropertyType.String;
+            if (this._stringValue == null || index >= this._stringValue.Length) {
+                this.SetArraySize(index + 1);
+            }
+            this._stringValue[index] = value;
             return true;
         }
 
         public bool SetAnimationCurve(AnimationCurve value, int index = 0) {
-            this._animationCurve[index] = value;
             this._propertyType = SerializablePropertyType.AnimationCurve;
+            if (this._animationCurve == null || index >= this._animationCurve.Length) {
+                this.SetArraySize(index + 1);
+            }
+            this._animationCurve[index] = value;
             return true;
         }
 
         public bool SetReference(UnityEngine.Object value, int index = 0) {
-            this._objectReferenceValue[index] = value;
             this._propertyType = SerializablePropertyType.Object;
+            if (this._objectReferenceValue == null || index >= this._objectReferenceValue.Length) {
+                this.SetArraySize(index + 1);
+            }
+            this._objectReferenceValue[index] = value;
             return true;
         }
         

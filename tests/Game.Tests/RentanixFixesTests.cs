@@ -24,6 +24,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SerializableProperty_SetObject_of_a_string_curve_or_null_grows_the_storage_it_writes()
+		{
+			var property = new SerializableProperty();
+			Assert.True(property.SetObject("a"));
+			Assert.True(property.SetObject("c", 2));
+			Assert.Equal(new[] { "a", null, "c" }, (string[])property.GetArray());
+
+			var curve = new AnimationCurve();
+			Assert.True(property.SetObject(curve, 1));
+			Assert.Equal(SerializablePropertyType.AnimationCurve, property.propertyType);
+			Assert.Same(curve, property.GetObject(1));
+
+			Assert.True(property.SetObject(null));
+			Assert.Equal(SerializablePropertyType.Object, property.propertyType);
+			Assert.Null(property.GetObject());
+		}
+
+		[Fact]
 		public void ListItemSlideShowHideEffect_reports_show_complete_after_its_entry_delay()
 		{
 			// The fourth list entry (index 3) starts its slide after 3 x 0.08 s and rests 0.3 s later.
