@@ -146,7 +146,7 @@ namespace RENTANIX
             {
                 Transform c = t.GetChild(0);
                 Vector2 pos = _startPos;
-                c.DOLocalMove(pos, hideTime).SetDelay(_renderer.index * delay).SetEase(hideEase);
+                c.DOLocalMove(endEffect == EndEffect.Back ? pos + offsetPos : pos - offsetPos, hideTime).SetDelay(_renderer.index * delay).SetEase(hideEase);
             }
 
             if (offsetAlpha != 1)

@@ -64,6 +64,40 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ListItemSlideShowHideEffect_hide_slides_the_entry_out_by_its_offset()
+		{
+			GameObject item = new GameObject("Item", typeof(RectTransform));
+			item.SetActive(false);
+			RectTransform child = (RectTransform)new GameObject("Content", typeof(RectTransform)).transform;
+			child.SetParent(item.transform, false);
+			item.AddComponent<ItemRenderer>();
+			ListItemSlideShowHideEffect effect = item.AddComponent<ListItemSlideShowHideEffect>();
+			effect.offsetPos = new Vector2(100f, 0f);
+			effect.hideMode = HideMode.Disable;
+			bool shown = false;
+			bool hidden = false;
+			effect.onShowComplete.AddListener(() => shown = true);
+			effect.onHideComplete.AddListener(() => hidden = true);
+
+			item.SetActive(true);
+			Assert.True(Engine.RunUntil(() => shown, 60));
+			effect.Hide();
+			Assert.True(Engine.RunUntil(() => hidden, 60));
+			Engine.Run(2);   // the completion timer may fire a frame before the slide's last step
+			Assert.Equal(100f, child.localPosition.x, 3);   // Back: out to the side it came in from
+
+			effect.endEffect = ListItemSlideShowHideEffect.EndEffect.Front;
+			shown = hidden = false;
+			item.SetActive(true);
+			Assert.True(Engine.RunUntil(() => shown, 60));
+			Assert.Equal(0f, child.localPosition.x, 3);
+			effect.Hide();
+			Assert.True(Engine.RunUntil(() => hidden, 60));
+			Engine.Run(2);
+			Assert.Equal(-100f, child.localPosition.x, 3);   // Front: on to the opposite side
+		}
+
+		[Fact]
 		public void AnimatorTool_GetClipLength_of_a_GameObject_with_Animation_reads_the_named_clip()
 		{
 			GameObject go = new GameObject("Animated");
