@@ -51,13 +51,13 @@ namespace RENTANIX
 
         protected override void OnPopulateMesh(VertexHelper vh)
         {
+            vh.Clear();
             if (_sprite != null)
             {
                 var v = GetDrawingDimensions(true);
                 var _inner = DataUtility.GetInnerUV(sprite);
                 var color32 = color;
 
-                vh.Clear();
                 vh.AddVert(new Vector2(v.x, v.y), color32, new Vector2(_inner.x, _inner.y));
                 vh.AddVert(new Vector2(v.x, v.w), color32, new Vector2(_inner.x, _inner.w));
                 vh.AddVert(new Vector2(v.z, v.w), color32, new Vector2(_inner.z, _inner.w));
