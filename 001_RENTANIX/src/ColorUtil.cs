@@ -24,7 +24,7 @@ public static class ColorUtil
     /// <param name="color"></param>
     /// <param name="str"></param>
     /// <returns></returns>
-    public static bool FormString(this Color color, string str)
+    public static bool FormString(this ref Color color, string str)
     {
         return ColorUtility.TryParseHtmlString(str, out color);
     }

@@ -42,6 +42,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ColorUtil_FormString_writes_the_parsed_colour_into_the_callers_colour()
+		{
+			Color c = Color.black;
+			Assert.True(c.FormString("#FF000080"));
+			Assert.Equal(1f, c.r, 3);
+			Assert.Equal(0f, c.g, 3);
+			Assert.Equal(128f / 255f, c.a, 3);
+		}
+
+		[Fact]
 		public void ListItemSlideShowHideEffect_reports_show_complete_after_its_entry_delay()
 		{
 			// The fourth list entry (index 3) starts its slide after 3 x 0.08 s and rests 0.3 s later.
