@@ -389,16 +389,23 @@ namespace RENTANIX {
         }
 
         /// <summary>
+        /// Grows the current type's backing array when it is null or index is past the end.
+        /// </summary>
+        private void GrowArrayFor(int index) {
+            var oriArray = this.GetArray(false);
+            if (oriArray == null || index >= oriArray.Length) {
+                this.SetArraySize(index + 1);
+            }
+        }
+
+        /// <summary>
         /// Retags the type from the value's runtime type, grows that type's backing array when it
         /// is null or index is past the end, then writes the value. Unsupported value types keep
         /// the current type and return false.
         /// </summary>
         public bool SetValue(System.ValueType value, int index = 0) {
             this._propertyType = this.TypeOfValue(value, this._propertyType);
-            var oriArray = this.GetArray(false);
-            if (oriArray == null || index >= oriArray.Length) {
-                this.SetArraySize(index + 1);
-            }
+            this.GrowArrayFor(index);
             if (value is int) {
                 this._intValue[index] = (int)value;
                 this._propertyType = SerializablePropertyType.Int;
@@ -470,27 +477,21 @@ namespace RENTANIX {
         /// </summary>
         public bool SetString(string value, int index = 0) {
             this._propertyType = SerializablePropertyType.String;
-            if (this._stringValue == null || index >= this._stringValue.Length) {
-                this.SetArraySize(index + 1);
-            }
+            this.GrowArrayFor(index);
             this._stringValue[index] = value;
             return true;
         }
 
         public bool SetAnimationCurve(AnimationCurve value, int index = 0) {
             this._propertyType = SerializablePropertyType.AnimationCurve;
-            if (this._animationCurve == null || index >= this._animationCurve.Length) {
-                this.SetArraySize(index + 1);
-            }
+            this.GrowArrayFor(index);
             this._animationCurve[index] = value;
             return true;
         }
 
         public bool SetReference(UnityEngine.Object value, int index = 0) {
             this._propertyType = SerializablePropertyType.Object;
-            if (this._objectReferenceValue == null || index >= this._objectReferenceValue.Length) {
-                this.SetArraySize(index + 1);
-            }
+            this.GrowArrayFor(index);
             this._objectReferenceValue[index] = value;
             return true;
         }
