@@ -51,18 +51,26 @@ namespace Game.Tests
 			Assert.Equal(128f / 255f, c.a, 3);
 		}
 
+		// An inactive list entry with one child, that slides in from 100 to the right.
+		static ListItemSlideShowHideEffect SlidingListItem(int index, out RectTransform child)
+		{
+			GameObject item = new GameObject("Item", typeof(RectTransform));
+			item.SetActive(false);
+			child = (RectTransform)new GameObject("Content", typeof(RectTransform)).transform;
+			child.SetParent(item.transform, false);
+			item.AddComponent<ItemRenderer>().index = index;
+			ListItemSlideShowHideEffect effect = item.AddComponent<ListItemSlideShowHideEffect>();
+			effect.offsetPos = new Vector2(100f, 0f);
+			return effect;
+		}
+
 		[Fact]
 		public void ListItemSlideShowHideEffect_reports_show_complete_after_its_entry_delay()
 		{
 			// The fourth list entry (index 3) starts its slide after 3 x 0.08 s and rests 0.3 s later.
-			GameObject item = new GameObject("Item", typeof(RectTransform));
-			item.SetActive(false);
-			RectTransform child = (RectTransform)new GameObject("Content", typeof(RectTransform)).transform;
-			child.SetParent(item.transform, false);
-			ItemRenderer renderer = item.AddComponent<ItemRenderer>();
-			renderer.index = 3;
-			ListItemSlideShowHideEffect effect = item.AddComponent<ListItemSlideShowHideEffect>();
-			effect.offsetPos = new Vector2(100f, 0f);
+			RectTransform child;
+			ListItemSlideShowHideEffect effect = SlidingListItem(3, out child);
+			GameObject item = effect.gameObject;
 			effect.showTime = 0.3f;
 			effect.delay = 0.08f;
 			float restX = float.NaN;
@@ -76,13 +84,9 @@ namespace Game.Tests
 		[Fact]
 		public void ListItemSlideShowHideEffect_hide_slides_the_entry_out_by_its_offset()
 		{
-			GameObject item = new GameObject("Item", typeof(RectTransform));
-			item.SetActive(false);
-			RectTransform child = (RectTransform)new GameObject("Content", typeof(RectTransform)).transform;
-			child.SetParent(item.transform, false);
-			item.AddComponent<ItemRenderer>();
-			ListItemSlideShowHideEffect effect = item.AddComponent<ListItemSlideShowHideEffect>();
-			effect.offsetPos = new Vector2(100f, 0f);
+			RectTransform child;
+			ListItemSlideShowHideEffect effect = SlidingListItem(0, out child);
+			GameObject item = effect.gameObject;
 			effect.hideMode = HideMode.Disable;
 			bool shown = false;
 			bool hidden = false;
